@@ -44,12 +44,12 @@ namespace AzureRemoteService
 
 		public static SLOT Slot = SLOT.PRODUCTION;
 
-		public const string PRODUCTION_END_POINT = "https://production.example/";
+		public static readonly string PRODUCTION_END_POINT = Environment.GetEnvironmentVariable( "IDS_END_POINT" ) ?? "https://production.example/";
 		public const string ALPHA_TRW_END_POINT = "https://alpha-trw.example";
 		public const string ALPHAC_END_POINT = "https://alpha-c.example";
 		public const string BETA_END_POINT = "https://beta.example";
 
-		public class InternalEndpointClient : PelrimexClient
+		public class InternalEndpointClient : IdsClient
 		{
 			public SLOT ClientSlot
 			{

@@ -1,8 +1,8 @@
 using Newtonsoft.Json;
-using Protocol.Data.Maps.Route;
 using System;
 
 namespace Protocol.Data.Customers.Priority {
+    using Protocol.Data.Maps.Route;
     /// <summary>
     /// Pickup and delivery addresses are sent as flat strings, Pc, Ps, Pi and Dc, Ds, Di.
     /// PriorityDriverCommission uses a nested Address instead.

@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+
+namespace Protocol.Data
+{
+    public class GpsPoint
+    {
+        public double Latitude { get; set; }
+        public double Longitude { get; set; }
+    }
+
+    public class GpsPoints : List<GpsPoint>
+    {
+    }
+
+    public class GpsDriverDateRange
+    {
+    }
+}
