@@ -64,7 +64,8 @@ namespace DraviZa.Tests
 			for (var i = 1; i <= 5; i++)
 				M.Delayed = i;
 			Assert.Equal(0, M.DelayedRuns);
-			Thread.Sleep(600);
+			Assert.True(SpinWait.SpinUntil(() => M.DelayedRuns > 0, 5000));
+			Thread.Sleep(300);
 			Assert.Equal(1, M.DelayedRuns);
 			Assert.Equal(5, M.Delayed);
 		}
