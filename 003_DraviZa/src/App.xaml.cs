@@ -13,7 +13,6 @@ using Xamarin.Forms.Xaml;
 
 namespace DraviZa
 {
-    [XamlFilePath("App.xaml")]
     public partial class App : Application
     {
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Linq.Expressions;
 using System.Timers;
 using System.Dynamic;
@@ -319,6 +320,17 @@ namespace ViewModelsBase
 		{
 			return Get(PropertyName(expression), defaultValue);
 		}
+		protected T Get<T>(Expression<Func<T>> expression)
+		{
+			return Get(expression, default(T));
+		}
+		/// <summary>
+		/// By the name of the calling property, as Get(value: defaultValue).
+		/// </summary>
+		protected T Get<T>(T value, [CallerMemberName] string propertyName = null)
+		{
+			return Get(propertyName, value);
+		}
 		protected T Get<T>(string name, Func<T> initialValue)
 		{
 			if (TryGetValue(name, out object value))
@@ -349,6 +361,19 @@ namespace ViewModelsBase
 			}
 			this[name] = value;
 			RaisePropertyChangedDelayed(name);
+		}
+
+		/// <summary>
+		/// By the name of the calling property, as Set(value).
+		/// </summary>
+		protected void Set<T>(T value, [CallerMemberName] string propertyName = null)
+		{
+			if (TryGetValue(propertyName, out object parameter) && Equals(parameter, value))
+			{
+				return;
+			}
+			this[propertyName] = value;
+			RaisePropertyChangedDelayed(propertyName);
 		}
 
 		private void InvokeInitialiseEvents()

@@ -42,6 +42,10 @@ namespace IdsServer
 
 		public readonly Data Data;
 		public readonly List<CrashReport> CrashReports = new List<CrashReport>();
+		/// <summary>
+		/// The positions that each driver's device sent, by carrier and user.
+		/// </summary>
+		public readonly Dictionary<(string, string), List<GpsPoint>> Tracks = new Dictionary<(string, string), List<GpsPoint>>();
 		private readonly Dictionary<string, Session> Sessions = new Dictionary<string, Session>();
 		private readonly Dictionary<string, Func<Session, string, object>> Actions;
 		private readonly object Lock = new object();
@@ -61,7 +65,15 @@ namespace IdsServer
 					return "";
 				},
 				["Preferences"] = (s, _) => s.Carrier.Preferences,
-				["DevicePreferences"] = (s, _) => s.Carrier.DevicePreferences
+				["DevicePreferences"] = (s, _) => s.Carrier.DevicePreferences,
+				["Gps"] = (s, body) =>
+				{
+					var Key = (s.CarrierId, s.UserName);
+					if (!Tracks.TryGetValue(Key, out var Track))
+						Tracks[Key] = Track = new List<GpsPoint>();
+					Track.AddRange(JsonConvert.DeserializeObject<GpsPoints>(body));
+					return "";
+				}
 			};
 		}
 

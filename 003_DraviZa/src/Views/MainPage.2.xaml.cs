@@ -9,17 +9,14 @@ using System.Threading.Tasks;
 using System.Timers;
 using System.Windows.Input;
 using CommandViewModel;
-using static Applications;
+using static DraviZa.Applications;
 using DraviZa.Views;
 using Globals;
 using EmbeddedResources;
 using ViewModelsBase;
 using WeakEvent;
 
-using static Globals.LanguageSupport;
-using static Utils.FreeTextEditing;
 
-using Point = Protocol.Data.Point;
 
 using DataBindingModel = System.ValueTuple<string, object, object>;
 
@@ -27,20 +24,71 @@ using Timer = System.Timers.Timer;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using static Utils.Permissions;
 using static Utils.Strings;
 
-using DraviZa.Starter;
 using DraviZa.Controls;
-using DraviZa.Update;
 using IdsUpdater;
-using Error;
 
 namespace DraviZa.Views
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class MainPage : ContentPage
     {
+        public static MainPage Instance { get; private set; }
+
+        private Page MainContent;
+        private ImageButton IButton;
+        private AbsoluteLayout BaseLayout;
+        private ContentView LoadView;
+        private AbsoluteLayout MenuBackground;
+        private Frame MainMenuFrame;
+        private FlexLayout MainMenu;
+
+        /// <summary>
+        /// Builds the page with the menu closed, then runs SignIn from the programs of no carrier.
+        /// </summary>
+        public MainPage()
+        {
+            Instance = this;
+            InitializeComponent();
+            Applications.LoadArea = LoadView;
+            Applications.MainContentPage = this;
+
+            var Model = (MainPageViewModel)BindingContext;
+            MenuBackground.IsVisible = false;
+            Model.IsMenuOpen = false;
+            Model.OnShowMenu = ShowMenu;
+            Model.OnMenuVisible = visible =>
+            {
+                if (!visible)
+                    Model.IsMenuOpen = false;
+            };
+            Model.DisplaySignOutAlert = () => DisplayAlert(Globals.Resources.GetStringResource("SignOut"), Globals.Resources.GetStringResource("SignOutQuestion"),
+                                                           Globals.Resources.GetStringResource("Yes"), Globals.Resources.GetStringResource("No"));
+
+            Applications.Programs = Modifications.Users.Programs;
+            Applications.RunProgram(Applications.SIGN_IN);
+        }
+
+        /// <summary>
+        /// Slides the menu in from the right, or out.
+        /// </summary>
+        private async Task ShowMenu(bool open)
+        {
+            if (open)
+            {
+                MainMenuFrame.TranslationX = Width;
+                MenuBackground.IsVisible = true;
+                BaseLayout.RaiseChild(MenuBackground);
+                await MainMenuFrame.TranslateTo(0, 0, 250);
+            }
+            else
+            {
+                await MainMenuFrame.TranslateTo(Width, 0, 250);
+                MenuBackground.IsVisible = false;
+            }
+        }
+
         private DataTemplate CreateMenuItemTemplate()
         {
             return new DataTemplate(() =>

@@ -5,13 +5,11 @@ using Globals;
 using Newtonsoft.Json;
 using Xamarin.Essentials;
 using System.Net.Http;
-using AzureDataServices;
 using DraviZa.Views.Convertors;
 using EmbeddedResources;
 
 namespace DraviZa.Views
 {
-    [XamlCompilation (XamlCompilationOptions.Compile)]
     public partial class MainPage : ContentPage
     {
         /// <summary>
@@ -289,6 +287,7 @@ namespace DraviZa.Views
 
             var menuList = new ListView { VerticalOptions = LayoutOptions.FillAndExpand };
             menuList.SetBinding(ItemsView<Cell>.ItemsSourceProperty, "MenuItemsSource");
+            menuList.ItemTemplate = CreateMenuItemTemplate();
             Grid.SetRow(menuList, 1);
             menuList.SetBinding(ListView.SelectedItemProperty, new Binding("SelectItemMenuEntry", BindingMode.TwoWay));
             menuGrid.Children.Add(menuList);

@@ -2,12 +2,10 @@ using System;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using AzureRemoteService;
-using Core.RemoteServiceProtocol;
 using Globals;
 using CommandViewModel;
 using XamlViewModel.Xamarin;
 using Utils;
-using AzureProtocol;
 
 using static AzureRemoteService.Azure.AZURE_CONNECTION_STATUS;
 using DraviZa.Views.BaseViewModels;
@@ -100,15 +98,14 @@ namespace DraviZa.Views
 
         switch( ConnectionStatus )
         {
-          case ACCESS_DENIED:
+          case ERROR:
             DisplayInvalidSignIn?.Invoke();
             break;
-          case TIME_DIFFERENCE:
+          case TIME_ERROR:
             DisplayTimeError?.Invoke();
             break;
 
-          // Every status other than access denied and time difference is treated as a successful
-          // sign-in.
+          // OK is the only status left: a successful sign-in.
           default:
             if( await UpdatePreferences() )
             {

@@ -1,6 +1,5 @@
 using Xamarin.Forms.Xaml;
 namespace Resources.Styles {
-    [Xamarin.Forms.Xaml.XamlFilePathAttribute("Resources\\Styles\\Components.xaml")]
     [Xamarin.Forms.Xaml.XamlCompilationAttribute(Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
     public partial class Components : global::Xamarin.Forms.ResourceDictionary {
         

@@ -9,7 +9,7 @@ using AndroidX.Core.Content;
 using Globals;
 using Protocol.Data;
 using Protocol.DataDto.VehicleInspection;
-using DraviZa.Annotations;
+using JetBrains.Annotations;
 using Timer = System.Timers.Timer;
 
 namespace DraviZa.Droid

@@ -7,7 +7,7 @@ using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using AzureRemoteService;
-using DraviZa.Annotations;
+using JetBrains.Annotations;
 using DraviZa.Modifications;
 using Globals.Priority;
 using Pelrimex;

@@ -6,7 +6,7 @@ using Xamarin.Forms;
 using BarcodeInterface;
 using ProtocolData;
 using Globals;
-using DraviZa.Annotations;
+using JetBrains.Annotations;
 
 
 namespace DraviZa.Views._Customers.Priority

@@ -29,7 +29,7 @@ namespace DraviZa.Views._Standard.Claims
 
         public TripDisplay(string tripId) => TripId = tripId;
 
-        [DraviZa.Annotations.NotifyPropertyChangedInvocator]
+        [JetBrains.Annotations.NotifyPropertyChangedInvocator]
         protected virtual void OnPropertyChanged([System.Runtime.CompilerServices.CallerMemberNameAttribute] string propertyName = null) =>
             PropertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
     }

@@ -31,7 +31,7 @@ namespace DraviZa.Views._Standard.Deliveries.Location.NewTripDeliveries
             }
         }
 
-        [CommandViewModel.Annotations.NotifyPropertyChangedInvocator]
+        [JetBrains.Annotations.NotifyPropertyChangedInvocator]
         protected virtual void OnPropertyChanged(
             [CallerMemberName] string propertyName = null)
         {

@@ -1,0 +1,111 @@
+using System;
+using System.Threading.Tasks;
+using BarcodeInterface;
+using WeakEvent;
+using Xamarin.Forms;
+
+namespace Globals {
+   public static class Resources {
+      /// <summary>
+      /// The string that the app's resource dictionaries hold under the key, or the key itself.
+      /// </summary>
+      public static string GetStringResource( string key ) {
+         return Application.Current?.Resources != null && Application.Current.Resources.TryGetValue( key, out var value ) && value is string text ? text : key;
+      }
+   }
+
+   public static class Orientation {
+      public enum ORIENTATION {
+         PORTRAIT,
+         LANDSCAPE
+      }
+
+      /// <summary>
+      /// Set by the platform to turn the screen.
+      /// </summary>
+      public static Action<ORIENTATION> ChangeOrientation;
+
+      private static ORIENTATION _LayoutDirection = ORIENTATION.PORTRAIT;
+
+      public static ORIENTATION LayoutDirection {
+         get => _LayoutDirection;
+         set {
+            _LayoutDirection = value;
+            ChangeOrientation?.Invoke( value );
+         }
+      }
+   }
+
+   public static class BarcodeScanners {
+      public static IBarcodeScanner StandardScanner { get; set; }
+      public static bool AllowThirdPartyScanner { get; set; }
+      public static bool UseThirdPartyScanner { get; set; }
+   }
+
+   public static class Service {
+      /// <summary>
+      /// Raised after each ping with whether the server answered.
+      /// </summary>
+      public static WeakEventSource<bool> OnPingEvent { get; } = new WeakEventSource<bool>();
+
+      public static event EventHandler<bool> OnPing {
+         add => OnPingEvent.Subscribe( value );
+         remove => OnPingEvent.Unsubscribe( value );
+      }
+   }
+
+   public static class Debug {
+      /// <summary>
+      /// True when signed in to a server other than production.
+      /// </summary>
+      public static bool Testing { get; set; }
+   }
+
+   public static class Keyboard {
+      public class OnKeyPressData : EventArgs {
+         public char Key;
+         public bool Handled;
+      }
+
+      /// <summary>
+      /// Raised by the platform for each character typed on a hardware keyboard, such as a
+      /// keyboard-wedge barcode scanner; a listener that takes the key sets Handled.
+      /// </summary>
+      public static readonly WeakEventSource<OnKeyPressData> _OnKeyPress = new WeakEventSource<OnKeyPressData>();
+
+      public static event EventHandler<OnKeyPressData> OnKeyPress {
+         add => _OnKeyPress.Subscribe( value );
+         remove => _OnKeyPress.Unsubscribe( value );
+      }
+   }
+
+   public static class Updates {
+      /// <summary>
+      /// Set by the platform: saves a downloaded update (file name, version, bytes).
+      /// </summary>
+      public static Action<string, uint, byte[]> OnSaveUpdate { get; set; }
+
+      /// <summary>
+      /// Set by the platform: installs a saved update.
+      /// </summary>
+      public static Action<string> OnRunUpdate { get; set; }
+   }
+
+   public static class UnhandledExceptions {
+      private static Action<Exception> _OnHandledException;
+
+      /// <summary>
+      /// Receives the exceptions that nothing else catches: those of the app domain and of tasks
+      /// that nobody awaits.
+      /// </summary>
+      public static Action<Exception> OnHandledException {
+         set {
+            if( _OnHandledException == null ) {
+               AppDomain.CurrentDomain.UnhandledException += ( _, e ) => _OnHandledException?.Invoke( (Exception)e.ExceptionObject );
+               TaskScheduler.UnobservedTaskException += ( _, e ) => _OnHandledException?.Invoke( e.Exception );
+            }
+            _OnHandledException = value;
+         }
+      }
+   }
+}

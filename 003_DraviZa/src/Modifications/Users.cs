@@ -1,0 +1,33 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using DraviZa.Views;
+using DraviZa.Views.BlankPage;
+
+namespace DraviZa.Modifications
+{
+    /// <summary>
+    /// The signed-in carrier and driver, and the programs that the carrier's menu offers.
+    /// </summary>
+    public static class Users
+    {
+        public static string CarrierId { get; set; } = "";
+        public static string UserName { get; set; } = "";
+
+        /// <summary>
+        /// The carriers with a folder of their own under Views/_Customers.
+        /// </summary>
+        private static readonly string[] ModifiedCarriers = { "Lanvaria", "Priority" };
+
+        public static bool HasCarrierModifications => ModifiedCarriers.Contains(CarrierId.Trim(), StringComparer.OrdinalIgnoreCase);
+
+        /// <summary>
+        /// The carrier's program table; every table holds SignIn and BlankPage.
+        /// </summary>
+        public static Dictionary<string, Applications.Program> Programs => new()
+        {
+            { Applications.SIGN_IN, new Applications.Program { PageType = typeof(SignIn) } },
+            { Applications.BLANK_PAGE, new Applications.Program { PageType = typeof(BlankPage) } },
+        };
+    }
+}

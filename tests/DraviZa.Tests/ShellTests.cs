@@ -1,0 +1,216 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using AndroidHost;
+using DraviZa.Modifications;
+using DraviZa.Views;
+using DraviZa.Views._Standard.Menu;
+using Utils;
+using Xamarin.Forms;
+using Xunit;
+
+namespace DraviZa.Tests
+{
+	/// <summary>
+	/// The app started on the host stand-in's main thread, against the server replacement.
+	/// </summary>
+	public static class Shell
+	{
+		public static readonly App App;
+
+		static Shell()
+		{
+			_ = TestServer.EndPoint;
+			Host.Start();
+			App = Host.Invoke(() => new App());
+			Host.Load(App);
+		}
+
+		public static MainPageViewModel MainModel => MainPageViewModel.Instance;
+
+		public static View Program => Host.Invoke(() => Applications.LoadArea.Content);
+
+		/// <summary>
+		/// Signs in through a SignIn screen and returns its view model.
+		/// </summary>
+		public static SignInViewModel SignIn(string account, string password = "secret")
+		{
+			var Model = Host.Invoke(() =>
+			{
+				var M = (SignInViewModel)new SignIn().BindingContext;
+				M.OnLine = true;
+				M.Account = account;
+				M.UserName = "driver";
+				M.Password = password;
+				return M;
+			});
+			Host.Invoke(() => Model.Execute_Login()).Wait();
+			return Model;
+		}
+
+		public static string NextAlert()
+		{
+			TestServer.Until(() => Host.Alerts.Count > 0, "an alert");
+			lock (Host.Alerts)
+				return Host.Alerts[0].Message;
+		}
+	}
+
+	public class ShellTests
+	{
+		[Fact]
+		public void RightPasswordShowsMenuNameAndDefaultProgram()
+		{
+			Shell.SignIn("Standard");
+			Assert.True(Shell.MainModel.MenuVisible);
+			Assert.Equal("Driver", Shell.MainModel.DriverName);
+			Assert.IsType<DraviZa.Views.BlankPage.BlankPage>(Shell.Program);
+			Assert.Equal("Standard", Users.CarrierId);
+			Assert.True(Globals.Preferences.AllowManualBarcode);
+		}
+
+		[Fact]
+		public void WrongPasswordGivesInvalidSignInAlert()
+		{
+			Shell.SignIn("Standard", "wrong");
+			Assert.Equal(Globals.Resources.GetStringResource("InvalidSignIn"), Shell.NextAlert());
+			Host.AnswerAlert(true);
+		}
+
+		[Fact]
+		public void ClockErrorGivesTimeAlert()
+		{
+			TestServer.Fault = action => action == "Login" ? (200, "\"TimeError\"") : null;
+			try
+			{
+				Shell.SignIn("Standard");
+			}
+			finally
+			{
+				TestServer.Fault = _ => null;
+			}
+			Assert.Equal(Globals.Resources.GetStringResource("TimeError"), Shell.NextAlert());
+			Host.AnswerAlert(true);
+		}
+
+		[Fact]
+		public void LoginNeedsAllFieldsAndTheServer()
+		{
+			var Model = Host.Invoke(() => (SignInViewModel)new SignIn().BindingContext);
+			Host.Invoke(() =>
+			{
+				Model.Account = "Standard";
+				Model.UserName = "driver";
+				Model.Password = "";
+				Model.OnLine = true;
+			});
+			Assert.False(Model.SignInEnabled);
+			Host.Invoke(() => Model.Password = "secret");
+			Assert.True(Model.SignInEnabled);
+			Host.Invoke(() => Globals.Service.OnPingEvent.Raise(this, false));
+			Assert.False(Model.SignInEnabled);
+		}
+
+		private class TestProgram : ContentView
+		{
+		}
+
+		[Fact]
+		public void MenuChoiceLoadsProgramAndRemembersIt()
+		{
+			Shell.SignIn("Standard");
+			Host.Invoke(() =>
+			{
+				var Table = Users.Programs;
+				Table.Add("Test", new Applications.Program { PageType = typeof(TestProgram) });
+				Applications.Programs = Table;
+				Shell.MainModel.SelectItemMenuEntry = Shell.MainModel.MenuItemsSource.Single(e => e.Id == "Test");
+			});
+			Assert.IsType<TestProgram>(Shell.Program);
+			Assert.Equal("Test", new SaveSettingsViewModel().LastProgram);
+		}
+
+		[Fact]
+		public void SortAndFilterAreSavedAndAnnounced()
+		{
+			var Changes = new List<(MainPageViewModel.VISIBILITY, MainPageViewModel.SORT, MainPageViewModel.SORT)>();
+			EventHandler<(MainPageViewModel.VISIBILITY, MainPageViewModel.SORT, MainPageViewModel.SORT)> OnChange = (_, c) => Changes.Add(c);
+			Shell.MainModel.OnSortFilterChange += OnChange;
+			Host.Invoke(() =>
+			{
+				Shell.MainModel.Visibility = (int)MainPageViewModel.VISIBILITY.DELIVERIES;
+				Shell.MainModel.PrimarySort = (int)MainPageViewModel.SORT.COMPANY;
+			});
+			Assert.Equal((MainPageViewModel.VISIBILITY.DELIVERIES, MainPageViewModel.SORT.COMPANY, MainPageViewModel.SORT.STATUS), Changes.Last());
+			var Saved = Encryption.Decrypt(File.ReadAllText(Path.Combine(XamlViewModel.Xamarin.ViewModelBase.SettingsFolder, typeof(MainPageViewModel).FullName!)));
+			Assert.Contains("\"Visibility\":2", Saved);
+			Assert.Contains("\"PrimarySort\":4", Saved);
+			Shell.MainModel.OnSortFilterChange -= OnChange;
+		}
+
+		[Fact]
+		public async Task OnlineIconsFollowThePing()
+		{
+			_ = Shell.App;
+			await Shell.MainModel.DoPing();
+			TestServer.Until(() => Shell.MainModel.OnLine && !Shell.MainModel.OffLine, "online");
+			TestServer.Fault = action => action == "Ping" ? (503, "") : null;
+			try
+			{
+				await Shell.MainModel.DoPing();
+				TestServer.Until(() => !Shell.MainModel.OnLine && Shell.MainModel.OffLine, "offline");
+			}
+			finally
+			{
+				TestServer.Fault = _ => null;
+			}
+		}
+
+		[Fact]
+		public void CancellingSignOutStays()
+		{
+			_ = Shell.App;
+			Host.Invoke(() => Shell.MainModel.SignOut.Execute(null));
+			Assert.Equal(Globals.Resources.GetStringResource("SignOutQuestion"), Shell.NextAlert());
+			Host.AnswerAlert(false);
+			Assert.NotNull(Host.Invoke(() => Shell.App.MainPage));
+		}
+
+		[Fact]
+		public void UnhandledExceptionSendsCrashReport()
+		{
+			_ = Shell.App;
+			Host.Invoke(() => Users.UserName = "crasher");
+			MakeUnobservedException();
+			GC.Collect();
+			GC.WaitForPendingFinalizers();
+			TestServer.Until(() => TestServer.Server.CrashReports.Any(r => r.User == "crasher" && r.CrashData.Contains("lost task")), "the crash report");
+		}
+
+		private static void MakeUnobservedException() => Task.Run(() => throw new InvalidOperationException("lost task")).ContinueWith(_ => { }).Wait();
+
+		[Fact]
+		public void PositionsGoToTheServerAfterSignIn()
+		{
+			Shell.SignIn("Priority");
+			Globals.Gps.CurrentGpsPoint = new Protocol.Data.GpsPoint { Latitude = -37.81, Longitude = 144.96 };
+			TestServer.Until(() => TestServer.Server.Tracks.TryGetValue(("Priority", "driver"), out var Track) && Track.Any(p => p.Latitude == -37.81), "the position on the server");
+		}
+
+		[Fact]
+		public void NewerVersionShowsUpdateAndInstallsIt()
+		{
+			string Saved = null, Installed = null;
+			Globals.Updates.OnSaveUpdate = (file, version, bytes) => Saved = $"{file} {version} {bytes.Length}";
+			Globals.Updates.OnRunUpdate = file => Installed = file;
+			var Model = Host.Invoke(() => new MainPageViewModel());
+			Shell.SignIn("Lanvaria");
+			TestServer.Until(() => Model.UpdateAvailable, "the Update button");
+			Assert.StartsWith("com.welritra.DraviZa.apk 2102 ", Saved);
+			Host.Invoke(() => Model.RunInstall.Execute(null));
+			Assert.Equal("com.welritra.DraviZa.apk", Installed);
+		}
+	}
+}
