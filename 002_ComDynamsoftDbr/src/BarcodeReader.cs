@@ -2,6 +2,7 @@ using System;
 using System.Text;
 
 using Android.Runtime;
+using Java.Interop;
 
 namespace Com.Dynamsoft.Dbr {
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.dynamsoft.dbr']/class[@name='BarcodeReader']"

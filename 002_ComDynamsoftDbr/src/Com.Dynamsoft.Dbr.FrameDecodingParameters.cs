@@ -258,7 +258,7 @@ namespace Com.Dynamsoft.Dbr {
 		/// <para>The Constructor of this class.</para>
 		/// </summary>
 		[Register (".ctor", "()V", "")]
-		public FrameDecodingParameters () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		public unsafe FrameDecodingParameters () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			// A nonzero Handle means a Java peer already exists. Creating another here would leave
 			// two Java objects for one managed object.

@@ -1,9 +1,11 @@
+using System;
 using System.Collections.Generic;
 
 namespace Protocol.Data
 {
     public class GpsPoint
     {
+        public DateTimeOffset LocalDateTime { get; set; }
         public double Latitude { get; set; }
         public double Longitude { get; set; }
     }

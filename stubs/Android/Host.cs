@@ -1,9 +1,10 @@
-// Stand-in for the Android host: the main (UI) thread with its message loop, and the platform
-// services that Xamarin.Forms needs to run without a renderer.
+// Stand-in for the Android host: the main (UI) thread with its message loop, the prompts that
+// wait for the user, and the platform services that Xamarin.Forms needs to run without a renderer.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net.Http;
 using System.Reflection;
 using System.Security.Cryptography;
@@ -12,6 +13,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
+using Xamarin.Forms.Platform.Android;
 
 namespace AndroidHost
 {
@@ -19,13 +21,48 @@ namespace AndroidHost
 	{
 		private static readonly BlockingCollection<Action> Queue = new BlockingCollection<Action>();
 		private static Thread MainThread;
+		private static bool FormsStarted;
 
 		public static bool IsMainThread => Thread.CurrentThread == MainThread;
 
 		/// <summary>
-		/// The alerts that the app shows and the user has not answered yet, oldest first.
+		/// A question on the screen (an alert, an action sheet, a permission request, a dialog) that
+		/// waits for the user to choose one of its buttons.
 		/// </summary>
-		public static readonly List<AlertArguments> Alerts = new List<AlertArguments>();
+		public class Prompt
+		{
+			public string Title, Message;
+			public string[] Buttons;
+			internal Action<int> OnAnswer;
+		}
+
+		/// <summary>
+		/// The prompts not answered yet, oldest first.
+		/// </summary>
+		public static readonly List<Prompt> Prompts = new List<Prompt>();
+
+		public static void Ask(string title, string message, string[] buttons, Action<int> onAnswer)
+		{
+			lock (Prompts)
+				Prompts.Add(new Prompt { Title = title, Message = message, Buttons = buttons, OnAnswer = onAnswer });
+		}
+
+		/// <summary>
+		/// Answers the oldest prompt with its button (0 is the first); false when there is none.
+		/// </summary>
+		public static bool Answer(int button)
+		{
+			Prompt Prompt;
+			lock (Prompts)
+			{
+				if (Prompts.Count == 0 || button < 0 || button >= Prompts[0].Buttons.Length)
+					return false;
+				Prompt = Prompts[0];
+				Prompts.RemoveAt(0);
+			}
+			Post(() => Prompt.OnAnswer(button));
+			return true;
+		}
 
 		private class LoopContext : SynchronizationContext
 		{
@@ -34,9 +71,9 @@ namespace AndroidHost
 		}
 
 		/// <summary>
-		/// Starts the main thread and makes Xamarin.Forms run on it; once only.
+		/// Starts the main thread, on which the activity and Xamarin.Forms run; once only.
 		/// </summary>
-		public static void Start()
+		public static void StartLoop()
 		{
 			lock (Queue)
 			{
@@ -50,23 +87,50 @@ namespace AndroidHost
 				}) { Name = "main", IsBackground = true };
 				MainThread.Start();
 			}
-			// Loaded before DependencyService first looks for the services, as Forms.Init does.
-			_ = typeof(Xamarin.Forms.Xaml.Extensions).Assembly;
-			Device.PlatformServices = new PlatformServices();
-			Device.Info = new Info();
-			Device.SetIdiom(TargetIdiom.Phone);
-			DependencyService.Register<ISystemResourcesProvider, SystemResources>();
-			MessagingCenter.Subscribe<Page, AlertArguments>(typeof(Host), Page.AlertSignalName, (_, alert) =>
-			{
-				lock (Alerts)
-					Alerts.Add(alert);
-			});
 		}
 
 		/// <summary>
-		/// Shows the application's page, as the platform does when it loads the application.
+		/// Makes Xamarin.Forms run on the main thread, as Forms.Init does; once only.
 		/// </summary>
-		public static void Load(Application application) => Invoke(() => ((IVisualElementController)application.MainPage).IsPlatformEnabled = true);
+		public static void Start()
+		{
+			StartLoop();
+			lock (Queue)
+			{
+				if (FormsStarted)
+					return;
+				FormsStarted = true;
+				// Loaded before DependencyService first looks for the services.
+				_ = typeof(Xamarin.Forms.Xaml.Extensions).Assembly;
+				Device.PlatformServices = new PlatformServices();
+				Device.Info = new Info();
+				Device.SetIdiom(TargetIdiom.Phone);
+				DependencyService.Register<ISystemResourcesProvider, SystemResources>();
+				MessagingCenter.Subscribe<Page, AlertArguments>(typeof(Host), Page.AlertSignalName, (_, alert) =>
+				{
+					var Buttons = new[] { alert.Accept, alert.Cancel }.Where(b => b != null).ToArray();
+					Ask(alert.Title, alert.Message, Buttons, i => alert.SetResult(Buttons[i] == alert.Accept));
+				});
+				MessagingCenter.Subscribe<Page, ActionSheetArguments>(typeof(Host), Page.ActionSheetSignalName, (_, sheet) =>
+				{
+					var Buttons = Enumerable.Prepend(sheet.Buttons, sheet.Destruction).Append(sheet.Cancel).Where(b => b != null).ToArray();
+					Ask(sheet.Title, "", Buttons, i => sheet.SetResult(Buttons[i]));
+				});
+			}
+		}
+
+		/// <summary>
+		/// Shows the application's page, as the platform does when it loads the application: the
+		/// page takes alerts, and each view whose type has an exported renderer gets one.
+		/// </summary>
+		public static void Load(Application application) => Invoke(() =>
+		{
+			var Page = application.MainPage;
+			((IVisualElementController)Page).IsPlatformEnabled = true;
+			Page.DescendantAdded += (_, e) => Renderers.Attach(e.Element);
+			foreach (var Element in Page.Descendants())
+				Renderers.Attach(Element);
+		});
 
 		public static void Post(Action action) => Queue.Add(action);
 
@@ -97,23 +161,6 @@ namespace AndroidHost
 			action();
 			return true;
 		});
-
-		/// <summary>
-		/// Answers the oldest open alert: true for its accept button.
-		/// </summary>
-		public static bool AnswerAlert(bool accept)
-		{
-			AlertArguments Alert;
-			lock (Alerts)
-			{
-				if (Alerts.Count == 0)
-					return false;
-				Alert = Alerts[0];
-				Alerts.RemoveAt(0);
-			}
-			Post(() => Alert.SetResult(accept));
-			return true;
-		}
 
 		/// <summary>
 		/// Animations end at once: there is nothing to draw them on.
@@ -161,7 +208,7 @@ namespace AndroidHost
 			public Color GetNamedColor(string name) => Color.Default;
 			public async Task<Stream> GetStreamAsync(Uri uri, CancellationToken cancellationToken) => await new HttpClient().GetStreamAsync(uri, cancellationToken);
 			public IIsolatedStorageFile GetUserStoreForApplication() => throw new NotSupportedException();
-			public void OpenUriAction(Uri uri) => Console.WriteLine($"(open {uri})");
+			public void OpenUriAction(Uri uri) => Phone.Show($"open {uri}");
 			public void QuitApplication() => Environment.Exit(0);
 			public SizeRequest GetNativeSize(VisualElement view, double widthConstraint, double heightConstraint) => new SizeRequest(new Size(100, 20));
 

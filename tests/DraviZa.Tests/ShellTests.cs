@@ -20,12 +20,22 @@ namespace DraviZa.Tests
 	{
 		public static readonly App App;
 
+		/// <summary>
+		/// Starts the main activity as the host does, and allows each permission it asks for.
+		/// </summary>
 		static Shell()
 		{
 			_ = TestServer.EndPoint;
-			Host.Start();
-			App = Host.Invoke(() => new App());
-			Host.Load(App);
+			Host.StartLoop();
+			Phone.Launch(typeof(DraviZa.Droid.MainActivity));
+			TestServer.Until(() =>
+			{
+				// A person takes a moment to answer: the app looks every second whether it was paused.
+				System.Threading.Thread.Sleep(1500);
+				Host.Answer(0);
+				return Phone.IsGranted(Android.Manifest.Permission.AccessFineLocation);
+			}, "the permissions", 30);
+			App = (App)Host.Invoke(() => Application.Current);
 		}
 
 		public static MainPageViewModel MainModel => MainPageViewModel.Instance;
@@ -52,9 +62,9 @@ namespace DraviZa.Tests
 
 		public static string NextAlert()
 		{
-			TestServer.Until(() => Host.Alerts.Count > 0, "an alert");
-			lock (Host.Alerts)
-				return Host.Alerts[0].Message;
+			TestServer.Until(() => Host.Prompts.Count > 0, "an alert");
+			lock (Host.Prompts)
+				return Host.Prompts[0].Message;
 		}
 	}
 
@@ -76,7 +86,7 @@ namespace DraviZa.Tests
 		{
 			Shell.SignIn("Standard", "wrong");
 			Assert.Equal(Globals.Resources.GetStringResource("InvalidSignIn"), Shell.NextAlert());
-			Host.AnswerAlert(true);
+			Host.Answer(0);
 		}
 
 		[Fact]
@@ -92,7 +102,7 @@ namespace DraviZa.Tests
 				TestServer.Fault = _ => null;
 			}
 			Assert.Equal(Globals.Resources.GetStringResource("TimeError"), Shell.NextAlert());
-			Host.AnswerAlert(true);
+			Host.Answer(0);
 		}
 
 		[Fact]
@@ -174,7 +184,7 @@ namespace DraviZa.Tests
 			_ = Shell.App;
 			Host.Invoke(() => Shell.MainModel.SignOut.Execute(null));
 			Assert.Equal(Globals.Resources.GetStringResource("SignOutQuestion"), Shell.NextAlert());
-			Host.AnswerAlert(false);
+			Host.Answer(1);
 			Assert.NotNull(Host.Invoke(() => Shell.App.MainPage));
 		}
 
@@ -202,15 +212,13 @@ namespace DraviZa.Tests
 		[Fact]
 		public void NewerVersionShowsUpdateAndInstallsIt()
 		{
-			string Saved = null, Installed = null;
-			Globals.Updates.OnSaveUpdate = (file, version, bytes) => Saved = $"{file} {version} {bytes.Length}";
-			Globals.Updates.OnRunUpdate = file => Installed = file;
 			var Model = Host.Invoke(() => new MainPageViewModel());
 			Shell.SignIn("Lanvaria");
 			TestServer.Until(() => Model.UpdateAvailable, "the Update button");
-			Assert.StartsWith("com.welritra.DraviZa.apk 2102 ", Saved);
+			var Downloads = Android.OS.Environment.GetExternalStoragePublicDirectory(Android.OS.Environment.DirectoryDownloads).AbsolutePath;
+			Assert.Equal(File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "Channels/lanvaria/App/com.welritra.DraviZa.apk")), File.ReadAllBytes(Path.Combine(Downloads, "com.welritra.DraviZa.apk")));
 			Host.Invoke(() => Model.RunInstall.Execute(null));
-			Assert.Equal("com.welritra.DraviZa.apk", Installed);
+			Assert.Contains("INSTALL_PACKAGE content://com.idsapp.fileprovider" + Downloads + "/com.welritra.DraviZa.apk", AndroidHost.Screen.Render());
 		}
 	}
 }

@@ -37,6 +37,11 @@ namespace Globals {
    }
 
    public static class BarcodeScanners {
+      /// <summary>
+      /// Set by the platform: makes the third-party scanner (true for a test server).
+      /// </summary>
+      public static Func<bool, IBarcodeScanner> InitDynamSoftScanner { get; set; }
+
       public static IBarcodeScanner StandardScanner { get; set; }
       public static bool AllowThirdPartyScanner { get; set; }
       public static bool UseThirdPartyScanner { get; set; }
@@ -62,9 +67,39 @@ namespace Globals {
    }
 
    public static class Keyboard {
+      public enum BUTTON {
+         F8,
+         F9
+      }
+
       public class OnKeyPressData : EventArgs {
          public char Key;
          public bool Handled;
+      }
+
+      public class OnButtonPressData : EventArgs {
+         public BUTTON Button;
+         public bool Handled;
+      }
+
+      /// <summary>
+      /// Set by the platform: shows or hides the soft keyboard.
+      /// </summary>
+      public static Action<bool> ShowHide { get; set; }
+
+      /// <summary>
+      /// Whether the soft keyboard is asked to show.
+      /// </summary>
+      public static bool Show { get; set; }
+
+      /// <summary>
+      /// Raised by the platform for the side buttons of a rugged scanner: L1 is F8, R1 is F9.
+      /// </summary>
+      public static readonly WeakEventSource<OnButtonPressData> _OnButtonPress = new WeakEventSource<OnButtonPressData>();
+
+      public static event EventHandler<OnButtonPressData> OnButtonPress {
+         add => _OnButtonPress.Subscribe( value );
+         remove => _OnButtonPress.Unsubscribe( value );
       }
 
       /// <summary>
@@ -76,6 +111,38 @@ namespace Globals {
       public static event EventHandler<OnKeyPressData> OnKeyPress {
          add => _OnKeyPress.Subscribe( value );
          remove => _OnKeyPress.Unsubscribe( value );
+      }
+   }
+
+   public static class BackButton {
+      /// <summary>
+      /// While true, the platform's Back key runs OnBackKey; Back never leaves the app.
+      /// </summary>
+      public static bool AllowBackButton { get; set; } = true;
+
+      public static Func<Task> OnBackKey { get; set; }
+   }
+
+   public static class Settings {
+      /// <summary>
+      /// Whether the GPS fixes are published.
+      /// </summary>
+      public static bool GpsEnabled { get; set; } = true;
+   }
+
+   public static class Sounds {
+      public static Action PlayBadScanSound = () => { };
+      public static Action PlayWarningSound = () => { };
+      public static Action PlayAlert1Sound = () => { };
+
+      /// <summary>
+      /// The sounds ring the device's bell: once for an alert, twice for a warning, three times for
+      /// a bad scan.
+      /// </summary>
+      public static void InitSounds() {
+         PlayAlert1Sound = () => Console.Write( "\a" );
+         PlayWarningSound = () => Console.Write( "\a\a" );
+         PlayBadScanSound = () => Console.Write( "\a\a\a" );
       }
    }
 

@@ -8,7 +8,7 @@ using Globals;
 namespace DraviZa
 {
     [Service]
-    public class IdsDroidService : Service
+    public class IdsDroidService : Android.App.Service
     {
         public IBinder Binder { get; private set; }
         private Intent Intent;

@@ -8,7 +8,6 @@ using Android.Views;
 using AndroidX.Core.Content;
 using Globals;
 using Protocol.Data;
-using Protocol.DataDto.VehicleInspection;
 using JetBrains.Annotations;
 using Timer = System.Timers.Timer;
 

@@ -10,6 +10,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Object = Java.Lang.Object;
 
+[assembly: ExportRenderer(typeof(XamarinAndroidEntry.ExtendedEntry), typeof(XamarinAndroidEntry.Droid.ExtendedEntryRenderer))]
+
 namespace XamarinAndroidEntry.Droid
 {
 	public class ExtendedEntryRenderer : EntryRenderer, IVirtualKeyboard
@@ -68,9 +70,9 @@ namespace XamarinAndroidEntry.Droid
 		void SetTextAlignment(ExtendedEntry view) =>
 			Control.Gravity = view.XAlign switch
 			{
-				TextAlignment.Center => GravityFlags.CenterHorizontal,
-				TextAlignment.End => GravityFlags.End,
-				TextAlignment.Start => GravityFlags.Start,
+				Xamarin.Forms.TextAlignment.Center => GravityFlags.CenterHorizontal,
+				Xamarin.Forms.TextAlignment.End => GravityFlags.End,
+				Xamarin.Forms.TextAlignment.Start => GravityFlags.Start,
 				_ => Control.Gravity,
 			};
 
