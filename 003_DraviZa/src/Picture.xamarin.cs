@@ -25,9 +25,7 @@ namespace DraviZa
                         if (sz > 0)
                             {
                             Bytes = new byte[sz];
-                            // A single ReadAsync may return fewer bytes than requested; its count
-                            // is not checked.
-                            await stream.ReadAsync(Bytes, 0, sz);
+                            await stream.ReadExactlyAsync(Bytes, 0, sz);
 
                             Extension = Path.GetExtension(Photo.FileName);
                             Ok = true;

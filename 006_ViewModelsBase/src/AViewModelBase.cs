@@ -354,7 +354,7 @@ namespace ViewModelsBase
 			{
 				// An equal value returns early, so no notification or dependent method is
 				// triggered.
-				if (((parameter == null && value == null) || (value != null && parameter.Equals(value))))
+				if (Equals(parameter, value))
 				{
 					return;
 				}

@@ -12,6 +12,7 @@ using System.Threading;
 using Android.Views;
 using View = Xamarin.Forms.View;
 using Android.Views.InputMethods;
+using SignaturePad.Forms;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
@@ -91,6 +92,9 @@ namespace AndroidHost
 					var Cells = ((ITemplatedItemsView<Cell>)List).TemplatedItems;
 					for (var Row = 0; Row < Cells.Count; Row++)
 						Line(text, List, "- " + CellText(Cells[Row]), Row);
+					return;
+				case SignaturePadView Pad:
+					Line(text, Pad, $"[signature: {Pad.Strokes.Count()} strokes]{Disabled}");
 					return;
 			}
 			if (element is View { GestureRecognizers.Count: > 0 } Tappable && element is not Layout)
@@ -180,8 +184,14 @@ namespace AndroidHost
 				case "photo":
 					Xamarin.Essentials.MediaPicker.NextPhoto = Words.Length > 1 ? command.Trim().Substring(6) : null;
 					break;
+				case "draw":
+					var Pad = (SignaturePadView)Target().Element;
+					var Stroke = Words[2].Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(p => p.Split(','))
+						.Select(p => new Point(double.Parse(p[0], CultureInfo.InvariantCulture), double.Parse(p[1], CultureInfo.InvariantCulture))).ToArray();
+					Host.Invoke(() => Pad.Strokes = Pad.Strokes.Append(Stroke).ToList());
+					break;
 				default:
-					Console.WriteLine("commands: tap N | type N TEXT | select N INDEX | check N | answer K | key Back|L1|R1|TEXT | gps LAT LON | photo FILE | wait [SECONDS] | quit");
+					Console.WriteLine("commands: tap N | type N TEXT | select N INDEX | check N | answer K | key Back|L1|R1|TEXT | gps LAT LON | photo FILE | draw N X,Y X,Y ... | wait [SECONDS] | quit");
 					break;
 			}
 			return true;
@@ -212,8 +222,8 @@ namespace AndroidHost
 					Control?.PerformClick();
 					break;
 				case View View:
-					foreach (var Gesture in View.GestureRecognizers.OfType<TapGestureRecognizer>())
-						typeof(TapGestureRecognizer).GetMethod("SendTapped", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Gesture, new object[] { View });
+					foreach (var Gesture in View.GestureRecognizers.OfType<TapGestureRecognizer>().ToList())
+						Gesture.SendTapped(View);
 					break;
 			}
 		}

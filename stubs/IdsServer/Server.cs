@@ -3,10 +3,13 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json;
+using Pelrimex;
 using Protocol.Data;
 using Utils;
 
@@ -17,6 +20,11 @@ namespace IdsServer
 		public Dictionary<string, string> Users { get; set; } = new Dictionary<string, string>();
 		public Preferences Preferences { get; set; } = new Preferences();
 		public DevicePreferences DevicePreferences { get; set; } = new DevicePreferences();
+		public ServiceLevelColours ServiceLevels { get; set; } = new ServiceLevelColours();
+		/// <summary>
+		/// The trips the carrier starts with; the server keeps them in Server.Trips from then on.
+		/// </summary>
+		public List<TripUpdate> Trips { get; set; } = new List<TripUpdate>();
 	}
 
 	public class Data
@@ -26,19 +34,45 @@ namespace IdsServer
 
 	public class Session
 	{
+		/// <summary>
+		/// The carrier's name as Data.json spells it.
+		/// </summary>
 		public string CarrierId = "";
 		public string UserName = "";
 		public Carrier Carrier;
 	}
 
 	/// <summary>
+	/// The messages for one driver's device that it has not acknowledged yet.
+	/// </summary>
+	public class Feed
+	{
+		public readonly List<IdsClient.TripUpdatePacket> Packets = new List<IdsClient.TripUpdatePacket>();
+		/// <summary>
+		/// Completed, and replaced, when a message is added, which wakes the waiting polls.
+		/// </summary>
+		internal TaskCompletionSource Arrived = new TaskCompletionSource(TaskCreationOptions.RunContinuationsAsynchronously);
+	}
+
+	public class Claim
+	{
+		public string CarrierId = "";
+		public string Program = "";
+		public string Driver = "";
+		public string TripId = "";
+	}
+
+	/// <summary>
 	/// POST Actions/xyzzy.ajax/{action}?Auth=: the body is the JSON of the request, the reply the
 	/// JSON of the response. Every action but Login, Ping and ClientCrashLog needs the session token
-	/// that Login issued, wrapped as a time-limited token.
+	/// that Login issued, wrapped as a time-limited token. UploadPopPodImage comes as a multipart
+	/// form; ListenTripUpdateTripUpdateMessage is held until the driver has messages or the poll
+	/// time is up.
 	/// </summary>
 	public class Server
 	{
 		public const int ALLOWED_CLOCK_DIFFERENCE_IN_MINUTES = 5;
+		public const string LISTEN = "ListenTripUpdateTripUpdateMessage";
 
 		public readonly Data Data;
 		public readonly List<CrashReport> CrashReports = new List<CrashReport>();
@@ -46,32 +80,103 @@ namespace IdsServer
 		/// The positions that each driver's device sent, by carrier and user.
 		/// </summary>
 		public readonly Dictionary<(string, string), List<GpsPoint>> Tracks = new Dictionary<(string, string), List<GpsPoint>>();
+		/// <summary>
+		/// The trips by carrier and trip id. A trip keeps its last status (DELIVERED, UNDELIVERABLE,
+		/// …) after it leaves the driver's list; a deleted one is removed.
+		/// </summary>
+		public readonly Dictionary<string, Dictionary<string, Trip>> Trips;
+		/// <summary>
+		/// The device updates that changed a trip, by carrier and trip id, in order: POP/POD name,
+		/// notes, signature, pieces, weight, time and position as the device sent them.
+		/// </summary>
+		public readonly Dictionary<(string, string), List<DeviceTripUpdate>> DeviceUpdates = new Dictionary<(string, string), List<DeviceTripUpdate>>();
+		/// <summary>
+		/// The messages waiting for each driver's device, by carrier and driver.
+		/// </summary>
+		public readonly Dictionary<(string, string), Feed> Feeds = new Dictionary<(string, string), Feed>();
+		public readonly List<Claim> Claims = new List<Claim>();
+		public readonly List<(string CarrierId, LocationDeliveries Deliveries)> Deliveries = new List<(string, LocationDeliveries)>();
+		/// <summary>
+		/// The uploaded images by carrier and file name, and their file names by carrier and the
+		/// trip id that the file name starts with.
+		/// </summary>
+		public readonly Dictionary<(string, string), byte[]> Images = new Dictionary<(string, string), byte[]>();
+		public readonly Dictionary<(string, string), List<string>> TripImages = new Dictionary<(string, string), List<string>>();
+		/// <summary>
+		/// How long a poll of the feed waits for a message before it answers [].
+		/// </summary>
+		public TimeSpan PollTime { get; set; } = TimeSpan.FromSeconds(20);
+
 		private readonly Dictionary<string, Session> Sessions = new Dictionary<string, Session>();
-		private readonly Dictionary<string, Func<Session, string, object>> Actions;
+		private readonly Dictionary<string, Func<Session, string, (string Name, byte[] Bytes), object>> Actions;
 		private readonly object Lock = new object();
+		private long LastPacketId;
+
+		private static readonly HashSet<STATUS> Closed = new HashSet<STATUS>
+		{
+			STATUS.DELIVERED, STATUS.VERIFIED, STATUS.POSTED, STATUS.INVOICED, STATUS.FINALISED, STATUS.DELETED,
+			STATUS.UNDELIVERABLE, STATUS.UNPICKUPABLE, STATUS.WITHDRAWN, STATUS.FUTILE
+		};
 
 		public Server(Data data)
 		{
 			Data = data;
-			Actions = new Dictionary<string, Func<Session, string, object>>
+			Trips = Data.Carriers.ToDictionary(c => c.Key, c => c.Value.Trips.ToDictionary(t => t.TripId, t => new Trip(t) { O = true, LastModified = t.LastModified == default ? DateTimeOffset.Now : t.LastModified }),
+				StringComparer.OrdinalIgnoreCase);
+			Actions = new Dictionary<string, Func<Session, string, (string Name, byte[] Bytes), object>>
 			{
-				["Login"] = (_, body) => Login(JsonConvert.DeserializeObject<Dictionary<string, string>>(body)),
-				["Ping"] = (_, _) => "OK",
-				["ClientCrashLog"] = (_, body) =>
+				["Login"] = (_, body, _) => Login(JsonConvert.DeserializeObject<Dictionary<string, string>>(body)),
+				["Ping"] = (_, _, _) => "OK",
+				["ClientCrashLog"] = (_, body, _) =>
 				{
 					var Report = JsonConvert.DeserializeObject<CrashReport>(body);
 					CrashReports.Add(Report);
 					Console.WriteLine($"Crash report from {Report.Account}/{Report.User}: {Report.CrashData}");
 					return "";
 				},
-				["Preferences"] = (s, _) => s.Carrier.Preferences,
-				["DevicePreferences"] = (s, _) => s.Carrier.DevicePreferences,
-				["Gps"] = (s, body) =>
+				["Preferences"] = (s, _, _) => s.Carrier.Preferences,
+				["DevicePreferences"] = (s, _, _) => s.Carrier.DevicePreferences,
+				["Gps"] = (s, body, _) =>
 				{
 					var Key = (s.CarrierId, s.UserName);
 					if (!Tracks.TryGetValue(Key, out var Track))
 						Tracks[Key] = Track = new List<GpsPoint>();
 					Track.AddRange(JsonConvert.DeserializeObject<GpsPoints>(body));
+					return "";
+				},
+				["GetTripsForDriver"] = (s, body, _) =>
+				{
+					var Driver = JsonConvert.DeserializeObject<string>(body) ?? "";
+					return new TripList(Trips[s.CarrierId].Values.Where(t => OnListOf(t) == Driver && Driver != "").Select(t => Copy(t, false)));
+				},
+				["GetServiceLevelColours"] = (s, _, _) => s.Carrier.ServiceLevels,
+				["GetTrip"] = (s, body, _) =>
+				{
+					var Args = JsonConvert.DeserializeObject<GetTrip>(body) ?? new GetTrip();
+					return Trips[s.CarrierId].TryGetValue(Args.T ?? "", out var Found) ? Copy(Found, Args.S) : new Trip();
+				},
+				["TripReadByDriver"] = (s, body, _) => Mark(s, body, t => t.ReadByDriver = true),
+				["TripReceivedByDevice"] = (s, body, _) => Mark(s, body, t => t.ReceivedByDevice = true),
+				["UpdateTripFromDevice"] = (s, body, _) => UpdateFromDevice(s, JsonConvert.DeserializeObject<DeviceTripUpdate>(body)),
+				["AddUpdateTrip"] = (s, body, _) => AddUpdateTrip(s, JsonConvert.DeserializeObject<TripUpdate>(body)),
+				["ClaimTrip"] = (s, body, _) =>
+				{
+					var Args = JsonConvert.DeserializeObject<Dictionary<string, string>>(body);
+					return ClaimTrip(s, Args.GetValueOrDefault("programName") ?? "", Args.GetValueOrDefault("driverCode") ?? "", Args.GetValueOrDefault("tripId") ?? "");
+				},
+				["LocationDeliveries"] = (s, body, _) =>
+				{
+					// A resent report is the same JSON again, and is kept once.
+					var Report = JsonConvert.DeserializeObject<LocationDeliveries>(body);
+					if (Report != null && !Deliveries.Any(d => d.CarrierId == s.CarrierId && JsonConvert.SerializeObject(d.Deliveries) == JsonConvert.SerializeObject(Report)))
+						Deliveries.Add((s.CarrierId, Report));
+					return "";
+				},
+				["UploadPopPodImage"] = (s, _, file) => AddImage(s, file.Name, file.Bytes),
+				["ListenTripUpdateTripUpdateMessageAck"] = (s, body, _) =>
+				{
+					var Ids = JsonConvert.DeserializeObject<List<long>>(body) ?? new List<long>();
+					FeedOf(s.CarrierId, s.UserName).Packets.RemoveAll(p => Ids.Contains(p.Id));
 					return "";
 				}
 			};
@@ -80,20 +185,194 @@ namespace IdsServer
 		private static readonly HashSet<string> NoSessionActions = new HashSet<string> { "Login", "Ping", "ClientCrashLog" };
 
 		/// <summary>
-		/// Returns the status code and the reply body.
+		/// Runs read under the lock that guards the state, so that a test can look at the state
+		/// while requests come in.
 		/// </summary>
-		public (int, string) Execute(string action, string auth, string body)
+		public T Read<T>(Func<Server, T> read)
+		{
+			lock (Lock)
+				return read(this);
+		}
+
+		private Session SessionOf(string auth)
+		{
+			var (Token, Valid) = (auth ?? "").FromTimeLimitedToken();
+			return Valid && Sessions.TryGetValue(Token, out var Session) ? Session : null;
+		}
+
+		/// <summary>
+		/// Returns the status code and the reply body. file is the multipart "file" part, if any.
+		/// </summary>
+		public (int, string) Execute(string action, string auth, string body, (string Name, byte[] Bytes) file = default)
 		{
 			if (!Actions.TryGetValue(action, out var Handler))
 				return (StatusCodes.Status404NotFound, "");
 			lock (Lock)
 			{
-				var (Token, Valid) = (auth ?? "").FromTimeLimitedToken();
-				Sessions.TryGetValue(Token, out var Session);
-				if ((!Valid || Session == null) && !NoSessionActions.Contains(action))
+				var Session = SessionOf(auth);
+				if (Session == null && !NoSessionActions.Contains(action))
 					return (StatusCodes.Status401Unauthorized, "");
-				return (StatusCodes.Status200OK, JsonConvert.SerializeObject(Handler(Session, body)));
+				return (StatusCodes.Status200OK, JsonConvert.SerializeObject(Handler(Session, body, file)));
 			}
+		}
+
+		/// <summary>
+		/// The long poll: answers the driver's unacknowledged messages as soon as there are any, or
+		/// [] when PollTime has passed or the request is cancelled. The lock is not held while it
+		/// waits.
+		/// </summary>
+		public async Task<(int, string)> Listen(string auth, CancellationToken cancel)
+		{
+			var Until = DateTime.UtcNow + PollTime;
+			while (true)
+			{
+				Task Arrived;
+				lock (Lock)
+				{
+					var Session = SessionOf(auth);
+					if (Session == null)
+						return (StatusCodes.Status401Unauthorized, "");
+					var Feed = FeedOf(Session.CarrierId, Session.UserName);
+					var Left = Until - DateTime.UtcNow;
+					if (Feed.Packets.Count > 0 || Left <= TimeSpan.Zero || cancel.IsCancellationRequested)
+						return (StatusCodes.Status200OK, JsonConvert.SerializeObject(Feed.Packets));
+					Arrived = Feed.Arrived.Task;
+				}
+				await Task.WhenAny(Arrived, Task.Delay(Until - DateTime.UtcNow > TimeSpan.Zero ? Until - DateTime.UtcNow : TimeSpan.Zero, cancel));
+			}
+		}
+
+		private Feed FeedOf(string carrierId, string driver)
+		{
+			if (!Feeds.TryGetValue((carrierId, driver), out var Feed))
+				Feeds[(carrierId, driver)] = Feed = new Feed();
+			return Feed;
+		}
+
+		private void Push(string carrierId, string driver, TripUpdateMessage message)
+		{
+			var Feed = FeedOf(carrierId, driver);
+			Feed.Packets.Add(new IdsClient.TripUpdatePacket { Id = ++LastPacketId, Data = message });
+			Feed.Arrived.TrySetResult();
+			Feed.Arrived = new TaskCompletionSource(TaskCreationOptions.RunContinuationsAsynchronously);
+		}
+
+		/// <summary>
+		/// The driver whose list the trip is on: its driver while it is active, else "".
+		/// </summary>
+		private static string OnListOf(Trip trip) => trip != null && !Closed.Contains(trip.Status1) ? trip.Driver : "";
+
+		/// <summary>
+		/// A copy for a reply or a message, so that later changes do not reach it.
+		/// </summary>
+		private static Trip Copy(Trip trip, bool signatures) => new Trip(trip) { O = true, S = signatures ? new List<Signature>(trip.S) : new List<Signature>() };
+
+		/// <summary>
+		/// Feeds a change of the trip to the devices: the trip as it now is to the driver whose list
+		/// it is on, and its removal to wasOnListOf when the trip has left that driver's list.
+		/// </summary>
+		private void Changed(string carrierId, string tripId, string wasOnListOf)
+		{
+			Trips[carrierId].TryGetValue(tripId, out var Found);
+			var IsOnListOf = OnListOf(Found);
+			if (IsOnListOf != "")
+				Push(carrierId, IsOnListOf, new TripUpdateMessage { Trip = Copy(Found, false) });
+			if (wasOnListOf != "" && wasOnListOf != IsOnListOf)
+				Push(carrierId, wasOnListOf, new TripUpdateMessage { RemovedTripId = tripId });
+		}
+
+		private string Mark(Session s, string body, Action<Trip> mark)
+		{
+			var Args = JsonConvert.DeserializeObject<Dictionary<string, string>>(body);
+			if (Trips[s.CarrierId].TryGetValue(Args.GetValueOrDefault("tripId") ?? "", out var Found))
+				mark(Found);
+			return "";
+		}
+
+		/// <summary>
+		/// PICKED_UP puts a waiting trip on board (Delivery); DELIVERED, UNDELIVERABLE and
+		/// UNPICKUPABLE close an active trip. An update that the trip has already had, or that
+		/// comes after it closed, changes nothing, so a resent update is harmless.
+		/// </summary>
+		private string UpdateFromDevice(Session s, DeviceTripUpdate update)
+		{
+			var Status = update?.St == STATUS.PICKED_UP ? STATUS.Delivery : update?.St;
+			if (update == null || !Trips[s.CarrierId].TryGetValue(update.T ?? "", out var Found) || Closed.Contains(Found.Status1) || Found.Status1 == Status
+			    || Status is not (STATUS.Delivery or STATUS.DELIVERED or STATUS.UNDELIVERABLE or STATUS.UNPICKUPABLE))
+				return "";
+
+			var WasOnListOf = OnListOf(Found);
+			Found.Status1 = Status.Value;
+			Found.Pieces = update.P;
+			Found.Weight = update.W;
+			Found.LastModified = DateTimeOffset.Now;
+			if (!string.IsNullOrEmpty(update.R))
+				Found.Reference = update.R;
+			if (!string.IsNullOrEmpty(update.Pn))
+				Found.PickupNotes = update.Pn;
+			if (!string.IsNullOrEmpty(update.Dn))
+				Found.DeliveryNotes = update.Dn;
+			if (!string.IsNullOrEmpty(update.S?.P))
+				Found.S.Add(update.S);
+			if (!DeviceUpdates.TryGetValue((s.CarrierId, Found.TripId), out var Updates))
+				DeviceUpdates[(s.CarrierId, Found.TripId)] = Updates = new List<DeviceTripUpdate>();
+			Updates.Add(update);
+			Changed(s.CarrierId, Found.TripId, WasOnListOf);
+			return "";
+		}
+
+		/// <summary>
+		/// Adds or replaces the trip; DELETED removes it. The signatures already taken stay.
+		/// </summary>
+		private string AddUpdateTrip(Session s, TripUpdate update)
+		{
+			if (string.IsNullOrWhiteSpace(update?.TripId))
+				return "";
+			var CarrierTrips = Trips[s.CarrierId];
+			CarrierTrips.TryGetValue(update.TripId, out var Old);
+			var WasOnListOf = OnListOf(Old);
+			if (update.Status1 == STATUS.DELETED)
+				CarrierTrips.Remove(update.TripId);
+			else
+				CarrierTrips[update.TripId] = new Trip(update) { O = true, LastModified = DateTimeOffset.Now, S = Old?.S ?? new List<Signature>() };
+			Changed(s.CarrierId, update.TripId, WasOnListOf);
+			return "";
+		}
+
+		/// <summary>
+		/// Assigns an active trip to the driver. Claiming a trip the driver already has changes
+		/// nothing.
+		/// </summary>
+		private string ClaimTrip(Session s, string program, string driver, string tripId)
+		{
+			if (driver == "" || !Trips[s.CarrierId].TryGetValue(tripId, out var Found) || Closed.Contains(Found.Status1) || Found.Driver == driver)
+				return "";
+			var WasOnListOf = OnListOf(Found);
+			Found.Driver = driver;
+			Found.LastModified = DateTimeOffset.Now;
+			Claims.Add(new Claim { CarrierId = s.CarrierId, Program = program, Driver = driver, TripId = tripId });
+			Changed(s.CarrierId, tripId, WasOnListOf);
+			return "";
+		}
+
+		/// <summary>
+		/// Keeps the image by its file name, and links it to the trip whose id the name starts with
+		/// (the longest such id), if there is one.
+		/// </summary>
+		private string AddImage(Session s, string name, byte[] bytes)
+		{
+			if (bytes == null)
+				return "";
+			Images[(s.CarrierId, name)] = bytes;
+			var TripId = Trips[s.CarrierId].Keys.Where(id => id != "" && name.StartsWith(id, StringComparison.Ordinal)).OrderByDescending(id => id.Length).FirstOrDefault();
+			if (TripId != null)
+			{
+				if (!TripImages.TryGetValue((s.CarrierId, TripId), out var Names))
+					TripImages[(s.CarrierId, TripId)] = Names = new List<string>();
+				if (!Names.Contains(name))
+					Names.Add(name);
+			}
+			return "";
 		}
 
 		/// <summary>
@@ -115,7 +394,8 @@ namespace IdsServer
 				return "";
 
 			var Token = Guid.NewGuid().ToString("N");
-			Sessions[Token] = new Session { CarrierId = CarrierId.Trim(), UserName = UserName.Trim(), Carrier = Carrier };
+			var Name = Data.Carriers.Keys.First(k => string.Equals(k, CarrierId.Trim(), StringComparison.OrdinalIgnoreCase));
+			Sessions[Token] = new Session { CarrierId = Name, UserName = UserName.Trim(), Carrier = Carrier };
 			return Token.ToTimeLimitedToken();
 		}
 
@@ -128,8 +408,32 @@ namespace IdsServer
 			App.MapPost("/Actions/xyzzy.ajax/{action}", async (HttpContext context, string action) =>
 			{
 				var Request = context.Request;
-				var Body = await new StreamReader(Request.Body).ReadToEndAsync();
-				var (Status, Reply) = Server.Execute(action, Request.Query["Auth"], Body);
+				var Body = "";
+				(string, byte[]) Upload = default;
+				if (Request.HasFormContentType)
+				{
+					// The file part, and the JSON as a part without a name.
+					var Form = await Request.ReadFormAsync();
+					Body = Form.Select(f => f.Value.ToString()).FirstOrDefault() ?? "";
+					if (Form.Files.GetFile("file") is IFormFile Part)
+					{
+						using var Bytes = new MemoryStream();
+						await Part.CopyToAsync(Bytes);
+						Upload = (Part.FileName, Bytes.ToArray());
+					}
+				}
+				else
+					Body = await new StreamReader(Request.Body).ReadToEndAsync();
+
+				int Status;
+				string Reply;
+				if (action == LISTEN)
+				{
+					using var Cancel = CancellationTokenSource.CreateLinkedTokenSource(context.RequestAborted, App.Lifetime.ApplicationStopping);
+					(Status, Reply) = await Server.Listen(Request.Query["Auth"], Cancel.Token);
+				}
+				else
+					(Status, Reply) = Server.Execute(action, Request.Query["Auth"], Body, Upload);
 				context.Response.StatusCode = Status;
 				context.Response.ContentType = "application/json";
 				await context.Response.WriteAsync(Reply);

@@ -13,6 +13,8 @@ namespace Xamarin.Essentials
     {
         public string FullPath { get; }
 
+        public string FileName => Path.GetFileName(FullPath);
+
         public FileResult(string fullPath)
         {
             FullPath = fullPath;

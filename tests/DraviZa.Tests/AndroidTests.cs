@@ -14,53 +14,107 @@ namespace DraviZa.Tests
 	public class AndroidTests
 	{
 		/// <summary>
-		/// The start command with a fresh device: it runs the commands and gives what the screen showed.
+		/// The start command on a fresh device, driven a command at a time: each command gives the
+		/// screen that follows it.
 		/// </summary>
-		private static string Launch(params string[] commands)
+		public sealed class Launcher : IDisposable
 		{
-			var Start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Launcher.dll"))
+			private readonly Process Process;
+			public string Screen { get; private set; }
+
+			public Launcher()
 			{
-				RedirectStandardInput = true,
-				RedirectStandardOutput = true
-			};
-			Start.Environment["IDS_END_POINT"] = TestServer.EndPoint;
-			Start.Environment["XDG_DATA_HOME"] = Directory.CreateTempSubdirectory().FullName;
-			using var Launcher = Process.Start(Start);
-			var Output = Launcher.StandardOutput.ReadToEndAsync();
-			foreach (var Command in commands)
-				Launcher.StandardInput.WriteLine(Command);
-			Launcher.StandardInput.Close();
-			Assert.True(Launcher.WaitForExit(120000));
-			return Output.Result;
+				var Start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Launcher.dll"))
+				{
+					RedirectStandardInput = true,
+					RedirectStandardOutput = true
+				};
+				Start.Environment["IDS_END_POINT"] = TestServer.EndPoint;
+				Start.Environment["XDG_DATA_HOME"] = Directory.CreateTempSubdirectory().FullName;
+				Process = Process.Start(Start);
+				Read();
+			}
+
+			/// <summary>
+			/// Reads up to the next prompt, or to the end when the launcher stops.
+			/// </summary>
+			private string Read()
+			{
+				var Text = new System.Text.StringBuilder();
+				int c;
+				while (!Text.ToString().EndsWith("> ") && (c = Process.StandardOutput.Read()) >= 0)
+					Text.Append((char)c);
+				return Screen = Text.ToString();
+			}
+
+			public string Do(string command)
+			{
+				Process.StandardInput.WriteLine(command);
+				return Read();
+			}
+
+			/// <summary>
+			/// The number of the first line of the screen that holds the text.
+			/// </summary>
+			public string Number(string text) => Screen.Split('\n').First(l => l.Contains(text)).Split('.')[0];
+
+			public bool Ended => Process.WaitForExit(10000);
+
+			/// <summary>
+			/// Allows the permissions and signs in as the carrier's driver.
+			/// </summary>
+			public void SignIn(string carrier)
+			{
+				Do("answer 1");
+				Do("wait 2");
+				for (var i = 0; i < 4; i++)
+					Do("answer 1");
+				Do("type 4 " + carrier);
+				Do("type 6 driver");
+				Do("type 8 secret");
+				Do("tap 9");
+			}
+
+			public void Dispose()
+			{
+				if (!Process.HasExited)
+					Process.Kill();
+				Process.Dispose();
+			}
 		}
 
 		[Fact]
 		public void StartAsksPermissionsAndShowsSignIn()
 		{
-			var Screen = Launch("answer 1", "wait 2", "answer 1", "answer 1", "answer 1", "answer 1", "quit");
+			using var Launcher = new Launcher();
 			var Asked = new[] { "REQUEST_IGNORE_BATTERY_OPTIMIZATIONS", "install unknown apps", "CAMERA", "WRITE_EXTERNAL_STORAGE", "ACCESS_FINE_LOCATION" };
-			Assert.Equal(Asked, Asked.OrderBy(a => Screen.IndexOf(a, StringComparison.Ordinal)));
-			var Last = Screen.Split("> ")[^2];
-			Assert.Contains("<Sign In>", Last);
-			Assert.DoesNotContain("**", Last);
+			var Screens = Launcher.Screen + Launcher.Do("answer 1") + Launcher.Do("wait 2");
+			for (var i = 0; i < 4; i++)
+				Screens += Launcher.Do("answer 1");
+			Assert.Equal(Asked, Asked.OrderBy(a => Screens.IndexOf(a, StringComparison.Ordinal)));
+			Assert.Contains("<Sign In>", Launcher.Screen);
+			Assert.DoesNotContain("**", Launcher.Screen);
 		}
 
 		[Fact]
 		public void DeniedPermissionEndsTheActivity()
 		{
-			var Screen = Launch("answer 2", "answer 1");
-			Assert.Contains("Cannot continue: Unable to continue without Disable Battery Optimisation permission.", Screen);
-			Assert.Contains("(activity finished)", Screen);
+			using var Launcher = new Launcher();
+			Assert.Contains("Cannot continue: Unable to continue without Disable Battery Optimisation permission.", Launcher.Do("answer 2"));
+			Assert.Contains("(activity finished)", Launcher.Do("answer 1"));
+			Assert.True(Launcher.Ended);
 		}
 
 		[Fact]
 		public void SignInAndSignOutFromTheStart()
 		{
-			var Screen = Launch("answer 1", "wait 2", "answer 1", "answer 1", "answer 1", "answer 1",
-			                    "type 4 Standard", "type 6 driver", "type 8 secret", "tap 9", "tap 3", "tap 12", "answer 1");
-			Assert.Contains("1. Driver", Screen);
-			Assert.Contains("Do you want to sign out?", Screen);
-			Assert.DoesNotContain("(activity finished)", Screen);
+			using var Launcher = new Launcher();
+			Launcher.SignIn("Standard");
+			Assert.Contains("1. Driver", Launcher.Screen);
+			Launcher.Do("tap " + Launcher.Number("<menu>"));
+			Assert.Contains("Do you want to sign out?", Launcher.Do("tap " + Launcher.Number("<Sign Out>")));
+			Launcher.Do("answer 1");
+			Assert.True(Launcher.Ended);
 		}
 
 		[Fact]

@@ -76,7 +76,7 @@ namespace DraviZa.Tests
 			Shell.SignIn("Standard");
 			Assert.True(Shell.MainModel.MenuVisible);
 			Assert.Equal("Driver", Shell.MainModel.DriverName);
-			Assert.IsType<DraviZa.Views.BlankPage.BlankPage>(Shell.Program);
+			TestServer.Until(() => Shell.Program is DraviZa.Views._Standard.Deliveries.Loader, "the Standard menu's default program");
 			Assert.Equal("Standard", Users.CarrierId);
 			Assert.True(Globals.Preferences.AllowManualBarcode);
 		}
@@ -133,13 +133,13 @@ namespace DraviZa.Tests
 			Shell.SignIn("Standard");
 			Host.Invoke(() =>
 			{
-				var Table = Users.Programs;
+				var Table = new Dictionary<string, Applications.Program>(Users.Programs);
 				Table.Add("Test", new Applications.Program { PageType = typeof(TestProgram) });
 				Applications.Programs = Table;
 				Shell.MainModel.SelectItemMenuEntry = Shell.MainModel.MenuItemsSource.Single(e => e.Id == "Test");
 			});
-			Assert.IsType<TestProgram>(Shell.Program);
-			Assert.Equal("Test", new SaveSettingsViewModel().LastProgram);
+			TestServer.Until(() => Shell.Program is TestProgram, "the chosen program");
+			TestServer.Until(() => new SaveSettingsViewModel().LastProgram == "Test", "the last program saved");
 		}
 
 		[Fact]
@@ -153,7 +153,7 @@ namespace DraviZa.Tests
 				Shell.MainModel.Visibility = (int)MainPageViewModel.VISIBILITY.DELIVERIES;
 				Shell.MainModel.PrimarySort = (int)MainPageViewModel.SORT.COMPANY;
 			});
-			Assert.Equal((MainPageViewModel.VISIBILITY.DELIVERIES, MainPageViewModel.SORT.COMPANY, MainPageViewModel.SORT.STATUS), Changes.Last());
+			TestServer.Until(() => Changes.LastOrDefault() == (MainPageViewModel.VISIBILITY.DELIVERIES, MainPageViewModel.SORT.COMPANY, MainPageViewModel.SORT.STATUS), "the announced change");
 			var Saved = Encryption.Decrypt(File.ReadAllText(Path.Combine(XamlViewModel.Xamarin.ViewModelBase.SettingsFolder, typeof(MainPageViewModel).FullName!)));
 			Assert.Contains("\"Visibility\":2", Saved);
 			Assert.Contains("\"PrimarySort\":4", Saved);

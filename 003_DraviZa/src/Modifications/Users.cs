@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using DraviZa.Views;
 using DraviZa.Views.BlankPage;
+using DraviZa.Views._Standard.Menu;
 
 namespace DraviZa.Modifications
 {
@@ -22,12 +23,15 @@ namespace DraviZa.Modifications
         public static bool HasCarrierModifications => ModifiedCarriers.Contains(CarrierId.Trim(), StringComparer.OrdinalIgnoreCase);
 
         /// <summary>
-        /// The carrier's program table; every table holds SignIn and BlankPage.
+        /// The carrier's program table; every table holds SignIn and BlankPage. Carriers without
+        /// modifications get the Standard menu.
         /// </summary>
-        public static Dictionary<string, Applications.Program> Programs => new()
-        {
-            { Applications.SIGN_IN, new Applications.Program { PageType = typeof(SignIn) } },
-            { Applications.BLANK_PAGE, new Applications.Program { PageType = typeof(BlankPage) } },
-        };
+        public static Dictionary<string, Applications.Program> Programs => HasCarrierModifications
+            ? new()
+            {
+                { Applications.SIGN_IN, new Applications.Program { PageType = typeof(SignIn) } },
+                { Applications.BLANK_PAGE, new Applications.Program { PageType = typeof(BlankPage) } },
+            }
+            : StandardMenu.Programs;
     }
 }

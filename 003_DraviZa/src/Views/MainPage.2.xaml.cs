@@ -36,6 +36,11 @@ namespace DraviZa.Views
     {
         public static MainPage Instance { get; private set; }
 
+        /// <summary>
+        /// Shows the driver the given trip id, the waybill.
+        /// </summary>
+        public Action<string> ShowLoadView;
+
         private Page MainContent;
         private ImageButton IButton;
         private AbsoluteLayout BaseLayout;
@@ -65,6 +70,7 @@ namespace DraviZa.Views
             };
             Model.DisplaySignOutAlert = () => DisplayAlert(Globals.Resources.GetStringResource("SignOut"), Globals.Resources.GetStringResource("SignOutQuestion"),
                                                            Globals.Resources.GetStringResource("Yes"), Globals.Resources.GetStringResource("No"));
+            ShowLoadView = tripId => DisplayAlert(Globals.Resources.GetStringResource("DetailsTripId"), tripId, Globals.Resources.GetStringResource("Ok"));
 
             Applications.Programs = Modifications.Users.Programs;
             Applications.RunProgram(Applications.SIGN_IN);

@@ -15,15 +15,9 @@ namespace XamlViewModel.Xamarin
 		public event PropertyChangedEventHandler PropertyChanged;
 
 		/// <summary>
-		/// Runs the action on the main thread: at once when called there, else queued to it.
+		/// Queues the action to the main thread, even when called there.
 		/// </summary>
-		public new static Action<Action> Dispatcher = action =>
-		{
-			if (Device.IsInvokeRequired)
-				Device.BeginInvokeOnMainThread(action);
-			else
-				action();
-		};
+		public new static Action<Action> Dispatcher = Device.BeginInvokeOnMainThread;
 
 		public static bool IsInDesignMode => DesignMode.IsDesignModeEnabled;
 

@@ -13,7 +13,7 @@ namespace DraviZa.Controls.Default
             BindableProperty.Create(
                 nameof(SelectedItem),
                 typeof(TripDisplayEntry),
-                typeof(Default.TripList),
+                typeof(BasicTripList),
                 null,
                 BindingMode.TwoWay,
                 propertyChanged: SelectedItemPropertyChanged);
@@ -22,13 +22,13 @@ namespace DraviZa.Controls.Default
             BindableProperty.Create(
                 nameof(ItemTapped),
                 typeof(ICommand),
-                typeof(Default.TripList));
+                typeof(BasicTripList));
 
         public static readonly BindableProperty TripDisplayEntriesProperty =
             BindableProperty.Create(
                 nameof(TripDisplayEntries),
                 typeof(ObservableCollection<TripDisplayEntry>),
-                typeof(Default.TripList),
+                typeof(BasicTripList),
                 new ObservableCollection<TripDisplayEntry>(),
                 BindingMode.TwoWay,
                 propertyChanged: TripDisplayEntriesPropertyChanged);

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
@@ -17,16 +18,39 @@ namespace DraviZa.Controls.Default
 	{
 		private readonly DetailsViewModel Model;
 
+		/// <summary>
+		/// Resource keys of the captions, one per column of the details grid
+		/// </summary>
+		private static readonly string[] CaptionKeys =
+		{
+			"DetailsWeight", "DetailsPieces", "DetailsLength", "DetailsWidth", "DetailsHeight", "DetailsOriginal", "DetailsQH"
+		};
+
+		/// <summary>
+		/// Binding paths of the values, one per column of the details grid
+		/// </summary>
+		private static readonly string[] ValuePaths =
+		{
+			"Weight", "Pieces", "Length", "Width", "Height", "Original", "QH"
+		};
+
 		public Details()
 		{
+			// Timing is written only to the debug output and does not change what the view shows.
+			var sw = new Stopwatch();
+			Debug.WriteLine($"{DateTime.Now:HH:mm:ss.fff} TIMIG Details Started");
+			sw.Start();
 			InitializeComponent();
+			sw.Stop();
+			Debug.WriteLine($"{DateTime.Now:HH:mm:ss.fff} TIMIG Details InitializeComponent {sw.ElapsedMilliseconds} ms");
 
-			// The current layout direction is captured here and not used again in this
-			// constructor.
-			var saveOrientation = Globals.Orientation.LayoutDirection;
+			ItemsList.ItemTemplate = CreateItemTemplate();
 
-			var sig = new Signature();
-			SignatureView.Content = sig;
+			// The current layout direction is the one closing the signature view restores until
+			// the view is first shown.
+			SaveOrientation = Globals.Orientation.LayoutDirection;
+
+			SignatureView.Content = Sig;
 
 			// The view model comes from the XAML root's binding context, so InitializeComponent
 			// must run first or Root is null.
@@ -37,11 +61,13 @@ namespace DraviZa.Controls.Default
 			Disclaimer.OnCancelButtonClick = () =>
 			{
 				Model.ShowDisclaimer = false;
+				Disclaimer_OnCloseClicked();
 			};
 
 			Disclaimer.OnOkButtonClick = () =>
 			{
 				Model.ShowDisclaimer = false;
+				Disclaimer_OnAcceptClicked();
 			};
 
 			viewModel.OnShowMapOrPhone = async () =>
@@ -51,33 +77,35 @@ namespace DraviZa.Controls.Default
 
 			viewModel.OnShowDisclaimer = async () =>
 			{
+				Model.ShowDisclaimer = true;
 				await this.RaiseAndFade(DetailsView, Disclaimer);
 			};
 
 
-			// Called with true when the signature view opens and false when it closes; the
-			// constructor calls it with false once so the control starts with both address panels
+			// Called with true to open the signature view and false to close it; the constructor
+			// calls it with false once so the control starts with the pad and both address panels
 			// hidden.
 			viewModel.OnShowSignature = signatureViewVisible =>
 			{
+				ShowSignature(signatureViewVisible);
 				if (signatureViewVisible)
 				{
 					// The waybill doubles as the tappable link on the signature pad; tapping it
-					// opens the load view for that waybill and closes the signed view.
-					var waybill = viewModel.WaybillId.Trip.WayBill;
-					sig.TripId.Text = waybill;
-					sig.TripId.TextDecorations = TextDecorations.Underline;
-					sig.TripId.TextColor = Color.Blue;
-					var cm = new ClickableLabelModel(sig.TripId, () =>
+					// shows the waybill through the main page and closes the signed view.
+					var waybill = viewModel.Trip.TripId;
+					Sig.TripId.Text = waybill;
+					Sig.TripId.TextDecorations = TextDecorations.Underline;
+					Sig.TripId.TextColor = Color.Blue;
+					var cm = new ClickableLabelModel(Sig.TripId, () =>
 					{
-						((MainPage)Xamarin.Forms.Application.Current.MainPage).ShowLoadView?.Invoke(sig.TripId.Text);
+						((MainPage)Xamarin.Forms.Application.Current.MainPage).ShowLoadView?.Invoke(Sig.TripId.Text);
 						viewModel.SignedOrDamaged = true;
 						viewModel.ShowSignedView = false;
 					});
 
 					// Any stroke left from an earlier shipment is cleared before the pad is shown
 					// again.
-					viewModel.SignatureClear?.Invoke();
+					viewModel.OnClearSignature?.Invoke();
 
 					DetailsView.IsVisible = false;
 					Span span;
@@ -85,16 +113,16 @@ namespace DraviZa.Controls.Default
 					Details.PickupDeliveryDetails[] titles;
 					if (viewModel.EnablePickupDelivery)
 					{
-						// With both stages enabled, the title follows what the trip holds: only
-						// pickups, only deliveries, or both.
-						title = viewModel.IsEntirelyPickUp ? "Picked-up" : viewModel.IsEntirelyDelivery ? "Delivered" : "Pick-Up / Delivered";
+						// With both stages enabled, the title follows whether the trip is at its
+						// pickup or its delivery.
+						title = viewModel.IsPickup ? "Picked-up" : "Delivered";
 						titles = new[] {
 							new Details.PickupDeliveryDetails() {
 								Title = "Pick-up From   :",
 								Values = viewModel.Trip?.PickupAdresses,
 								ContactName = viewModel.Trip?.Trip.PickupContactName,
 								ContactPhone = viewModel.Trip?.Trip.PickupContactPhone,
-								CompanyName = viewModel.Trip?.Trip.PickupCompAny,
+								CompanyName = viewModel.Trip?.Trip.PickupCompany,
 
 							},
 							new Details.PickupDeliveryDetails() {
@@ -103,7 +131,7 @@ namespace DraviZa.Controls.Default
 								Values = viewModel.Trip?.DeliveryAdresses,
 								ContactName = viewModel.Trip?.Trip.DeliveryContactName,
 								ContactPhone = viewModel.Trip?.Trip.DeliveryContactPhone,
-								CompanyName = viewModel.Trip?.Trip.DeliveryCompAny,
+								CompanyName = viewModel.Trip?.Trip.DeliveryCompany,
 							},
 						};
 
@@ -123,7 +151,7 @@ namespace DraviZa.Controls.Default
 							Values = viewModel.Trip?.PickupAdresses,
 							ContactName = viewModel.Trip?.Trip.PickupContactName,
 							ContactPhone = viewModel.Trip?.Trip.PickupContactPhone,
-							CompanyName = viewModel.Trip?.Trip.PickupCompAny,
+							CompanyName = viewModel.Trip?.Trip.PickupCompany,
 						}};
 
 							span = new Span { Text = $"Confirm {title}: {waybill}" };
@@ -131,11 +159,11 @@ namespace DraviZa.Controls.Default
 						}
 						else
 						{
-							titles = new[] {new Details.PickupDeliveryDetails() {Title = "Delivery To   :",
+							titles = new[] {new Details.PickupDeliveryDetails(), new Details.PickupDeliveryDetails() {Title = "Delivery To   :",
 								Values = viewModel.Trip?.DeliveryAdresses,
 								ContactName = viewModel.Trip?.Trip.DeliveryContactName,
 								ContactPhone = viewModel.Trip?.Trip.DeliveryContactPhone,
-								CompanyName = viewModel.Trip?.Trip.DeliveryCompAny ,
+								CompanyName = viewModel.Trip?.Trip.DeliveryCompany ,
 							}};
 
 							viewModel.ShowPickUp = false;
@@ -147,13 +175,12 @@ namespace DraviZa.Controls.Default
 						}
 					}
 
-					// titles[0] is the pickup entry in both-stage and pickup-only mode, but the
-					// delivery entry in delivery-only mode, so Pickups then shows delivery
-					// details.
+					// titles[0] is the pickup entry and titles[1] the delivery entry; in
+					// delivery-only mode the pickup entry is left empty.
 					var pickups = Pickups.FormattedText(titles[0]);
 
-					// Deliveries is filled only when there are two entries, which happens only
-					// when both stages are enabled.
+					// Deliveries is filled only when there are two entries, which happens when
+					// both stages are enabled or only delivery is.
 					if (titles.Length > 1)
 					{
 						Deliveries.FormattedText(titles[1]);
@@ -181,13 +208,6 @@ namespace DraviZa.Controls.Default
 							$"{span.Text}\nDo you really want to do this?",
 							"Yes",
 							"Not Yet");
-					}
-
-					// The pieces count is cleared every time the signature view opens, so a count
-					// from the last shipment is never carried over.
-					if (Pieces.Text != null)
-					{
-						Pieces.Text = null;
 					}
 
 
@@ -226,18 +246,19 @@ namespace DraviZa.Controls.Default
 				{
 					// Clearing the gesture recognizers drops the tap handler added when the view
 					// opened, so the next opening does not leave an old handler attached.
-					sig.TripId.GestureRecognizers.Clear();
-					sig.TripId.TextDecorations = TextDecorations.None;
+					Sig.TripId.GestureRecognizers.Clear();
+					Sig.TripId.TextDecorations = TextDecorations.None;
 					Pickups.IsVisible = Deliveries.IsVisible =
 						viewModel.ShowPickUp = viewModel.ShowUnDeliverable = false;
-					sig.TripId.Text = "";
+					Sig.TripId.Text = "";
 				}
 			};
 
 			viewModel.OnClearSignature = () =>
 			{
-				sig.HandWritingTextBlock.Text = "";
-				sig.HandWritingTextBlock.IsVisible = false;
+				ClearSignature();
+				Sig.HandWritingTextBlock.Text = "";
+				Sig.HandWritingTextBlock.IsVisible = false;
 			};
 
 			// These are the prompts used until the signature view first opens; after that, the
@@ -261,12 +282,12 @@ namespace DraviZa.Controls.Default
 
 			viewModel.OnShowSignature(false);
 
-			sig.OnOk = signature =>
+			Sig.OnOk = signature =>
 			{
 				Model.Signature = signature;
 			};
 
-			sig.OnCancel = () =>
+			Sig.OnCancel = () =>
 			{
 				// Cancelling stores an empty SignatureResult instead of null, so later code always
 				// has a value to read.
@@ -280,12 +301,110 @@ namespace DraviZa.Controls.Default
 		{
 			// The text is selected about 20 ms later, on the UI thread, so the selection is
 			// applied after focus settles; selecting during the focus event itself may not hold.
-			// An entry with null text would throw here.
 			Tasks.RunVoid(20, () => ViewModelBase.Dispatcher(() =>
 			{
 				sender.CursorPosition = 0;
-				sender.SelectionLength = sender.Text.Length;
+				sender.SelectionLength = sender.Text?.Length ?? 0;
 			}));
+		}
+
+		/// <summary>
+		/// The template of one item: code and description, then captions and values in a grid
+		/// </summary>
+		internal static DataTemplate CreateItemTemplate()
+		{
+			// The factory runs for every cell the list creates, so each cell gets its own labels
+			// and grid; nothing here may be shared between cells.
+			return new DataTemplate(() =>
+			{
+				var codeLabel = new Label
+				{
+					FontSize = 15,
+					BackgroundColor = Color.OrangeRed,
+					Padding = new Thickness(3, 0, 3, 0),
+					VerticalTextAlignment = TextAlignment.Center
+				};
+				codeLabel.SetBinding(Label.TextProperty, "ItemCode");
+
+				var descriptionLabel = new Label
+				{
+					FontSize = 15,
+					TextColor = Color.Yellow
+				};
+				descriptionLabel.SetBinding(Label.TextProperty, "Description");
+
+				var titleRow = new StackLayout
+				{
+					Orientation = StackOrientation.Horizontal,
+					Children = { codeLabel, descriptionLabel }
+				};
+
+				var grid = new Grid
+				{
+					VerticalOptions = LayoutOptions.StartAndExpand,
+					HorizontalOptions = LayoutOptions.FillAndExpand,
+					Margin = new Thickness(0, 0, 5, 0)
+				};
+				// One star column per caption key, so CaptionKeys, ValuePaths and the column count
+				// must stay the same length and order; a longer ValuePaths would place values in
+				// columns that do not exist.
+				foreach (var unused in CaptionKeys)
+					grid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Star });
+				grid.RowDefinitions.Add(new RowDefinition());
+				grid.RowDefinitions.Add(new RowDefinition());
+
+				// Row 0 holds the captions and row 1 the values, so caption and value of one field
+				// share a column index.
+				for (var column = 0; column < CaptionKeys.Length; column++)
+				{
+					var caption = new Label
+					{
+						TextColor = Color.Silver,
+						FontSize = 12,
+						HorizontalTextAlignment = TextAlignment.End
+					};
+					// A dynamic resource rather than a fixed string, so the caption follows a
+					// later change of the resource dictionary, for example a switch of language,
+					// without rebuilding the cell.
+					caption.SetDynamicResource(Label.TextProperty, CaptionKeys[column]);
+					grid.Children.Add(caption, column, 0);
+				}
+
+				// Looked up once per cell rather than once per value label, since the named size
+				// is the same for all seven.
+				var smallSize = Device.GetNamedSize(NamedSize.Small, typeof(Label));
+				for (var column = 0; column < ValuePaths.Length; column++)
+				{
+					var value = new Label
+					{
+						FontSize = smallSize,
+						HorizontalTextAlignment = TextAlignment.End
+					};
+					// Paths are resolved against the row's binding context; a missing property
+					// leaves the label empty instead of throwing.
+					value.SetBinding(Label.TextProperty, ValuePaths[column]);
+					grid.Children.Add(value, column, 1);
+				}
+
+				// A two-unit line closes each item and separates it from the next.
+				var divider = new BoxView
+				{
+					BackgroundColor = Color.Silver,
+					HeightRequest = 2,
+					HorizontalOptions = LayoutOptions.FillAndExpand
+				};
+
+				return new ViewCell
+				{
+					View = new StackLayout
+					{
+						Orientation = StackOrientation.Vertical,
+						VerticalOptions = LayoutOptions.StartAndExpand,
+						HorizontalOptions = LayoutOptions.FillAndExpand,
+						Children = { titleRow, grid, divider }
+					}
+				};
+			});
 		}
 
 		void Pieces_OnFocused(object sender, FocusEventArgs e)
@@ -429,8 +548,15 @@ namespace DraviZa.Controls.Default
 		}
 
 
-		public void BackButton_OnClicked(object sender, EventArgs e)
+		public async void BackButton_OnClicked(object sender, EventArgs e)
 		{
+			// From the call-or-map view, Back returns to the view it was opened from.
+			if (MapOrPhone.IsVisible)
+			{
+				await this.RaiseAndFade(MapOrPhone, Model.ShowSignedView ? SignatureView : DetailsView);
+				return;
+			}
+
 			var command = OnBackButton;
 
 			// The command runs only when it is set and reports it can execute; this control is
@@ -488,6 +614,27 @@ namespace DraviZa.Controls.Default
 				// The delivery company is shown only while delivery is enabled.
 				model.ShowDeliveryCompany = value && model.EnableDelivery;
 			}
+		}
+
+		/// <summary>
+		/// The pickup or delivery side of a trip as the signature view shows it above the pad.
+		/// </summary>
+		public class PickupDeliveryDetails
+		{
+			public string Title { get; set; } = "";
+			public string[] Values { get; set; }
+			public string ContactName { get; set; }
+			public string ContactPhone { get; set; }
+			public string CompanyName { get; set; }
+
+			/// <summary>
+			/// The company, address lines, contact and phone that are not blank; the title is not
+			/// one of them.
+			/// </summary>
+			public string[] Lines => new[] { CompanyName }.Concat(Values ?? new string[0]).Concat(new[] { ContactName, ContactPhone })
+				.Where(line => !string.IsNullOrWhiteSpace(line)).ToArray();
+
+			public bool IsEmpty => Lines.Length == 0;
 		}
 	}
 }

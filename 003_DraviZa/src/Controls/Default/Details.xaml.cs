@@ -82,8 +82,6 @@ namespace DraviZa.Controls.Default
            );
       #endregion
 
-   private DetailsViewModel M { get; set; }
-
    private Globals.Orientation.ORIENTATION SaveOrientation { get; set; }
 
    Signature Sig = new Signature();
@@ -95,7 +93,7 @@ namespace DraviZa.Controls.Default
    async private Task CloseDisclaimer(bool ok)
       {
       await Extensions.RaiseAndFade(this, Disclaimer, DetailsView);
-      M.OnDisclaimer(ok);
+      Model.OnDisclaimer(ok);
       }
 
    /// <summary>
@@ -129,7 +127,7 @@ namespace DraviZa.Controls.Default
       else
          {
          // Restores the orientation saved when the pad was shown; if the pad was never shown, this
-         // sets the property's default value.
+         // restores the one saved by the constructor.
          Globals.Orientation.LayoutDirection = SaveOrientation;
          await Extensions.RaiseAndFade(this, SignatureView, DetailsView);
          }

@@ -1,6 +1,7 @@
 using DraviZa.Views;
 using DraviZa.Views.BaseViewModels;
 using Protocol.Data;
+using TripUpdate = DraviZa.Views.BaseViewModels.TripUpdate;
 using System;
 using System.Collections.ObjectModel;
 using System.Linq.Expressions;
@@ -47,6 +48,7 @@ namespace DraviZa.Controls.Default
 
         public Func<Task> OnShowMapOrPhone;
         public Action OnShowDisclaimer;
+        public bool ShowDisclaimer { get => Get(() => ShowDisclaimer, false); set => Set(() => ShowDisclaimer, value); }
 
         protected override void OnInitialised()
         {
@@ -130,7 +132,7 @@ namespace DraviZa.Controls.Default
             // Any previous strokes are cleared before the pad opens, so a new signature never
             // starts on top of an old one.
             OnClearSignature?.Invoke();
-            OnShowSignature?.Invoke(true);
+            ShowSignedView = true;
         }
 
         /// <summary>
@@ -235,11 +237,21 @@ namespace DraviZa.Controls.Default
         public bool HasItems { get => Get(() => HasItems, false); set => Set(() => HasItems, value); }
 
         public SignatureResult Signature { get => Get(() => Signature, new SignatureResult()); set => Set(() => Signature, value); }
+        public bool SignedOrDamaged { get => Get(() => SignedOrDamaged, false); set => Set(() => SignedOrDamaged, value); }
 
         public Action<bool> OnShowSignature;
 
+        /// <summary>
+        /// Opening and closing the signature view go through this, so closing a view that is not
+        /// open does nothing.
+        /// </summary>
+        public bool ShowSignedView { get => Get(() => ShowSignedView, false); set => Set(() => ShowSignedView, value); }
+
+        [DependsUpon(nameof(ShowSignedView))]
+        public void WhenShowSignedViewChanges() => OnShowSignature?.Invoke(ShowSignedView);
+
         [DependsUpon(nameof(Signature))]
-        public void WhenSignatureChanges() => OnShowSignature?.Invoke(false);
+        public void WhenSignatureChanges() => ShowSignedView = false;
 
         public bool ShowPickupDeliveryButton { get => Get(() => ShowPickupDeliveryButton, true); set => Set(() => ShowPickupDeliveryButton, value); }
         public ICommand OnBack => Commands["OnBack"];
@@ -326,6 +338,12 @@ namespace DraviZa.Controls.Default
             IsDelivery = !isPickup;
         }
         public bool AllowUndeliverable { get => Get(() => AllowUndeliverable, Globals.Preferences.AllowUndeliverable); set => Set(() => AllowUndeliverable, value); }
+
+        /// <summary>
+        /// The undeliverable and unpickupable buttons shown with the signature view.
+        /// </summary>
+        public bool ShowUnDeliverable { get => Get(() => ShowUnDeliverable, false); set => Set(() => ShowUnDeliverable, value); }
+        public bool ShowPickUp { get => Get(() => ShowPickUp, false); set => Set(() => ShowPickUp, value); }
 
         /// <summary>
         /// With no confirmation handler attached, the action goes ahead without asking.

@@ -43,7 +43,7 @@ namespace DraviZa.Controls.Default
                 // Materialised once because the points are walked twice, for the bounds and for
                 // the encoding.
                 Point[] pointArray = points as Point[] ?? points.ToArray();
-                foreach (Point point in pointArray)
+                foreach (Point point in pointArray.Where(p => !p.IsEmpty))
                 {
                     (double X, double Y) = point;
                     maxX = System.Math.Max(maxX, X);

@@ -1,5 +1,4 @@
 using DraviZa.Views.BaseViewModels;
-using NetworkAccess;
 using Protocol.Data;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -37,7 +36,7 @@ namespace DraviZa.Controls.Default
 		}
 		public bool FilterOnEmpty { get => Get(() => FilterOnEmpty, true); set => Set(() => FilterOnEmpty, value); }
 		public List<string> TripIdFilter { get => Get(() => TripIdFilter, new List<string>()); set => Set(() => TripIdFilter, value); }
-		public STATUS[] StatusFilter { set => Set(() => StatusFilter, value); }
+		public STATUS[] StatusFilter { get => Get(() => StatusFilter, System.Enum.GetValues<STATUS>()); set => Set(() => StatusFilter, value); }
 		[DependsUpon(nameof(StatusFilter))]
 		[DependsUpon(nameof(TripIdFilter))]
 		[DependsUpon(nameof(FilterOnEmpty))]
@@ -46,8 +45,7 @@ namespace DraviZa.Controls.Default
 			// Empty TripIdFilter means "all trips" when FilterOnEmpty is true and "no trips" when
 			// it is false; otherwise only entries whose TripId is listed are kept.
 			IEnumerable<TripDisplayEntry> Subset = TripIdFilter.Count == 0 ? FilterOnEmpty ? TripDisplayEntries : new List<TripDisplayEntry>() : TripDisplayEntries.Where(De => TripIdFilter.Contains(De.TripId));
-            // StatusFilter has no getter here, so this reads it through Get; every entry whose
-            // status is not listed is dropped.
+            // Every entry whose status is not listed is dropped; unset, every status is listed.
             STATUS[] StatFilter = StatusFilter;
             Subset = Subset.Where(E => StatFilter.Contains(E.Status));
             ObservableCollection<TripDisplayEntry> TempTripDisplays = new ObservableCollection<TripDisplayEntry>(Subset);

@@ -1,5 +1,4 @@
 using System;
-using DraviZa.Utils;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Globals;

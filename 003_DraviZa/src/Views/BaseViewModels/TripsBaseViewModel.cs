@@ -7,7 +7,6 @@ using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 using DraviZa.Controls.Default;
 using DraviZa.Modifications;
-using DraviZa.Utils;
 using Globals;
 using Protocol.Data;
 using Utils;
@@ -382,7 +381,7 @@ namespace DraviZa.Views.BaseViewModels
                 return new ObservableCollection<TripDisplayEntry>(trips);
             }
 
-            bool constraint(TripUpdate b)
+            bool constraint(Protocol.Data.TripUpdate b)
             {
                 switch (visibility)
                 {
@@ -395,9 +394,9 @@ namespace DraviZa.Views.BaseViewModels
                     case MainPageViewModel.VISIBILITY.NEW when !b.ReadByDriver:
                         return true;
                     default:
-                        return visibility == MainPageViewModel.VISIBILITY.PICKUPS && (b.Status1 == STATUS.New ||
+                        return visibility == MainPageViewModel.VISIBILITY.PICKUPS && (b.Status1 == STATUS.NEW ||
                                                                                       b.Status1 ==
-                                                                                      STATUS.Scheduled);
+                                                                                      STATUS.SCHEDULED);
                 }
             }
 
@@ -447,8 +446,8 @@ namespace DraviZa.Views.BaseViewModels
                 TDE.Status = trip.Status1;
 
                 TDE.Status3 = trip.Status3;
-                TDE.ReceivedByDevice = TDE.ReceivedByDevice;
-                TDE.ReadByDriver = TDE.ReadByDriver;
+                TDE.ReceivedByDevice = trip.ReceivedByDevice;
+                TDE.ReadByDriver = trip.ReadByDriver;
 
                 // Re-filtering is needed because the new status can move the trip into or out of
                 // the current visibility filter.

@@ -15,6 +15,26 @@ namespace DraviZa.Views.BaseViewModels
     }
 
     /// <summary>
+    /// The driver opened the trip.
+    /// </summary>
+    public class ReadByDriver : IdBase
+    {
+        public string TripId { get; set; } = "";
+
+        internal override Task Send() => AzureRemoteService.Azure.Client.RequestTripReadByDriver(CurrentVersion.APP_VERSION, TripId);
+    }
+
+    /// <summary>
+    /// Barcodes counted and delivered at a location.
+    /// </summary>
+    public class LocationDelivery : IdBase
+    {
+        public Protocol.Data.LocationDeliveries Deliveries { get; set; }
+
+        internal override Task Send() => AzureRemoteService.Azure.Client.RequestLocationDeliveries(Deliveries);
+    }
+
+    /// <summary>
     /// The outbound queue: updates are sent in order while the server answers the ping, and kept
     /// until they go through.
     /// </summary>

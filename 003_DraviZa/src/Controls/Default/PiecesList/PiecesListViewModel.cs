@@ -111,7 +111,7 @@ namespace DraviZa.Controls.Default.PiecesList
         public bool ShowCancelButton { get => Get(() => ShowCancelButton, true); set => Set(() => ShowCancelButton, value); }
         public bool EnableFinaliseButton { get => Get(() => EnableFinaliseButton, false); set => Set(() => EnableFinaliseButton, value); }
         public ObservableCollection<PieceItemDisplayEntry> Items { get => Get(() => Items, new ObservableCollection<PieceItemDisplayEntry>()); set => Set(() => Items, value); }
-        public PieceItemDisplayEntry SelectedItem { get => Get<PieceItemDisplayEntry>(() => SelectedItem, null); set => Set(() => SelectedItem, value); }
+        public PieceItemDisplayEntry SelectedItem { get => Get<PieceItemDisplayEntry>(() => SelectedItem, (PieceItemDisplayEntry)null); set => Set(() => SelectedItem, value); }
 
         public void ResetSelectedItem()
         {

@@ -14,8 +14,7 @@ namespace DraviZa.Views._Standard.Deliveries
             // no-location workflows below.
             if (Globals.Preferences.DevicePreferences.ByLocation)
             {
-                if (!piece)
-                    Applications.RunProgram(this, typeof(Location.NoPieces.NoPieces));
+                Applications.RunProgram(this, piece ? typeof(Location.NewTripDeliveries.LocationDeliveries) : typeof(Location.NoPieces.NoPieces));
                 return;
             }
 

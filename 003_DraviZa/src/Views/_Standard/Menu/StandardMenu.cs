@@ -31,6 +31,7 @@ namespace DraviZa.Views._Standard.Menu
                                                                                                   Default = true,
                                                                                                 }
                                                                       },
+                                                                      { "Claims", new Applications.Program { PageType = typeof( Claims.Claims ) } },
                                                                     };
   }
 }

@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
 using DraviZa.Controls.Default.PiecesList;
-using DraviZa.Services;
 using DraviZa.Views.BaseViewModels;
 using Protocol.Data;
+using TripUpdate = DraviZa.Views.BaseViewModels.TripUpdate;
 
 namespace DraviZa.Views._Standard.Deliveries.Location
 {
@@ -16,6 +16,10 @@ namespace DraviZa.Views._Standard.Deliveries.Location
 
         void BatchMode(STATUS status)
         {
+            // Nothing is batched when no trip at the location has this status.
+            if (LocationItems == null || !LocationItems.Any(L => L.Status == status))
+                return;
+
             ProcessingBatchMode = true;
 
             var items = LocationItems.Where(L => L.Status == status).ToList();
@@ -34,22 +38,21 @@ namespace DraviZa.Views._Standard.Deliveries.Location
                 w += i.Weight;
             }
 
-            // items.First() throws if no trip at the location has this status. The batch entry
-            // copies the first trip and shows summed pieces and weight, e.g. trips with 2 and 3
-            // pieces show 5.
+            // The batch entry copies the first trip and shows summed pieces and weight, e.g. trips
+            // with 2 and 3 pieces show 5.
             SelectedItem = new TripDisplayEntry(items.First()) { TripId = Globals.Resources.GetStringResource("MultipleItems"), Pieces = p, Weight = w };
         }
 
         public ICommand OnBatchPickupMode => Commands[nameof(OnBatchPickupMode)];
         public void Execute_OnBatchPickupMode()
         {
-            BatchMode(STATUS.DISPATCHED);
+            BatchMode(STATUS.NEW);
         }
 
         public ICommand OnBatchDeliveryMode => Commands[nameof(OnBatchDeliveryMode)];
         public void Execute_OnBatchDeliveryMode()
         {
-            BatchMode(STATUS.PICKED_UP);
+            BatchMode(STATUS.Delivery);
         }
 
         public ICollection<TripDisplayEntry> LocationItems
@@ -150,6 +153,11 @@ namespace DraviZa.Views._Standard.Deliveries.Location
         {
             var u = UpdateItem;
 
+            // The reentry from clearing UpdateItem finds null and returns, leaving the batch state
+            // and the selection to the outer call.
+            if (u == null)
+                return;
+
             // Cleared first so the next assignment of the same update fires again. Setting null
             // reenters this method, which then does nothing.
             UpdateItem = null;
@@ -176,7 +184,7 @@ namespace DraviZa.Views._Standard.Deliveries.Location
                             }
                         }
 
-                        LocationItems = new List<TripDisplayEntry>();
+                        LocationItems = new System.Collections.ObjectModel.ObservableCollection<TripDisplayEntry>();
 
                         TripIdFilter = new List<string>();
                     }

@@ -6,12 +6,10 @@ using CommandViewModel;
 using Protocol.Data;
 
 using static DraviZa.Views.BaseViewModels.TripUpdate;
-using static DraviZa.IServerConnect.IResponseMessages;
 
 namespace DraviZa.Views._Standard.Deliveries.NoLocation
 {
   using BaseViewModels;
-  using Core.Data;
 
   public class NoPiecesViewModel : TripsBaseViewModel
   {

@@ -25,12 +25,13 @@ namespace DraviZa.Views._Standard.Deliveries.Location.NewTripDeliveries
         public Boolean DeliverEnabled { get => Get(() => DeliverEnabled, false); set => Set(() => DeliverEnabled, value); }
         public ObservableCollection<LocationDeliveriesItem> Barcodes { get => Get(() => Barcodes, new ObservableCollection<LocationDeliveriesItem>()); set => Set(() => Barcodes, value); }
 
-        public System.Windows.Input.ICommand Cancel { get { return Commands[nameof(Execute_Cancel)]; } }
-        public System.Windows.Input.ICommand Deliver { get { return Commands[nameof(Execute_Deliver)]; } }
+        public System.Windows.Input.ICommand Cancel { get { return Commands[nameof(Cancel)]; } }
+        public System.Windows.Input.ICommand Deliver { get { return Commands[nameof(Deliver)]; } }
       
         protected override void OnInitialised()
         {
             base.OnInitialised();
+            IsScanning = true;
         }
         private Boolean DoingBarcodes = false;
 
@@ -94,7 +95,7 @@ namespace DraviZa.Views._Standard.Deliveries.Location.NewTripDeliveries
             var GPS = Globals.Gps.CurrentGpsPoint;
             var DeliveryData = new DraviZa.Views.BaseViewModels.LocationDelivery()
             {
-                Deliveries = new LocationDeliveries()
+                Deliveries = new Protocol.Data.LocationDeliveries()
                 {
                     Location = Location,
                     DeliveryTime = DateTimeOffset.Now,

@@ -1,5 +1,4 @@
 using DraviZa.Controls.Default.PiecesList;
-using DraviZa.Services;
 using DraviZa.Views.BaseViewModels;
 using System.Collections.Generic;
 using System.Linq;
