@@ -93,6 +93,11 @@ namespace AndroidHost
 					for (var Row = 0; Row < Cells.Count; Row++)
 						Line(text, List, "- " + CellText(Cells[Row]), Row);
 					return;
+				case ItemsView Collection:
+					var Rows = Collection.ItemsSource?.Cast<object>().ToList() ?? new List<object>();
+					for (var Row = 0; Row < Rows.Count; Row++)
+						Line(text, Collection, "- " + ItemText(Collection, Rows[Row]), Row);
+					return;
 				case SignaturePadView Pad:
 					Line(text, Pad, $"[signature: {Pad.Strokes.Count()} strokes]{Disabled}");
 					return;
@@ -115,6 +120,20 @@ namespace AndroidHost
 			var Png = Encoding.Latin1.GetString(Bytes.ToArray());
 			var At = Png.IndexOf("tEXtTitle\0", StringComparison.Ordinal);
 			return At < 0 ? "image" : Png.Substring(At + 10, BitConverter.ToInt32(Bytes.ToArray().Skip(At - 4).Take(4).Reverse().ToArray()) - 6);
+		}
+
+		/// <summary>
+		/// A row of a collection is its item template filled with the item: the text of its
+		/// visible labels.
+		/// </summary>
+		private static string ItemText(ItemsView collection, object item)
+		{
+			var Template = collection.ItemTemplate is DataTemplateSelector Selector ? Selector.SelectTemplate(item, collection) : collection.ItemTemplate;
+			if (Template?.CreateContent() is not View Row)
+				return item.ToString();
+			Row.Parent = collection;
+			Row.BindingContext = item;
+			return string.Join(" | ", Row.Descendants().Prepend(Row).OfType<Label>().Where(l => l.IsVisible && !string.IsNullOrEmpty(l.Text)).Select(l => l.Text));
 		}
 
 		private static string CellText(Cell cell) => cell switch
@@ -201,10 +220,16 @@ namespace AndroidHost
 		{
 			switch (element)
 			{
+				case VisualElement { IsEnabled: false }:
+					break;
 				case ListView List:
 					var Cells = ((ITemplatedItemsView<Cell>)List).TemplatedItems;
 					List.NotifyRowTapped(row, Cells[row]);
 					break;
+				case SelectableItemsView Collection:
+					Collection.SelectedItem = Collection.ItemsSource.Cast<object>().ElementAt(row);
+					break;
+
 				case Button Button:
 					((IButtonController)Button).SendClicked();
 					break;

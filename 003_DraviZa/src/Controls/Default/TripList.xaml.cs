@@ -27,7 +27,7 @@ namespace DraviZa.Controls.Default
         }
 
 
-        public static readonly BindableProperty SelectedItemProperty = BindableProperty.Create(nameof(SelectedItem), typeof(TripDisplayEntry), typeof(TripList), propertyChanged: SelectedItemPropertyChanged);
+        public static readonly BindableProperty SelectedItemProperty = BindableProperty.Create(nameof(SelectedItem), typeof(TripDisplayEntry), typeof(TripList), defaultBindingMode: BindingMode.TwoWay, propertyChanged: SelectedItemPropertyChanged);
 
         private static void SelectedItemPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {

@@ -94,6 +94,9 @@ namespace DraviZa.Controls.Default.Location
         {
             if (SelectedItem != null && LocationItems != null && LocationItems.Contains(SelectedItem))
             {
+                // The owner gets the trip first, so the command sees it selected.
+                Owner.SelectedItem = SelectedItem;
+
                 var command = Owner.ItemTapped;
                 if (command?.CanExecute(Owner) == true)
                 {
