@@ -53,16 +53,24 @@ namespace DraviZa.Tests
 			Host.Invoke(() => Shell.MainModel.ManualBarcodeInput = false);
 		}
 
+		/// <summary>
+		/// A PNG photo of a Code 128 barcode of the text.
+		/// </summary>
+		public static string Photo(string text)
+		{
+			var Pixels = new BarcodeWriterPixelData { Format = BarcodeFormat.CODE_128, Options = { Width = 400, Height = 120 } }.Write(text);
+			using var Bitmap = new SKBitmap(Pixels.Width, Pixels.Height, SKColorType.Bgra8888, SKAlphaType.Premul);
+			Marshal.Copy(Pixels.Pixels, 0, Bitmap.GetPixels(), Pixels.Pixels.Length);
+			var Photo = Path.Combine(Path.GetTempPath(), text + ".png");
+			File.WriteAllBytes(Photo, Bitmap.Encode(SKEncodedImageFormat.Png, 100).ToArray());
+			return Photo;
+		}
+
 		[Fact]
 		public void CameraPhotoOfABarcodeIsRead()
 		{
 			var (Scanner, Model) = ScannerOnScreen();
-			var Pixels = new BarcodeWriterPixelData { Format = BarcodeFormat.CODE_128, Options = { Width = 400, Height = 120 } }.Write("PHOTO-99");
-			using var Bitmap = new SKBitmap(Pixels.Width, Pixels.Height, SKColorType.Bgra8888, SKAlphaType.Premul);
-			Marshal.Copy(Pixels.Pixels, 0, Bitmap.GetPixels(), Pixels.Pixels.Length);
-			var Photo = Path.Combine(Path.GetTempPath(), "barcode-photo.png");
-			File.WriteAllBytes(Photo, Bitmap.Encode(SKEncodedImageFormat.Png, 100).ToArray());
-			MediaPicker.NextPhoto = Photo;
+			MediaPicker.NextPhoto = Photo("PHOTO-99");
 			Host.Invoke(() => Model.ZXingScanner.Execute(null));
 			TestServer.Until(() => Host.Invoke(() => Scanner.Barcode) == "PHOTO-99", "the barcode in the photo");
 		}

@@ -45,20 +45,25 @@ namespace DraviZa.Tests
 		/// <summary>
 		/// Signs in through a SignIn screen and returns its view model.
 		/// </summary>
-		public static SignInViewModel SignIn(string account, string password = "secret")
+		public static SignInViewModel SignIn(string account, string password = "secret", string user = "driver")
 		{
 			var Model = Host.Invoke(() =>
 			{
 				var M = (SignInViewModel)new SignIn().BindingContext;
 				M.OnLine = true;
 				M.Account = account;
-				M.UserName = "driver";
+				M.UserName = user;
 				M.Password = password;
 				return M;
 			});
 			Host.Invoke(() => Model.Execute_Login()).Wait();
 			return Model;
 		}
+
+		/// <summary>
+		/// The first view of the type in the program on screen.
+		/// </summary>
+		public static T Find<T>() where T : Element => Host.Invoke(() => Applications.LoadArea.Descendants().OfType<T>().FirstOrDefault());
 
 		public static string NextAlert()
 		{
@@ -154,9 +159,18 @@ namespace DraviZa.Tests
 				Shell.MainModel.PrimarySort = (int)MainPageViewModel.SORT.COMPANY;
 			});
 			TestServer.Until(() => Changes.LastOrDefault() == (MainPageViewModel.VISIBILITY.DELIVERIES, MainPageViewModel.SORT.COMPANY, MainPageViewModel.SORT.STATUS), "the announced change");
-			var Saved = Encryption.Decrypt(File.ReadAllText(Path.Combine(XamlViewModel.Xamarin.ViewModelBase.SettingsFolder, typeof(MainPageViewModel).FullName!)));
-			Assert.Contains("\"Visibility\":2", Saved);
-			Assert.Contains("\"PrimarySort\":4", Saved);
+			string Saved() => Encryption.Decrypt(File.ReadAllText(Path.Combine(XamlViewModel.Xamarin.ViewModelBase.SettingsFolder, typeof(MainPageViewModel).FullName!)));
+			TestServer.Until(() =>
+			{
+				try
+				{
+					return Saved().Contains("\"Visibility\":2") && Saved().Contains("\"PrimarySort\":4");
+				}
+				catch
+				{
+					return false;
+				}
+			}, "the saved settings");
 			Shell.MainModel.OnSortFilterChange -= OnChange;
 		}
 

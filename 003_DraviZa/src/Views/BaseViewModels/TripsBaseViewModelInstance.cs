@@ -17,7 +17,12 @@ namespace DraviZa.Views.BaseViewModels
     public abstract class TripsBaseViewModelInstance : IDisposable
     {
         private readonly string UserName;
-        private bool Listening;
+        private Azure.InternalClient ListeningClient;
+
+        /// <summary>
+        /// The store of the driver signed in now; the server's feed goes to it.
+        /// </summary>
+        private static TripsBaseViewModelInstance Current;
 
         public Dictionary<string, Trip> Trips { get; } = new Dictionary<string, Trip>();
         public ServiceLevelColours ServiceLevelColours { get; private set; } = new ServiceLevelColours();
@@ -25,6 +30,7 @@ namespace DraviZa.Views.BaseViewModels
         protected TripsBaseViewModelInstance(string userName)
         {
             UserName = userName;
+            Current = this;
         }
 
         protected virtual void OnUpdateTrips(Dictionary<string, Trip> trips)
@@ -40,7 +46,8 @@ namespace DraviZa.Views.BaseViewModels
         }
 
         /// <summary>
-        /// Loads the driver's trips and tells the views; the first call also starts the feed.
+        /// Loads the driver's trips and tells the views; the first call of each sign-in also starts
+        /// the feed.
         /// </summary>
         public void GetTripsForDriver() => Tasks.RunVoid(() =>
         {
@@ -58,10 +65,10 @@ namespace DraviZa.Views.BaseViewModels
             }
             lock (Trips)
             {
-                if (!Listening)
+                if (ListeningClient != Client)
                 {
-                    Listening = true;
-                    Client.ListenTripUpdate("Driver", UserName, "24", OnTripUpdateMessages);
+                    ListeningClient = Client;
+                    Client.ListenTripUpdate("Driver", UserName, "24", messages => Current?.OnTripUpdateMessages(messages));
                 }
             }
             ViewModelBase.Dispatcher(() => OnUpdateTrips(Trips));
@@ -149,8 +156,7 @@ namespace DraviZa.Views.BaseViewModels
 
         public void Dispose()
         {
-            if (Listening)
-                ((IdsClient)Azure.Client).CancelTripUpdateListen();
+            ListeningClient?.CancelTripUpdateListen();
         }
     }
 

@@ -70,6 +70,8 @@ namespace DraviZa.Views._Standard.Deliveries.Location.NewTripDeliveries
 
                     BC.Count++;
                 }
+                // Emptied, so the same barcode scanned again is a change too.
+                ScannedCode = "";
             }
         }
 

@@ -1,0 +1,313 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using AndroidHost;
+using AzureRemoteService;
+using DraviZa.Controls.Default;
+using DraviZa.Controls.Default.PiecesList;
+using DraviZa.Views;
+using DraviZa.Views.BaseViewModels;
+using DraviZa.Views._Standard.Claims;
+using DraviZa.Views._Standard.Deliveries.Location.NewTripDeliveries;
+using Protocol.Data;
+using TripList = DraviZa.Controls.Default.TripList;
+using LocationDeliveries = DraviZa.Views._Standard.Deliveries.Location.NewTripDeliveries.LocationDeliveries;
+using Xamarin.Forms;
+using Xunit;
+
+namespace DraviZa.Tests
+{
+	public class StandardTests
+	{
+		/// <summary>
+		/// Signs in and opens the carrier's Pickups &amp; Deliveries; gives the trip list's model
+		/// once it shows trips.
+		/// </summary>
+		private static TripListViewModel Open(string carrier, string user = "driver", bool withTrips = true)
+		{
+			Shell.SignIn(carrier, user: user);
+			Host.Invoke(() => Shell.MainModel.Visibility = 0);
+			Host.Invoke(() => Applications.RunProgram("Pickups & Deliveries"));
+			TestServer.Until(() => Shell.Find<TripList>() != null, "the trip list");
+			var Model = Host.Invoke(() => (TripListViewModel)Shell.Find<TripList>().Descendants().First(e => e.BindingContext is TripListViewModel).BindingContext);
+			TestServer.Until(() => Entries(Model).Count > 0 || !withTrips, "the trips");
+			return Model;
+		}
+
+		private static List<TripDisplayEntry> Entries(TripListViewModel model) => Host.Invoke(() => model.FilteredTripDisplayEntries.ToList());
+
+		private static TripDisplayEntry Entry(TripListViewModel model, string tripId)
+		{
+			TestServer.Until(() => Entries(model).Any(e => e.TripId == tripId), tripId);
+			return Entries(model).First(e => e.TripId == tripId);
+		}
+
+		private static Trip OnServer(string carrier, string tripId) => TestServer.Server.Read(s => s.Trips[carrier].TryGetValue(tripId, out var Trip) ? Trip : null);
+
+		/// <summary>
+		/// Taps the trip in the list and gives the details' model once they show it.
+		/// </summary>
+		private static DetailsViewModel Choose(TripListViewModel model, string tripId)
+		{
+			var Chosen = Entry(model, tripId);
+			Host.Invoke(() => model.SelectedItem = Chosen);
+			var Details = Shell.Find<Details>();
+			var Model = Host.Invoke(() => (DetailsViewModel)Details.Descendants().First(e => e.BindingContext is DetailsViewModel).BindingContext);
+			TestServer.Until(() => Host.Invoke(() => Details.IsVisible && Model.Trip.TripId == tripId), "the details of " + tripId);
+			return Model;
+		}
+
+		[Fact]
+		public void TripListShowsTripsCountAndWaiting()
+		{
+			var Model = Open("Standard");
+			var Trip = Entry(Model, "S1002");
+			Assert.Equal("Yarra Print & Pack", Trip.DisplayCompany);
+			Assert.Contains("Kensington", Trip.DisplayAddress);
+			Assert.NotEqual(Color.Transparent, Trip.ServiceLevelBackgroundColor);
+			TestServer.Until(() => Shell.MainModel.ShowTripCount && Shell.MainModel.TripCount == Entries(Model).Count, "the trip count");
+
+			var Other = Open("Standard", "other", false);
+			Host.Invoke(() => Shell.MainModel.Visibility = (int)MainPageViewModel.VISIBILITY.DELIVERIES);
+			TestServer.Until(() => Host.Invoke(() => Other.WaitingForTrips), "waiting for trips");
+			Host.Invoke(() => Shell.MainModel.Visibility = 0);
+		}
+
+		[Fact]
+		public void VisibilityAndSortsReorderTheList()
+		{
+			var Model = Open("Standard");
+			Host.Invoke(() => Shell.MainModel.Visibility = (int)MainPageViewModel.VISIBILITY.PICKUPS);
+			TestServer.Until(() => Entries(Model).All(e => e.IsPickup) && Entries(Model).Count > 0, "pickups only");
+			Host.Invoke(() => Shell.MainModel.Visibility = (int)MainPageViewModel.VISIBILITY.DELIVERIES);
+			TestServer.Until(() => Entries(Model).All(e => e.Status == STATUS.Delivery) && Entries(Model).Count > 0, "deliveries only");
+			Host.Invoke(() =>
+			{
+				Shell.MainModel.Visibility = 0;
+				Shell.MainModel.PrimarySort = (int)MainPageViewModel.SORT.DUE_DATE_TIME;
+			});
+			TestServer.Until(() => Entries(Model).Select(e => e.DueTime).SequenceEqual(Entries(Model).Select(e => e.DueTime).OrderBy(d => d)) && Entries(Model).Any(e => e.IsDelivery), "the due-time order");
+			Host.Invoke(() => Shell.MainModel.PrimarySort = 0);
+		}
+
+		[Fact]
+		public void OpeningATripMarksItReadAndBackReturns()
+		{
+			var Model = Open("Standard");
+			var Details = Choose(Model, "S1002");
+			TestServer.Until(() => OnServer("Standard", "S1002").ReadByDriver, "the read mark on the server");
+			Host.Invoke(() => Shell.Find<Details>().BackButton_OnClicked(null, EventArgs.Empty));
+			TestServer.Until(() => Host.Invoke(() => Shell.Find<TripList>().IsVisible && !Shell.Find<Details>().IsVisible), "the list again");
+		}
+
+		[Fact]
+		public void PickupNeedsAProperNameThenGoesOnBoard()
+		{
+			var Model = Open("Standard");
+			var Details = Choose(Model, "S1001");
+			foreach (var Name in new[] { "J", "J1" })
+			{
+				Host.Invoke(() => Details.PopOrPod = Name);
+				System.Threading.Thread.Sleep(500);
+				Assert.False(Host.Invoke(() => Details.EnabledPickupDeliveryButton), Name);
+			}
+			Host.Invoke(() => Details.PopOrPod = "Jo Smith");
+			TestServer.Until(() => Host.Invoke(() => Details.EnabledPickupDeliveryButton), "the enabled pickup");
+			Host.Invoke(() => Details.PickupDeliveryButtonClick.Execute(null));
+			TestServer.Until(() => OnServer("Standard", "S1001").Status1 == STATUS.Delivery, "picked up on the server");
+			Assert.Equal("Jo Smith", TestServer.Server.Read(s => s.DeviceUpdates[("Standard", "S1001")].Last().PopPod));
+			TestServer.Until(() => Entry(Model, "S1001").IsDelivery, "the trip shown as a delivery");
+		}
+
+		[Fact]
+		public void DeliveryNeedsNameAndSignatureThenLeavesTheList()
+		{
+			var Model = Open("Standard");
+			var Details = Choose(Model, "S1004");
+			Host.Invoke(() => Details.PopOrPod = "Ann Lee");
+			System.Threading.Thread.Sleep(500);
+			Assert.False(Host.Invoke(() => Details.EnabledPickupDeliveryButton));
+			Host.Invoke(() => Details.Signature = new SignatureResult { Points = "0:1:1,1:5:5,1:9:2", Width = 10, Height = 6 });
+			TestServer.Until(() => Host.Invoke(() => Details.EnabledPickupDeliveryButton), "the enabled delivery");
+			Host.Invoke(() => Details.PickupDeliveryButtonClick.Execute(null));
+			TestServer.Until(() => OnServer("Standard", "S1004").Status1 == STATUS.DELIVERED, "delivered on the server");
+			Assert.NotEmpty(OnServer("Standard", "S1004").Signatures);
+			TestServer.Until(() => Entries(Model).All(e => e.TripId != "S1004"), "the trip gone from the list");
+		}
+
+		[Fact]
+		public void UndeliverableAndUnpickupableAskFirst()
+		{
+			var Model = Open("Standard");
+			foreach (var (TripId, Status) in new[] { ("S1005", STATUS.UNDELIVERABLE), ("S1003", STATUS.UNPICKUPABLE) })
+			{
+				var Details = Choose(Model, TripId);
+				Host.Invoke(() => (Status == STATUS.UNDELIVERABLE ? Details.UndeliverableClick : Details.UnpickupableClick).Execute(null));
+				Assert.Contains(TripId, Shell.NextAlert());
+				Host.Answer(0);
+				TestServer.Until(() => OnServer("Standard", TripId).Status1 == Status, Status.ToString());
+				TestServer.Until(() => Entries(Model).All(e => e.TripId != TripId), TripId + " gone from the list");
+			}
+		}
+
+		[Fact]
+		public void PiecesAndWeightCanBeEdited()
+		{
+			var Model = Open("Standard");
+			var Details = Choose(Model, "S1002");
+			Host.Invoke(() =>
+			{
+				Details.EditPieces = "4";
+				Details.EditWeight = "3.25";
+			});
+			TestServer.Until(() => Host.Invoke(() => Details.Trip.Pieces == 4 && Details.Trip.Weight == 3.25m), "the edited pieces and weight");
+		}
+
+		[Fact]
+		public void DisclaimerComesBeforeSigningAndMapShowsAddressAndPhone()
+		{
+			var Model = Open("StandardFence");
+			Host.Invoke(() => Globals.Gps.CurrentGpsPoint = new GpsPoint { Latitude = -37.818, Longitude = 144.956 });
+			var Details = Choose(Model, "F5004");
+			Host.Invoke(() => Details.OnSignatureClick.Execute(null));
+			TestServer.Until(() => Host.Invoke(() => Shell.Find<DraviZa.Controls.Disclaimer.Disclaimer>().IsVisible), "the disclaimer");
+			Assert.Contains("I confirm the goods were received in good order.", AndroidHost.Screen.Render());
+			Host.Invoke(() => Details.ShowMapOrPhone(false));
+			TestServer.Until(() => Host.Invoke(() => Details.PhoneNumber == Details.Trip.DeliveryPhone && Details.Address == Details.Trip.DeliveryAddress && Details.PhoneNumber != ""), "the delivery's phone and address");
+		}
+
+		[Fact]
+		public void GeofencePutsNearTripsFirstAndLocksFarProof()
+		{
+			var Model = Open("StandardFence");
+			Host.Invoke(() => Globals.Gps.CurrentGpsPoint = new GpsPoint { Latitude = -37.8170, Longitude = 144.9460 });
+			TestServer.Until(() => Entries(Model).First().TripId != "F5004" && !Entry(Model, "F5004").InsideFence && Entry(Model, "F5005").InsideFence
+			                       && Entries(Model).IndexOf(Entry(Model, "F5005")) < Entries(Model).IndexOf(Entry(Model, "F5004")), "the near trip first");
+			var Details = Choose(Model, "F5004");
+			Assert.True(Host.Invoke(() => Details.OutsideGeoFence && !Details.PickupDeliveryEnable));
+		}
+
+		[Fact]
+		public void TripsDispatchedAndDeletedOnTheServerFollow()
+		{
+			var Model = Open("Standard", "other", false);
+			var (_, Dispatcher) = Azure.LogInNoGlobal("DROID Vsn 2.101", "Standard", "driver", "secret").Result;
+			var Trip = new Protocol.Data.TripUpdate { TripId = "S1090", Driver = "other", Status1 = STATUS.NEW, PickupCompany = "Late Call Pty", DeliveryCompany = "Night Owl" };
+			Dispatcher.RequestAddUpdateTrip(Trip).Wait();
+			TestServer.Until(() => Entries(Model).Any(e => e.TripId == "S1090"), "the dispatched trip", 30);
+			Trip.Status1 = STATUS.DELETED;
+			Dispatcher.RequestAddUpdateTrip(Trip).Wait();
+			TestServer.Until(() => Entries(Model).All(e => e.TripId != "S1090"), "the deleted trip gone", 30);
+		}
+
+		[Fact]
+		public void ByPieceGroupsScansAndPicksUpTheGroup()
+		{
+			var Model = Open("StandardPieces");
+			var Pieces = Shell.Find<DraviZa.Views._Standard.Deliveries.NoLocation.Pieces.Pieces>();
+			Host.Invoke(() => Model.SelectedItem = Entry(Model, "P2001"));
+			var List = Host.Invoke(() => (PiecesListViewModel)Shell.Find<PiecesList>().Descendants().First(e => e.BindingContext is PiecesListViewModel).BindingContext);
+			TestServer.Until(() => Host.Invoke(() => List.Items.Select(i => i.Barcode).Intersect(new[] { "P2001-1", "P2001-2", "P2002-1" }).Count() == 3), "the group's pieces");
+			var BadScans = 0;
+			Globals.Sounds.PlayBadScanSound = () => BadScans++;
+			foreach (var Code in new[] { "P2001-1", "NOT-A-PIECE" })
+			{
+				Host.Invoke(() => List.Barcode = Code);
+				TestServer.Until(() => Host.Invoke(() => List.Barcode == ""), "the scan of " + Code);
+			}
+			TestServer.Until(() => BadScans == 1 && Host.Invoke(() => List.Items.First(i => i.Barcode == "P2001-1").Scanned == 1), "a counted and a bad scan");
+			Host.Invoke(() =>
+			{
+				List.SelectedItem = List.Items.First(i => i.Barcode == "P2001-1");
+				List.ResetSelectedItem();
+			});
+			Assert.Equal(0, Host.Invoke(() => List.Items.First(i => i.Barcode == "P2001-1").Scanned));
+			foreach (var Item in Host.Invoke(() => List.Items.ToList()))
+				for (var i = 0; i < Item.Pieces; i++)
+				{
+					Host.Invoke(() => List.Barcode = Item.Barcode);
+					TestServer.Until(() => Host.Invoke(() => List.Barcode == ""), "the scan of " + Item.Barcode);
+				}
+			TestServer.Until(() => Host.Invoke(() => List.EnableFinaliseButton), "finalise enabled");
+			Host.Invoke(() => Shell.Find<PiecesList>().OnFinalise.Execute(null));
+			var Details = Host.Invoke(() => (DetailsViewModel)Shell.Find<Details>().Descendants().First(e => e.BindingContext is DetailsViewModel).BindingContext);
+			Host.Invoke(() => Details.PopOrPod = "Sam Jones");
+			TestServer.Until(() => Host.Invoke(() => Details.EnabledPickupDeliveryButton), "the enabled pickup");
+			Host.Invoke(() => Details.PickupDeliveryButtonClick.Execute(null));
+			TestServer.Until(() => OnServer("StandardPieces", "P2001").Status1 == STATUS.Delivery && OnServer("StandardPieces", "P2002").Status1 == STATUS.Delivery, "the group picked up");
+		}
+
+		[Fact]
+		public void ByLocationShowsTheLocationsTripsAndPicksThemUpInBatch()
+		{
+			Shell.SignIn("StandardLocation");
+			Host.Invoke(() => Applications.RunProgram("Pickups & Deliveries"));
+			TestServer.Until(() => Shell.Find<DraviZa.Controls.Default.Location.Location>() != null, "the location screen");
+			var Model = Host.Invoke(() => (DraviZa.Views._Standard.Deliveries.Location.NoPiecesViewModel)Shell.Find<DraviZa.Views._Standard.Deliveries.Location.NoPieces.NoPieces>().BindingContext);
+			AndroidHost.Screen.Render();
+			TestServer.Until(() =>
+			{
+				AndroidHost.Screen.Execute("key LOC-100");
+				System.Threading.Thread.Sleep(700);
+				return Host.Invoke(() => Model.LocationItems?.Select(t => t.TripId).OrderBy(t => t).SequenceEqual(new[] { "L3001", "L3002" }) == true);
+			}, "the trips at LOC-100");
+			Host.Invoke(() => Model.OnBatchPickupMode.Execute(null));
+			var Details = Host.Invoke(() => (DetailsViewModel)Shell.Find<Details>().Descendants().First(e => e.BindingContext is DetailsViewModel).BindingContext);
+			Host.Invoke(() => Details.PopOrPod = "Kim Tran");
+			TestServer.Until(() => Host.Invoke(() => Details.EnabledPickupDeliveryButton), "the enabled batch pickup");
+			Host.Invoke(() => Details.PickupDeliveryButtonClick.Execute(null));
+			TestServer.Until(() => OnServer("StandardLocation", "L3001").Status1 == STATUS.Delivery && OnServer("StandardLocation", "L3002").Status1 == STATUS.Delivery, "the location picked up");
+		}
+
+		[Fact]
+		public void LocationDeliveriesCountAndSendTheBarcodes()
+		{
+			Shell.SignIn("StandardCount");
+			Host.Invoke(() => Applications.RunProgram("Pickups & Deliveries"));
+			TestServer.Until(() => Shell.Find<LocationDeliveries>() != null, "the location deliveries screen");
+			var Model = Host.Invoke(() => (LocationDeliveriesViewModel)Shell.Find<LocationDeliveries>().BindingContext);
+			Host.Invoke(() => Globals.Gps.CurrentGpsPoint = new GpsPoint { Latitude = -37.80, Longitude = 144.90 });
+			AndroidHost.Screen.Render();
+			foreach (var Code in new[] { "LOC-900", "B1", "B1", "B2" })
+			{
+				AndroidHost.Screen.Execute("key " + Code);
+				System.Threading.Thread.Sleep(800);
+			}
+			TestServer.Until(() => Host.Invoke(() => Model.DeliverEnabled && Model.Barcodes.Count == 2), "the counts");
+			Host.Invoke(() => Model.Deliver.Execute(null));
+			TestServer.Until(() => TestServer.Server.Read(s => s.Deliveries.Any(d => d.Deliveries.Location == "LOC-900")), "the delivery on the server");
+			var Sent = TestServer.Server.Read(s => s.Deliveries.Last(d => d.Deliveries.Location == "LOC-900").Deliveries);
+			Assert.Equal("driver", Sent.Driver);
+			Assert.Equal(-37.80, Sent.Latitude);
+			Assert.Equal(new[] { ("B1", 2), ("B2", 1) }, Sent.Items.Select(i => (i.Barcode, i.Quantity)).OrderBy(i => i.Barcode));
+		}
+
+		[Fact]
+		public void ClaimsShowAddressesOrOfflineAndReachTheServerByEachScanner()
+		{
+			Shell.SignIn("Standard");
+			Host.Invoke(() => Applications.RunProgram("Claims"));
+			TestServer.Until(() => Shell.Find<Claims>() != null, "the claims screen");
+			var Model = Host.Invoke(() => (ClaimsViewModel)Shell.Find<Claims>().Descendants().First(e => e.BindingContext is ClaimsViewModel).BindingContext);
+			var Standard = Host.Invoke(() => (BarcodeScannerViewModel)Shell.Find<Controls.Default.BarcodeScanner>().BindingContext);
+			AndroidHost.Screen.Render();
+			AndroidHost.Screen.Execute("key S1007");
+			TestServer.Until(() => Host.Invoke(() => Model.ClaimedTrips.Count == 1), "the wedge scan");
+			Host.Invoke(() =>
+			{
+				Shell.MainModel.ManualBarcodeInput = true;
+				Standard.Barcode = "UNKNOWN-1";
+				Standard.OnAccept.Execute(null);
+			});
+			TestServer.Until(() => Host.Invoke(() => Model.ClaimedTrips.Count == 2), "the manual scan");
+			Host.Invoke(() => Shell.MainModel.ManualBarcodeInput = false);
+			Xamarin.Essentials.MediaPicker.NextPhoto = BarcodeTests.Photo("S1003");
+			Host.Invoke(() => Standard.ZXingScanner.Execute(null));
+			TestServer.Until(() => Host.Invoke(() => Model.ClaimedTrips.Count == 3), "the camera scan");
+			TestServer.Until(() => Host.Invoke(() => Model.ClaimedTrips[0].DeliveryAddress.Contains("VIC")), "the claimed trip's address");
+			Assert.True(Host.Invoke(() => Model.ClaimedTrips[1].IsOffline));
+			Assert.Equal(3, Host.Invoke(() => Model.TotalScanned));
+			TestServer.Until(() => TestServer.Server.Read(s => s.Claims.Any(c => c.TripId == "S1007" && c.Driver == "driver")), "the claim on the server");
+		}
+	}
+}
