@@ -238,6 +238,19 @@ namespace DraviZa.Tests
 		}
 
 		[Fact]
+		public void ByPieceCancelAsksAndReturnsToTheList()
+		{
+			var Model = Open("StandardPieces");
+			Host.Invoke(() => Model.SelectedItem = Entry(Model, "P2003"));
+			var Cancel = Host.Invoke(() => Shell.Find<PiecesList>().Descendants().OfType<Button>().First(b => b.Text == Globals.Resources.GetStringResource("Cancel")));
+			Host.Invoke(() => ((IButtonController)Cancel).SendClicked());
+			Shell.NextAlert();
+			Host.Answer(0);
+			var Pieces = Host.Invoke(() => (DraviZa.Views._Standard.Deliveries.NoLocation.Pieces.PiecesViewModel)Shell.Find<DraviZa.Views._Standard.Deliveries.NoLocation.Pieces.Pieces>().Descendants().First(e => e.BindingContext is DraviZa.Views._Standard.Deliveries.NoLocation.Pieces.PiecesViewModel).BindingContext);
+			TestServer.Until(() => Host.Invoke(() => Pieces.SelectedItem == null && Shell.Find<TripList>().Opacity == 1), "the trip list again");
+		}
+
+		[Fact]
 		public void ByLocationShowsTheLocationsTripsAndPicksThemUpInBatch()
 		{
 			Shell.SignIn("StandardLocation");
@@ -257,6 +270,19 @@ namespace DraviZa.Tests
 			TestServer.Until(() => Host.Invoke(() => Details.EnabledPickupDeliveryButton), "the enabled batch pickup");
 			Host.Invoke(() => Details.PickupDeliveryButtonClick.Execute(null));
 			TestServer.Until(() => OnServer("StandardLocation", "L3001").Status1 == STATUS.Delivery && OnServer("StandardLocation", "L3002").Status1 == STATUS.Delivery, "the location picked up");
+
+			TestServer.Until(() =>
+			{
+				AndroidHost.Screen.Execute("key LOC-200");
+				System.Threading.Thread.Sleep(700);
+				return Host.Invoke(() => Model.LocationItems?.Any(t => t.TripId == "L3004") == true);
+			}, "the trips at LOC-200");
+			Host.Invoke(() => Model.SelectedItem = Model.LocationItems.First(t => t.TripId == "L3004"));
+			TestServer.Until(() => Host.Invoke(() => Details.Trip.TripId == "L3004"), "the details of L3004");
+			Host.Invoke(() => Details.UndeliverableClick.Execute(null));
+			Assert.Contains("L3004", Shell.NextAlert());
+			Host.Answer(0);
+			TestServer.Until(() => OnServer("StandardLocation", "L3004").Status1 == STATUS.UNDELIVERABLE, "L3004 undeliverable");
 		}
 
 		[Fact]
