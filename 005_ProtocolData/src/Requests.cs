@@ -13,7 +13,14 @@ namespace Protocol.Data
     public class EvaluateFormula { }
     public class FormulaResult { }
     public class FormulaVariables { }
-    public class LicenceKeys { }
+    /// <summary>
+    /// The keys of the licensed libraries the device uses, for production and for testing.
+    /// </summary>
+    public class LicenceKeys
+    {
+        public string Dynamsoft { get; set; } = "";
+        public string DynamsoftTesting { get; set; } = "";
+    }
     public class Log { }
     public class LogLookup { }
     public class MapApiKeys { }

@@ -20,6 +20,10 @@ namespace IdsServer
 		public Dictionary<string, string> Users { get; set; } = new Dictionary<string, string>();
 		public Preferences Preferences { get; set; } = new Preferences();
 		public DevicePreferences DevicePreferences { get; set; } = new DevicePreferences();
+		/// <summary>
+		/// The licence keys the carrier's devices get; the data file holds none.
+		/// </summary>
+		public LicenceKeys LicenceKeys { get; set; } = new LicenceKeys();
 		public ServiceLevelColours ServiceLevels { get; set; } = new ServiceLevelColours();
 		/// <summary>
 		/// The trips the carrier starts with; the server keeps them in Server.Trips from then on.
@@ -136,6 +140,7 @@ namespace IdsServer
 				},
 				["Preferences"] = (s, _, _) => s.Carrier.Preferences,
 				["DevicePreferences"] = (s, _, _) => s.Carrier.DevicePreferences,
+				["GetLicenceKeys"] = (s, _, _) => s.Carrier.LicenceKeys,
 				["Gps"] = (s, body, _) =>
 				{
 					var Key = (s.CarrierId, s.UserName);

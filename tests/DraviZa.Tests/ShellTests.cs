@@ -78,6 +78,7 @@ namespace DraviZa.Tests
 		[Fact]
 		public void RightPasswordShowsMenuNameAndDefaultProgram()
 		{
+			Host.Invoke(() => new SaveSettingsViewModel().LastProgram = "");
 			Shell.SignIn("Standard");
 			Assert.True(Shell.MainModel.MenuVisible);
 			Assert.Equal("Driver", Shell.MainModel.DriverName);

@@ -294,10 +294,12 @@ namespace DraviZa.Tests
 			var Model = Host.Invoke(() => (LocationDeliveriesViewModel)Shell.Find<LocationDeliveries>().BindingContext);
 			Host.Invoke(() => Globals.Gps.CurrentGpsPoint = new GpsPoint { Latitude = -37.80, Longitude = 144.90 });
 			AndroidHost.Screen.Render();
+			var Standard = Host.Invoke(() => (BarcodeScannerViewModel)Shell.Find<Controls.Default.BarcodeScanner>().BindingContext);
 			foreach (var Code in new[] { "LOC-900", "B1", "B1", "B2" })
 			{
 				AndroidHost.Screen.Execute("key " + Code);
-				System.Threading.Thread.Sleep(800);
+				TestServer.Until(() => Host.Invoke(() => Standard.Barcode == "" && Model.ScannedCode == ""), "the scan of " + Code);
+				System.Threading.Thread.Sleep(200);
 			}
 			TestServer.Until(() => Host.Invoke(() => Model.DeliverEnabled && Model.Barcodes.Count == 2), "the counts");
 			Host.Invoke(() => Model.Deliver.Execute(null));

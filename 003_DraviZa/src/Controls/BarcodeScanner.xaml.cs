@@ -43,11 +43,9 @@ namespace DraviZa.Controls
 
         private void CreateScanner()
         {
-            Scanner = new Default.BarcodeScanner
-                      {
-                          Placeholder = Placeholder,
-                          OnBarcode = barcode => Barcode = barcode
-                      };
+            Scanner = Globals.BarcodeScanners.UseThirdPartyScanner ? new Dynamsoft.DynamsoftBarcodeScanner() : new Default.BarcodeScanner();
+            Scanner.Placeholder = Placeholder;
+            Scanner.OnBarcode = barcode => Barcode = barcode;
             Scanner.Scanning = Scanning;
             ScannerArea.Content = Scanner.ScannerView;
         }

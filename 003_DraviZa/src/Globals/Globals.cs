@@ -43,6 +43,13 @@ namespace Globals {
       public static Func<bool, IBarcodeScanner> InitDynamSoftScanner { get; set; }
 
       public static IBarcodeScanner StandardScanner { get; set; }
+
+      private static IBarcodeScanner _DynamsoftBarcodeScanner;
+
+      /// <summary>
+      /// The third-party (camera) scanner, made once by the platform's factory.
+      /// </summary>
+      public static IBarcodeScanner DynamsoftBarcodeScanner => _DynamsoftBarcodeScanner ??= InitDynamSoftScanner?.Invoke( Debug.Testing );
       public static bool AllowThirdPartyScanner { get; set; }
       public static bool UseThirdPartyScanner { get; set; }
    }

@@ -54,9 +54,9 @@ namespace Android.Runtime
 
 	public static class JNIEnv
 	{
-		public static IntPtr NewString(string text) => throw new NotSupportedException();
-		public static string GetString(IntPtr value, JniHandleOwnership transfer) => throw new NotSupportedException();
-		public static void DeleteLocalRef(IntPtr jobject) => throw new NotSupportedException();
+		public static IntPtr NewString(string text) => text == null ? IntPtr.Zero : AndroidHost.Jni.Add(text);
+		public static string GetString(IntPtr value, JniHandleOwnership transfer) => (string)AndroidHost.Jni.Get(value);
+		public static void DeleteLocalRef(IntPtr jobject) => AndroidHost.Jni.Delete(jobject);
 		public static IntPtr ToLocalJniHandle(IJavaObject value) => throw new NotSupportedException();
 		public static Array GetArray(IntPtr array_ptr, JniHandleOwnership transfer, Type element_type) => throw new NotSupportedException();
 		public static IntPtr NewArray<T>(T[] array) => throw new NotSupportedException();

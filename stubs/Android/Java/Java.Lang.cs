@@ -1,5 +1,5 @@
 // Stand-in for Mono.Android's Java.Lang.Object, Enum, Throwable and Exception: a managed object
-// with a handle; without the JNI runtime, the JNI parts throw.
+// with a handle to its Java object (AndroidHost.Jni); the JNI parts the app does not reach throw.
 using System;
 using Android.Runtime;
 using Java.Interop;
@@ -53,9 +53,15 @@ namespace Java.Lang
 
 	public class Throwable : System.Exception
 	{
+		public Throwable(string message = null) : base(message)
+		{
+		}
 	}
 
 	public class Exception : Throwable
 	{
+		public Exception(string message = null) : base(message)
+		{
+		}
 	}
 }
