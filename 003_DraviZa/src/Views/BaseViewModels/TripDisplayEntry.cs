@@ -56,9 +56,8 @@ namespace DraviZa.Views.BaseViewModels
             }
         }
 
-        public TripDisplayEntry(TripDisplayEntry other)
+        public TripDisplayEntry(TripDisplayEntry other) : this(other.Trip, null)
         {
-            Trip = other.Trip;
             _TripId = other.TripId;
             _Status = other.Status;
             _Status3 = other.Status3;
