@@ -14,12 +14,17 @@ namespace Protocol.Data
     }
 
     /// <summary>
-    /// The list contents and the L and S keys travel together in JSON.
+    /// Travels as a JSON object: the statuses under St, beside the L and S keys.
     /// </summary>
+    [JsonObject(MemberSerialization.OptIn)]
     public class StatusAndLocationAndServiceLevel : StatusRequest
     {
+        [JsonProperty]
         public string L { get; set; } = "";
+        [JsonProperty]
         public string S { get; set; } = "";
+        [JsonProperty]
+        public STATUS[] St { get => ToArray(); set { Clear(); AddRange(value); } }
 
         [JsonIgnore]
         public string Location { get => L; set => L = value; }

@@ -29,6 +29,10 @@ namespace IdsServer
 		/// The trips the carrier starts with; the server keeps them in Server.Trips from then on.
 		/// </summary>
 		public List<TripUpdate> Trips { get; set; } = new List<TripUpdate>();
+		/// <summary>
+		/// Priority: the route names of each pharmacy, by the pharmacy's account id.
+		/// </summary>
+		public Protocol.Data.Customers.Priority.PriorityDeviceRoutes PharmacyRoutes { get; set; } = new Protocol.Data.Customers.Priority.PriorityDeviceRoutes();
 	}
 
 	public class Data
@@ -100,6 +104,10 @@ namespace IdsServer
 		public readonly Dictionary<(string, string), Feed> Feeds = new Dictionary<(string, string), Feed>();
 		public readonly List<Claim> Claims = new List<Claim>();
 		public readonly List<(string CarrierId, LocationDeliveries Deliveries)> Deliveries = new List<(string, LocationDeliveries)>();
+		/// <summary>
+		/// Priority: the pickups by barcode as the device sent them, each once.
+		/// </summary>
+		public readonly List<(string CarrierId, Protocol.Data.Customers.Priority.PickupByBarcode Pickup)> Pickups = new List<(string, Protocol.Data.Customers.Priority.PickupByBarcode)>();
 		/// <summary>
 		/// The uploaded images by carrier and file name, and their file names by carrier and the
 		/// trip id that the file name starts with.
@@ -185,6 +193,22 @@ namespace IdsServer
 					return "";
 				}
 			};
+
+			// Priority
+			Actions["PriorityGetRouteNamesForDevice"] = (s, _, _) => s.Carrier.PharmacyRoutes;
+			Actions["GetServiceLevels"] = (s, _, _) =>
+			{
+				var Levels = new ServiceLevelList();
+				Levels.AddRange(s.Carrier.ServiceLevels.Select(l => l.ServiceLevel));
+				return Levels;
+			};
+			Actions["GetTripIdsByStatusAndLocationAndServiceLevel"] = (s, body, _) =>
+			{
+				var Args = JsonConvert.DeserializeObject<StatusAndLocationAndServiceLevel>(body) ?? new StatusAndLocationAndServiceLevel();
+				return new TripIdList(Trips[s.CarrierId].Values.Where(t => Args.Contains(t.Status1) && string.Equals(t.PickupBarcode, Args.Location, StringComparison.OrdinalIgnoreCase)
+				                                                              && string.Equals(t.ServiceLevel, Args.ServiceLevel, StringComparison.OrdinalIgnoreCase)).Select(t => t.TripId));
+			};
+			Actions["PickupByBarcode"] = (s, body, _) => PickupByBarcode(s, JsonConvert.DeserializeObject<Protocol.Data.Customers.Priority.PickupByBarcode>(body));
 		}
 
 		private static readonly HashSet<string> NoSessionActions = new HashSet<string> { "Login", "Ping", "ClientCrashLog" };
@@ -357,6 +381,28 @@ namespace IdsServer
 			Found.LastModified = DateTimeOffset.Now;
 			Claims.Add(new Claim { CarrierId = s.CarrierId, Program = program, Driver = driver, TripId = tripId });
 			Changed(s.CarrierId, tripId, WasOnListOf);
+			return "";
+		}
+
+		/// <summary>
+		/// Priority: puts the listed trips that wait for pickup on board with the driver, and keeps
+		/// the pickup with its ids, the unknown ones too. A resent pickup changes nothing.
+		/// </summary>
+		private string PickupByBarcode(Session s, Protocol.Data.Customers.Priority.PickupByBarcode pickup)
+		{
+			if (pickup == null || pickup.Driver == "" || Pickups.Any(p => p.CarrierId == s.CarrierId && JsonConvert.SerializeObject(p.Pickup) == JsonConvert.SerializeObject(pickup)))
+				return "";
+			Pickups.Add((s.CarrierId, pickup));
+			foreach (var TripId in pickup.TripIds)
+			{
+				if (!Trips[s.CarrierId].TryGetValue(TripId, out var Found) || Found.Status1 != STATUS.TripWillPickupSoon)
+					continue;
+				var WasOnListOf = OnListOf(Found);
+				Found.Status1 = STATUS.Delivery;
+				Found.Driver = pickup.Driver;
+				Found.LastModified = DateTimeOffset.Now;
+				Changed(s.CarrierId, TripId, WasOnListOf);
+			}
 			return "";
 		}
 

@@ -112,6 +112,8 @@ namespace DraviZa.Controls
 			OnCancel();
 		}
 
+		public bool CanExecute_OnNextButtonClick() => EnableNext;
+
 		public void Execute_OnNextButtonClick()
 		{
 			OnNext();

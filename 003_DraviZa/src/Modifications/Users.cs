@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using DraviZa.Views;
 using DraviZa.Views.BlankPage;
+using DraviZa.Views._Customers.Priority.Menu;
 using DraviZa.Views._Standard.Menu;
 
 namespace DraviZa.Modifications
@@ -26,7 +27,13 @@ namespace DraviZa.Modifications
         /// The carrier's program table; every table holds SignIn and BlankPage. Carriers without
         /// modifications get the Standard menu.
         /// </summary>
-        public static Dictionary<string, Applications.Program> Programs => HasCarrierModifications
+        public static Dictionary<string, Applications.Program> Programs => CarrierId.Trim().Equals("Priority", StringComparison.OrdinalIgnoreCase)
+            ? new(PriorityMenu.Programs)
+            {
+                { Applications.SIGN_IN, new Applications.Program { PageType = typeof(SignIn) } },
+                { Applications.BLANK_PAGE, new Applications.Program { PageType = typeof(BlankPage) } },
+            }
+            : HasCarrierModifications
             ? new()
             {
                 { Applications.SIGN_IN, new Applications.Program { PageType = typeof(SignIn) } },

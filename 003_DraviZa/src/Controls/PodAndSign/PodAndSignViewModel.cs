@@ -2,7 +2,6 @@ using System;
 using System.Linq.Expressions;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using CommandViewModel.Xamarin;
 using DraviZa.Controls.Default;
 using Globals;
 using Utils;
@@ -109,7 +108,7 @@ namespace DraviZa.Controls.PodAndSign
 
     public SignatureResult Signature
     {
-      get => Get(() => Signature, null);
+      get => Get(() => Signature, (SignatureResult)null);
       set => Set(() => Signature, value);
     }
 
@@ -248,6 +247,8 @@ namespace DraviZa.Controls.PodAndSign
     }
 
     public ICommand OnFinaliseButtonClick => Commands["OnFinaliseButtonClick"];
+
+    public bool CanExecute_OnFinaliseButtonClick() => FinaliseEnabled;
 
     public void Execute_OnFinaliseButtonClick()
     {

@@ -1,4 +1,3 @@
-using DraviZa.Controls._Barcode;
 using DraviZa.Controls.PodAndSign;
 using DraviZa.Views.BaseViewModels;
 using System;
@@ -36,6 +35,7 @@ namespace DraviZa.Views._Customers.Priority
 
 		public Protocol.Data.STATUS[] StatusFilter
 		{
+			get => Get( () => StatusFilter, Enum.GetValues<Protocol.Data.STATUS>() );
 			set => Set( () => StatusFilter, value );
 		}
 

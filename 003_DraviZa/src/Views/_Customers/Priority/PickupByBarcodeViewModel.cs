@@ -9,7 +9,7 @@ using System.Windows.Input;
 using AzureRemoteService;
 using JetBrains.Annotations;
 using DraviZa.Modifications;
-using Globals.Priority;
+using static Globals.Priority;
 using Pelrimex;
 using Protocol.Data;
 using Protocol.Data.Customers.Priority;
@@ -256,7 +256,7 @@ namespace DraviZa.Views._Customers.Priority {
 
 		public async void Execute_ClaimNow() {
 			// Only Selected entries are sent, including Unknown ones added by scanning.
-			await Azure.Client.RequestPickupByBarcode(new PickupByBarcode {
+			await Azure.Client.RequestPickupByBarcode(new Protocol.Data.Customers.Priority.PickupByBarcode {
 				Program = CurrentVersion.APP_VERSION,
 				Driver = Users.UserName,
 				AccountId = Location.GetAccountFromPharmacy(PickupPharmacy),

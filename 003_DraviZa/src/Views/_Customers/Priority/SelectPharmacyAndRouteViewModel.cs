@@ -33,8 +33,6 @@ namespace DraviZa.Views._Customers.Priority
         public delegate void OnNextEvent(string pharmacy, string pharmacyLocation, string serviceLevel, string route);
         public OnNextEvent OnNext = null;
 
-        private bool CanExecNext = false;
-
         /// <summary>
         /// Clears selections before the async loads, so Next stays disabled until Initialialised is
         /// set at the end.
@@ -135,16 +133,7 @@ namespace DraviZa.Views._Customers.Priority
 
         public ICommand Next => Commands[nameof(Next)];
 
-        /// <summary>
-        /// Returns the previous flag, so the first query answers false and every later one answers
-        /// true.
-        /// </summary>
-        public bool    CanExecute_Next()
-        {
-            bool OldNextState = CanExecNext;
-            CanExecNext = true;
-            return OldNextState;
-        }
+        public bool    CanExecute_Next() => NextEnable;
         public void    Execute_Next() 
         
         {

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using Xamarin.Forms;
 using BarcodeInterface;
-using ProtocolData;
 using Globals;
 using JetBrains.Annotations;
 

@@ -7,12 +7,10 @@ using static Globals.Priority.Location.Pharmacy;
 using Protocol.Data.Customers.Priority;
 using Utils;
 using Xamarin.Forms;
-using XamarinViewModel;
 using Globals;
 using System.Windows.Input;
 using static Utils.Strings;
 using CommandViewModel;
-using ViewModel;
 using DraviZa.Views._Customers.Priority.Controls;
 
 namespace DraviZa.Views._Customers.Priority {
@@ -121,6 +119,7 @@ namespace DraviZa.Views._Customers.Priority {
       public ICommand OkButtonClick {
          get { return Commands[nameof(OkButtonClick)]; }
       }
+      public bool CanExecute_OkButtonClick() => OkEnabled;
       public void Execute_OkButtonClick() {
          List<string> SL;
 
