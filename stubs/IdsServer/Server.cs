@@ -11,6 +11,7 @@ using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json;
 using Pelrimex;
 using Protocol.Data;
+using Protocol.Data._Customers.Lanvaria;
 using Utils;
 
 namespace IdsServer
@@ -33,6 +34,10 @@ namespace IdsServer
 		/// Priority: the route names of each pharmacy, by the pharmacy's account id.
 		/// </summary>
 		public Protocol.Data.Customers.Priority.PriorityDeviceRoutes PharmacyRoutes { get; set; } = new Protocol.Data.Customers.Priority.PriorityDeviceRoutes();
+		/// <summary>
+		/// The cage barcodes that satchels and shipments are claimed into (Lanvaria).
+		/// </summary>
+		public List<string> Cages { get; set; } = new List<string>();
 	}
 
 	public class Data
@@ -108,6 +113,14 @@ namespace IdsServer
 		/// Priority: the pickups by barcode as the device sent them, each once.
 		/// </summary>
 		public readonly List<(string CarrierId, Protocol.Data.Customers.Priority.PickupByBarcode Pickup)> Pickups = new List<(string, Protocol.Data.Customers.Priority.PickupByBarcode)>();
+		/// <summary>
+		/// Lanvaria: the satchels that returns were picked up into, the futile returns, the claims
+		/// into a cage (ClaimSatchels for the driver's satchels) and the kiosk verifications.
+		/// </summary>
+		public readonly List<(string CarrierId, Satchel Satchel)> Satchels = new List<(string, Satchel)>();
+		public readonly List<(string CarrierId, Futile Futile)> Futiles = new List<(string, Futile)>();
+		public readonly List<(string CarrierId, ClaimTrips Claim)> CageClaims = new List<(string, ClaimTrips)>();
+		public readonly List<(string CarrierId, VerifySatchel Verify)> Verifications = new List<(string, VerifySatchel)>();
 		/// <summary>
 		/// The uploaded images by carrier and file name, and their file names by carrier and the
 		/// trip id that the file name starts with.
@@ -186,6 +199,11 @@ namespace IdsServer
 					return "";
 				},
 				["UploadPopPodImage"] = (s, _, file) => AddImage(s, file.Name, file.Bytes),
+				["LANVARIA_UpdateSatchel"] = (s, body, _) => UpdateSatchel(s, JsonConvert.DeserializeObject<Satchel>(body)),
+				["LANVARIA_Futile"] = (s, body, _) => Futile(s, JsonConvert.DeserializeObject<Futile>(body)),
+				["LANVARIA_ClaimSatchels"] = (s, body, _) => ClaimIntoCage(s, JsonConvert.DeserializeObject<ClaimSatchels>(body)),
+				["LANVARIA_ClaimTrips"] = (s, body, _) => ClaimIntoCage(s, JsonConvert.DeserializeObject<ClaimTrips>(body)),
+				["LANVARIA_VerifySatchel"] = (s, body, _) => VerifySatchel(s, JsonConvert.DeserializeObject<VerifySatchel>(body)),
 				["ListenTripUpdateTripUpdateMessageAck"] = (s, body, _) =>
 				{
 					var Ids = JsonConvert.DeserializeObject<List<long>>(body) ?? new List<long>();
@@ -403,6 +421,105 @@ namespace IdsServer
 				Found.LastModified = DateTimeOffset.Now;
 				Changed(s.CarrierId, TripId, WasOnListOf);
 			}
+			return "";
+		}
+
+		/// <summary>
+		/// Records the satchel and makes it a trip of its own (package type Satchel) holding the
+		/// items picked up, from the first return's pickup to its delivery; the returns are picked
+		/// up into it and leave the driver's list. A satchel already recorded is not taken again.
+		/// </summary>
+		private string UpdateSatchel(Session s, Satchel satchel)
+		{
+			var CarrierTrips = Trips[s.CarrierId];
+			if (satchel == null || !satchel.S.StartsWith("AUDR") || CarrierTrips.ContainsKey(satchel.S))
+				return "";
+			var Returns = satchel.T.Where(id => CarrierTrips.TryGetValue(id, out var t) && !Closed.Contains(t.Status1) && t.Status1 < STATUS.PICKED_UP).Select(id => CarrierTrips[id]).ToList();
+			if (Returns.Count == 0)
+				return "";
+			Satchels.Add((s.CarrierId, satchel));
+			var First = Returns[0];
+			var Items = satchel.Pa.SelectMany(p => p.I).ToList();
+			CarrierTrips[satchel.S] = new Trip(First)
+			{
+				TripId = satchel.S, O = true, Status1 = STATUS.NEW, Driver = "", PackageType = "Satchel", Reference = string.Join(",", Returns.Select(t => t.TripId)),
+				Pieces = Items.Sum(i => i.P), Weight = Items.Sum(i => i.W), Items = Items, LastModified = DateTimeOffset.Now,
+				S = string.IsNullOrEmpty(satchel.Si?.P) ? new List<Signature>() : new List<Signature> { satchel.Si }
+			};
+			foreach (var Return in Returns)
+			{
+				var WasOnListOf = OnListOf(Return);
+				Return.Status1 = STATUS.PICKED_UP;
+				Return.Driver = "";
+				Return.LastModified = DateTimeOffset.Now;
+				Changed(s.CarrierId, Return.TripId, WasOnListOf);
+			}
+			return "";
+		}
+
+		/// <summary>
+		/// Closes the open trips as FUTILE or WITHDRAWN (any other status changes nothing) and
+		/// records the reason.
+		/// </summary>
+		private string Futile(Session s, Futile futile)
+		{
+			if (futile == null || futile.S is not (STATUS.FUTILE or STATUS.WITHDRAWN))
+				return "";
+			var Open = futile.T.Where(id => Trips[s.CarrierId].TryGetValue(id, out var t) && !Closed.Contains(t.Status1)).ToList();
+			if (Open.Count == 0)
+				return "";
+			Futiles.Add((s.CarrierId, futile));
+			foreach (var TripId in Open)
+			{
+				var Found = Trips[s.CarrierId][TripId];
+				var WasOnListOf = OnListOf(Found);
+				Found.Status1 = futile.S;
+				Found.PickupNotes = futile.R;
+				Found.LastModified = DateTimeOffset.Now;
+				Changed(s.CarrierId, TripId, WasOnListOf);
+			}
+			return "";
+		}
+
+		/// <summary>
+		/// Claims the open trips (satchels or shipments) into a cage of the carrier for the user:
+		/// they go on board (Delivery) with the user as their driver. A claim with an unknown cage,
+		/// or with no open trip, is not recorded.
+		/// </summary>
+		private string ClaimIntoCage(Session s, ClaimTrips claim)
+		{
+			if (claim == null || !s.Carrier.Cages.Contains(claim.C) || claim.U == "")
+				return "";
+			var Open = claim.T.Where(id => Trips[s.CarrierId].TryGetValue(id, out var t) && !Closed.Contains(t.Status1) && t.Status1 != STATUS.Delivery).ToList();
+			if (Open.Count == 0)
+				return "";
+			CageClaims.Add((s.CarrierId, claim));
+			foreach (var TripId in Open)
+			{
+				var Found = Trips[s.CarrierId][TripId];
+				var WasOnListOf = OnListOf(Found);
+				Found.Status1 = STATUS.Delivery;
+				Found.Driver = claim.U;
+				Found.LastModified = DateTimeOffset.Now;
+				if (claim is ClaimSatchels Satchels && !string.IsNullOrEmpty(Satchels.S?.P))
+					Found.S.Add(Satchels.S);
+				Changed(s.CarrierId, TripId, WasOnListOf);
+			}
+			return "";
+		}
+
+		/// <summary>
+		/// Marks a satchel VERIFIED; anything that is not an open satchel changes nothing.
+		/// </summary>
+		private string VerifySatchel(Session s, VerifySatchel verify)
+		{
+			if (verify == null || !Trips[s.CarrierId].TryGetValue(verify.T ?? "", out var Found) || !string.Equals(Found.PackageType, "Satchel", StringComparison.OrdinalIgnoreCase) || Closed.Contains(Found.Status1))
+				return "";
+			var WasOnListOf = OnListOf(Found);
+			Verifications.Add((s.CarrierId, verify));
+			Found.Status1 = STATUS.VERIFIED;
+			Found.LastModified = DateTimeOffset.Now;
+			Changed(s.CarrierId, Found.TripId, WasOnListOf);
 			return "";
 		}
 

@@ -119,6 +119,20 @@ namespace Globals {
          add => _OnKeyPress.Subscribe( value );
          remove => _OnKeyPress.Unsubscribe( value );
       }
+
+      private static DateTime LastTap = DateTime.MinValue;
+
+      /// <summary>
+      /// Runs the action on the second of two taps less than a second apart.
+      /// </summary>
+      public static void DoubleTap( Action action ) {
+         var Now = DateTime.Now;
+         if( ( Now - LastTap ).TotalMilliseconds < 1000 ) {
+            LastTap = DateTime.MinValue;
+            action();
+         } else
+            LastTap = Now;
+      }
    }
 
    public static class BackButton {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using DraviZa.Views;
 using DraviZa.Views.BlankPage;
+using DraviZa.Views._Customers.Lanvaria.Menu;
 using DraviZa.Views._Customers.Priority.Menu;
 using DraviZa.Views._Standard.Menu;
 
@@ -25,16 +26,10 @@ namespace DraviZa.Modifications
 
         /// <summary>
         /// The carrier's program table; every table holds SignIn and BlankPage. Carriers without
-        /// modifications get the Standard menu.
+        /// modifications get the Standard menu, Lanvaria and Priority their own menus.
         /// </summary>
-        public static Dictionary<string, Applications.Program> Programs => CarrierId.Trim().Equals("Priority", StringComparison.OrdinalIgnoreCase)
-            ? new(PriorityMenu.Programs)
-            {
-                { Applications.SIGN_IN, new Applications.Program { PageType = typeof(SignIn) } },
-                { Applications.BLANK_PAGE, new Applications.Program { PageType = typeof(BlankPage) } },
-            }
-            : HasCarrierModifications
-            ? new()
+        public static Dictionary<string, Applications.Program> Programs => HasCarrierModifications
+            ? new(CarrierId.Trim().Equals("Priority", StringComparison.OrdinalIgnoreCase) ? PriorityMenu.Programs : LanvariaMenu.Programs)
             {
                 { Applications.SIGN_IN, new Applications.Program { PageType = typeof(SignIn) } },
                 { Applications.BLANK_PAGE, new Applications.Program { PageType = typeof(BlankPage) } },

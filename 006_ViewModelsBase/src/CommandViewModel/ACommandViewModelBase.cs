@@ -33,7 +33,7 @@ namespace CommandViewModel
 
 		private readonly Dictionary<string, ICommand> CommandMap = new Dictionary<string, ICommand>();
 
-		protected IDictionary<string, ICommand> Commands
+		protected internal IDictionary<string, ICommand> Commands
 		{
 			get
 			{

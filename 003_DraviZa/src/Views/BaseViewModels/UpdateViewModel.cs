@@ -35,6 +35,46 @@ namespace DraviZa.Views.BaseViewModels
     }
 
     /// <summary>
+    /// Satchels claimed by the driver into a cage.
+    /// </summary>
+    public class LanvariaClaimSatchel : IdBase
+    {
+        public Protocol.Data._Customers.Lanvaria.ClaimSatchels Satchels { get; set; }
+
+        internal override Task Send() => AzureRemoteService.Azure.Client.RequestLANVARIA_ClaimSatchels(Satchels);
+    }
+
+    /// <summary>
+    /// Shipments claimed into a cage at the kiosk.
+    /// </summary>
+    public class LanvariaClaimTrips : IdBase
+    {
+        public Protocol.Data._Customers.Lanvaria.ClaimTrips Trips { get; set; }
+
+        internal override Task Send() => AzureRemoteService.Azure.Client.RequestLANVARIA_ClaimTrips(Trips);
+    }
+
+    /// <summary>
+    /// Returns that could not be picked up, with the reason.
+    /// </summary>
+    public class FutileUpdate : IdBase
+    {
+        public Protocol.Data._Customers.Lanvaria.Futile Futile { get; set; }
+
+        internal override Task Send() => AzureRemoteService.Azure.Client.RequestLANVARIA_Futile(Futile);
+    }
+
+    /// <summary>
+    /// Returns picked up into a satchel.
+    /// </summary>
+    public class SatchelUpdate : IdBase
+    {
+        public Protocol.Data._Customers.Lanvaria.Satchel Satchel { get; set; }
+
+        internal override Task Send() => AzureRemoteService.Azure.Client.RequestLANVARIA_UpdateSatchel(Satchel);
+    }
+
+    /// <summary>
     /// The outbound queue: updates are sent in order while the server answers the ping, and kept
     /// until they go through.
     /// </summary>

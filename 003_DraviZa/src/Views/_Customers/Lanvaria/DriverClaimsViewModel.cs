@@ -12,12 +12,10 @@ using Globals;
 
 using static AzureRemoteService.Azure;
 
-using static DraviZa.Utils;
 
 using static Protocol.Data.STATUS;
 using static Protocol.Data.STATUS1;
 
-using static Utils.Objects;
 using static Utils.Strings;
 
 using XamlViewModel.Xamarin;
@@ -53,10 +51,10 @@ namespace DraviZa.Views._Customers.Lanvaria
 		{
 			base.OnInitialised();
 
-			ScanCage = Resources.GetStringResource("LanvariaScanCage");
-			ScanSatchels = Resources.GetStringResource("LanvariaScanSatchels");
-			CageBarcode = Resources.GetStringResource("LanvariaCageBarcode");
-			SatchelBarcode = Resources.GetStringResource("LanvariaSatchelBarcode");
+			ScanCage = Globals.Resources.GetStringResource("LanvariaScanCage");
+			ScanSatchels = Globals.Resources.GetStringResource("LanvariaScanSatchels");
+			CageBarcode = Globals.Resources.GetStringResource("LanvariaCageBarcode");
+			SatchelBarcode = Globals.Resources.GetStringResource("LanvariaSatchelBarcode");
 
 			Satchels = new ObservableCollection<TripDisplayEntry>();
 			ScanningCage = true;
@@ -104,6 +102,8 @@ namespace DraviZa.Views._Customers.Lanvaria
 		}
 
 		public ICommand Complete => Commands[nameof(Complete)];
+
+		public Boolean CanExecute_Complete() => CompleteEnable;
 
 		public void Execute_Complete()
 		{
@@ -187,7 +187,7 @@ namespace DraviZa.Views._Customers.Lanvaria
 			// pad forces landscape.
 			SaveOrientation = Orientation.LayoutDirection;
 
-			Orientation.LayoutDirection = Orientation.ORIENTATION.Landscape;
+			Orientation.LayoutDirection = Orientation.ORIENTATION.LANDSCAPE;
 
 			ClearSignature?.Invoke();
 
@@ -278,9 +278,10 @@ namespace DraviZa.Views._Customers.Lanvaria
 		[DependsUpon(nameof(Barcode))]
 		public void WhenBarcodeChanges()
 		{
-			// Blank or whitespace-only barcodes are ignored, so clearing the entry field triggers
-			// nothing.
+			// The field is cleared so that the same code scanned again is a change. Blank or
+			// whitespace-only barcodes are ignored, so clearing the entry field triggers nothing.
 			String BCode = Barcode.Trim();
+			Barcode = "";
 
 			if (BCode.IsNotNullOrWhiteSpace())
 			{

@@ -75,7 +75,7 @@ namespace DraviZa.Views._Customers.Lanvaria
     #endregion
     #region COMMAND EXECUTORS
 
-    public bool CanExecute_Ok() => false;
+    public bool CanExecute_Ok() => EnableOk;
 
     /// <summary>
     /// The calling screen gets the trimmed reason together with the delete choice.

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Windows.Input;
 using Utils;
-using ViewModels;
 using ViewModelsBase;
 using Xamarin.Forms;
 using XamlViewModel.Xamarin;
@@ -335,10 +334,10 @@ namespace DraviZa.Views._Customers.Lanvaria
         {
             if (LocationItems != null && LocationItems.Count > 0)
             {
-                // Only stops whose status is below Complete contribute items. The items are
+                // Only stops whose status is below PICKED_UP contribute items. The items are
                 // flattened across stops and sorted by barcode, and each is wrapped in a new
                 // display entry.
-                Items = new ObservableCollection<LanvariaTripItemsDisplayEntry>( from b in (from Entry in LocationItems.Where(Entry=>(int)Entry.Status < (int)TripStatus.Complete)
+                Items = new ObservableCollection<LanvariaTripItemsDisplayEntry>( from b in (from Entry in LocationItems.Where(Entry=>(int)Entry.Status < (int)Protocol.Data.STATUS.PICKED_UP)
                 from Item in Entry.Items
                     select new {Entry, Item}) orderby b.Item.Barcode
                     select new LanvariaTripItemsDisplayEntry(b.Item));

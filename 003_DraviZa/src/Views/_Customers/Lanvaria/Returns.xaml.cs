@@ -5,6 +5,7 @@ using Protocol.Data._Customers.Lanvaria;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -90,6 +91,7 @@ namespace DraviZa.Views._Customers.Lanvaria
                 // The trip and scanned count are copied to the sign page here, at accept time.
                 // This way the sign page holds the values current when the courier accepted.
                 ReturnsSignPage.Trip = Model.SelectedDisplayEntry;
+                ReturnsSignPage.TripIds = Model.LocationItems.Where(E => E.Status < STATUS.PICKED_UP).Select(E => E.TripId).ToList();
 
                 ReturnsSignPage.TotalScanned = ReturnsAcceptPage.TotalScanned;
 
@@ -121,7 +123,7 @@ namespace DraviZa.Views._Customers.Lanvaria
 
             DetailsModel.OnPickupTrip = async (TripDisplayEntry _) =>
             {
-                await Model.Show(ReturnsViewModel.SHOW_STATE.ITEMS);
+                await Model.Show(ReturnsViewModel.SHOW_STATE.ITEMS, true);
             };
 
             SatchelPage.OnCancel = () =>
@@ -169,7 +171,7 @@ namespace DraviZa.Views._Customers.Lanvaria
                     {
                         case ReturnsViewModel.SHOW_STATE.LOCATION:
                             {
-                                Location.Cancel(true);
+                                Location.TripsViewModel.Scanning = false;
                             }
                             break;
                         case ReturnsViewModel.SHOW_STATE.ITEMS:
@@ -188,7 +190,12 @@ namespace DraviZa.Views._Customers.Lanvaria
                     {
                         case ReturnsViewModel.SHOW_STATE.LOCATION:
                             {
-                                Location.StartScanning();
+                                Location.Cancel(false);
+                            }
+                            break;
+                        case ReturnsViewModel.SHOW_STATE.DETAILS:
+                            {
+                                DetailsModel.Trip = Model.SelectedDisplayEntry;
                             }
                             break;
                         case ReturnsViewModel.SHOW_STATE.ITEMS:

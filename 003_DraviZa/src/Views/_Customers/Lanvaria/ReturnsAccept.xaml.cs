@@ -1,6 +1,3 @@
-using DraviZa.Models;
-using DraviZa.Views.Scanning;
-using DraviZa.Views.Transactions;
 using Globals;
 using System;
 using Xamarin.Forms;
@@ -51,7 +48,7 @@ namespace DraviZa.Views._Customers.Lanvaria
 
         void Cell_OnTapped(object sender, System.EventArgs e)
         {
-            Keyboard.DoubleTap(()
+            Globals.Keyboard.DoubleTap(()
                 =>
             {
                 Model.Execute_ResetItem();

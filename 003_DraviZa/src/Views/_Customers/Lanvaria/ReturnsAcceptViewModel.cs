@@ -2,7 +2,6 @@ using System;
 using System.Collections.ObjectModel;
 using System.Windows.Input;
 using CommandViewModel;
-using ViewModel.ViewModels;
 using Xamarin.Forms;
 
 namespace DraviZa.Views._Customers.Lanvaria
@@ -54,7 +53,7 @@ namespace DraviZa.Views._Customers.Lanvaria
 			SelectedItem = null ;
 		}
 
-		public ICommand RestItem => Commands [ nameof (RestItem) ] ;
+		public ICommand ResetItem => Commands [ nameof (ResetItem) ] ;
 		public async void Execute_ResetItem()
 		{
 			// Captured before awaiting the prompt, because the delayed clear may null SelectedItem

@@ -1,6 +1,5 @@
 using CommandViewModel;
 using DraviZa.Views.BaseViewModels;
-using ProtocolInterface;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -8,7 +7,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Utils;
-using ViewModel.ViewModels;
 using Xamarin.Forms;
 
 namespace DraviZa.Views._Customers.Lanvaria
@@ -27,7 +25,7 @@ namespace DraviZa.Views._Customers.Lanvaria
 			DETAILS
 		}
 
-		public delegate Task ShowDelegate ( SHOW_STATE state, bool resetScan ) ;
+		public delegate Task ShowDelegate ( SHOW_STATE state, bool resetScan = false ) ;
 		public ShowDelegate Show;
 		public void ProcessFutile(string reason, bool delete)
 		{
@@ -87,7 +85,7 @@ namespace DraviZa.Views._Customers.Lanvaria
 		{
 			if (SelectedDisplayEntry != null)
 			{
-				SelectedDisplayEntry = null;
+				DoShow(SHOW_STATE.DETAILS, false);
 			}
 		}
 

@@ -1,7 +1,7 @@
 using System;
 using DraviZa.Controls;
 using Utils;
-using ViewModelsBase.AViewModelBase;
+using static ViewModelsBase.AViewModelBase;
 using XamlViewModel.Xamarin;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Input;
 using CommandViewModel;
 using Utils;
-using ViewModelsBase.AViewModelBase;
+using static ViewModelsBase.AViewModelBase;
 using XamlViewModel.Xamarin;
 
 namespace DraviZa.Views._Customers.Lanvaria

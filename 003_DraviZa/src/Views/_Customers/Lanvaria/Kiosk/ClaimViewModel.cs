@@ -3,16 +3,11 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using DraviZa.Proxies;
 using DraviZa.Views.BaseViewModels;
 using CommandViewModel;
-using DraviZa.Models.Bindings;
 using DraviZa.Modifications;
-using DraviZa.Services;
-using DraviZa.Views._PopUps;
 using MagicGradients;
 using Protocol.Data;
-using Core.Enums;
 using DraviZa;
 using Protocol.Data._Customers.Lanvaria;
 using Utils;
@@ -22,9 +17,7 @@ using ViewModelsBase;
 using BarcodeInterface;
 using AzureRemoteService;
 using Newtonsoft.Json;
-using DraviZa.Views.PopUp;
 using Globals;
-using ViewModel;
 using Pelrimex;
 
 
@@ -76,7 +69,6 @@ namespace DraviZa.Views._Customers.Lanvaria.Kiosk
 			else
 			{
 				ShowCage = true;
-				Cage = Barcode;
 				Caption = ScanShipments;
 				PlaceholderText = BarcodeText;
 				CloseButtonVisible = false;
@@ -100,9 +92,10 @@ namespace DraviZa.Views._Customers.Lanvaria.Kiosk
 			if (BCode.IsNotNullOrWhiteSpace())
 			{
 				// The first non-blank scan is taken as the cage label. Clearing ScanningCage runs
-				// WhenScanningCageChanges, which copies Barcode into Cage.
+				// WhenScanningCageChanges, which switches to shipment scanning.
 				if (ScanningCage)
 				{
+					Cage = BCode;
 					ScanningCage = false;
 					return;
 				}
@@ -150,7 +143,7 @@ namespace DraviZa.Views._Customers.Lanvaria.Kiosk
 
 		public ObservableCollection<TripDisplayEntry> OTrips { get => Get(() => OTrips, new ObservableCollection<TripDisplayEntry>()); set => Set(() => OTrips, value); }
 
-		public TripDisplayEntry SelectedItem { get => Get(() => SelectedItem, null); set => Set(() => SelectedItem, value); }
+		public TripDisplayEntry SelectedItem { get => Get(() => SelectedItem, (TripDisplayEntry)null); set => Set(() => SelectedItem, value); }
 
 		public System.Action<string> OnTripNotFound;
 		public System.Action<string> OnAlreadyScanned;

@@ -5,7 +5,6 @@ using Newtonsoft.Json;
 
 using ViewModelsBase;
 using CommandViewModel;
-using LanguageSupport;
 
 using System.Linq.Expressions;
 using Globals;
@@ -26,7 +25,7 @@ namespace DraviZa.Views._Customers.Lanvaria.Kiosk
 		[SettingAttribute]
 		public Globals.Orientation.ORIENTATION Orientation
 			{
-			get => Get ( ( ) => Orientation, Globals.Orientation.ORIENTATION.Landscape );
+			get => Get ( ( ) => Orientation, Globals.Orientation.ORIENTATION.LANDSCAPE );
 			set => Set ( ( ) => Orientation, value );
 			}
 

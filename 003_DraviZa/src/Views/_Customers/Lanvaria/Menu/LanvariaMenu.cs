@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Applications;
+using static DraviZa.Applications;
 
 namespace DraviZa.Views._Customers.Lanvaria.Menu
 {
