@@ -328,6 +328,17 @@ namespace IdsServer
 				Push(carrierId, wasOnListOf, new TripUpdateMessage { RemovedTripId = tripId });
 		}
 
+		/// <summary>
+		/// Changes the trip, stamps it and feeds the change to the devices.
+		/// </summary>
+		private void Change(string carrierId, Trip trip, Action<Trip> change)
+		{
+			var WasOnListOf = OnListOf(trip);
+			change(trip);
+			trip.LastModified = DateTimeOffset.Now;
+			Changed(carrierId, trip.TripId, WasOnListOf);
+		}
+
 		private string Mark(Session s, string body, Action<Trip> mark)
 		{
 			var Args = JsonConvert.DeserializeObject<Dictionary<string, string>>(body);
@@ -348,23 +359,23 @@ namespace IdsServer
 			    || Status is not (STATUS.Delivery or STATUS.DELIVERED or STATUS.UNDELIVERABLE or STATUS.UNPICKUPABLE))
 				return "";
 
-			var WasOnListOf = OnListOf(Found);
-			Found.Status1 = Status.Value;
-			Found.Pieces = update.P;
-			Found.Weight = update.W;
-			Found.LastModified = DateTimeOffset.Now;
-			if (!string.IsNullOrEmpty(update.R))
-				Found.Reference = update.R;
-			if (!string.IsNullOrEmpty(update.Pn))
-				Found.PickupNotes = update.Pn;
-			if (!string.IsNullOrEmpty(update.Dn))
-				Found.DeliveryNotes = update.Dn;
-			if (!string.IsNullOrEmpty(update.S?.P))
-				Found.S.Add(update.S);
 			if (!DeviceUpdates.TryGetValue((s.CarrierId, Found.TripId), out var Updates))
 				DeviceUpdates[(s.CarrierId, Found.TripId)] = Updates = new List<DeviceTripUpdate>();
 			Updates.Add(update);
-			Changed(s.CarrierId, Found.TripId, WasOnListOf);
+			Change(s.CarrierId, Found, t =>
+			{
+				t.Status1 = Status.Value;
+				t.Pieces = update.P;
+				t.Weight = update.W;
+				if (!string.IsNullOrEmpty(update.R))
+					t.Reference = update.R;
+				if (!string.IsNullOrEmpty(update.Pn))
+					t.PickupNotes = update.Pn;
+				if (!string.IsNullOrEmpty(update.Dn))
+					t.DeliveryNotes = update.Dn;
+				if (!string.IsNullOrEmpty(update.S?.P))
+					t.S.Add(update.S);
+			});
 			return "";
 		}
 
@@ -394,11 +405,8 @@ namespace IdsServer
 		{
 			if (driver == "" || !Trips[s.CarrierId].TryGetValue(tripId, out var Found) || Closed.Contains(Found.Status1) || Found.Driver == driver)
 				return "";
-			var WasOnListOf = OnListOf(Found);
-			Found.Driver = driver;
-			Found.LastModified = DateTimeOffset.Now;
 			Claims.Add(new Claim { CarrierId = s.CarrierId, Program = program, Driver = driver, TripId = tripId });
-			Changed(s.CarrierId, tripId, WasOnListOf);
+			Change(s.CarrierId, Found, t => t.Driver = driver);
 			return "";
 		}
 
@@ -415,11 +423,11 @@ namespace IdsServer
 			{
 				if (!Trips[s.CarrierId].TryGetValue(TripId, out var Found) || Found.Status1 != STATUS.TripWillPickupSoon)
 					continue;
-				var WasOnListOf = OnListOf(Found);
-				Found.Status1 = STATUS.Delivery;
-				Found.Driver = pickup.Driver;
-				Found.LastModified = DateTimeOffset.Now;
-				Changed(s.CarrierId, TripId, WasOnListOf);
+				Change(s.CarrierId, Found, t =>
+				{
+					t.Status1 = STATUS.Delivery;
+					t.Driver = pickup.Driver;
+				});
 			}
 			return "";
 		}
@@ -448,11 +456,11 @@ namespace IdsServer
 			};
 			foreach (var Return in Returns)
 			{
-				var WasOnListOf = OnListOf(Return);
-				Return.Status1 = STATUS.PICKED_UP;
-				Return.Driver = "";
-				Return.LastModified = DateTimeOffset.Now;
-				Changed(s.CarrierId, Return.TripId, WasOnListOf);
+				Change(s.CarrierId, Return, t =>
+				{
+					t.Status1 = STATUS.PICKED_UP;
+					t.Driver = "";
+				});
 			}
 			return "";
 		}
@@ -471,12 +479,11 @@ namespace IdsServer
 			Futiles.Add((s.CarrierId, futile));
 			foreach (var TripId in Open)
 			{
-				var Found = Trips[s.CarrierId][TripId];
-				var WasOnListOf = OnListOf(Found);
-				Found.Status1 = futile.S;
-				Found.PickupNotes = futile.R;
-				Found.LastModified = DateTimeOffset.Now;
-				Changed(s.CarrierId, TripId, WasOnListOf);
+				Change(s.CarrierId, Trips[s.CarrierId][TripId], t =>
+				{
+					t.Status1 = futile.S;
+					t.PickupNotes = futile.R;
+				});
 			}
 			return "";
 		}
@@ -496,14 +503,13 @@ namespace IdsServer
 			CageClaims.Add((s.CarrierId, claim));
 			foreach (var TripId in Open)
 			{
-				var Found = Trips[s.CarrierId][TripId];
-				var WasOnListOf = OnListOf(Found);
-				Found.Status1 = STATUS.Delivery;
-				Found.Driver = claim.U;
-				Found.LastModified = DateTimeOffset.Now;
-				if (claim is ClaimSatchels Satchels && !string.IsNullOrEmpty(Satchels.S?.P))
-					Found.S.Add(Satchels.S);
-				Changed(s.CarrierId, TripId, WasOnListOf);
+				Change(s.CarrierId, Trips[s.CarrierId][TripId], t =>
+				{
+					t.Status1 = STATUS.Delivery;
+					t.Driver = claim.U;
+					if (claim is ClaimSatchels Satchels && !string.IsNullOrEmpty(Satchels.S?.P))
+						t.S.Add(Satchels.S);
+				});
 			}
 			return "";
 		}
@@ -515,11 +521,8 @@ namespace IdsServer
 		{
 			if (verify == null || !Trips[s.CarrierId].TryGetValue(verify.T ?? "", out var Found) || !string.Equals(Found.PackageType, "Satchel", StringComparison.OrdinalIgnoreCase) || Closed.Contains(Found.Status1))
 				return "";
-			var WasOnListOf = OnListOf(Found);
 			Verifications.Add((s.CarrierId, verify));
-			Found.Status1 = STATUS.VERIFIED;
-			Found.LastModified = DateTimeOffset.Now;
-			Changed(s.CarrierId, Found.TripId, WasOnListOf);
+			Change(s.CarrierId, Found, t => t.Status1 = STATUS.VERIFIED);
 			return "";
 		}
 
