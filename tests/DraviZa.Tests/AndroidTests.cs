@@ -61,7 +61,7 @@ namespace DraviZa.Tests
 			public bool Ended => Process.WaitForExit(10000);
 
 			/// <summary>
-			/// Allows the permissions and signs in as the carrier's driver.
+			/// Allows the permissions and signs in as the carrier's driver, waiting up to 10 s for the menu.
 			/// </summary>
 			public void SignIn(string carrier)
 			{
@@ -73,6 +73,9 @@ namespace DraviZa.Tests
 				Do("type 6 driver");
 				Do("type 8 secret");
 				Do("tap 9");
+				// The sign-in answer comes from the server, so the menu may take a moment.
+				for (var i = 0; i < 10 && !Screen.Contains("1. Driver"); i++)
+					Do("wait");
 			}
 
 			public void Dispose()
