@@ -137,7 +137,7 @@ namespace DraviZa.Tests
 		public void DriverClaimsSatchelsIntoACageWithSignature()
 		{
 			var Model = Open<DriverClaimsViewModel>("LanvariaClaims");
-			Host.Invoke(() => Globals.Gps.CurrentGpsPoint = new GpsPoint { Latitude = -37.84, Longitude = 144.93 });
+			Shell.Fix(-37.84, 144.93);
 			Host.Invoke(() => Model.Barcode = "CAGE-01");
 			Host.Invoke(() => Model.Cancel.Execute(null));
 			Alert("CancelQuestion", 1);

@@ -65,6 +65,16 @@ namespace DraviZa.Tests
 		/// </summary>
 		public static T Find<T>() where T : Element => Host.Invoke(() => Applications.LoadArea.Descendants().OfType<T>().FirstOrDefault());
 
+		/// <summary>
+		/// A fix from the GPS device, once it has reached Globals.Gps. The app repeats the device's
+		/// last fix on a timer, so a position set straight into Globals.Gps does not last.
+		/// </summary>
+		public static void Fix(double latitude, double longitude)
+		{
+			AndroidHost.Screen.Execute(FormattableString.Invariant($"gps {latitude} {longitude}"));
+			TestServer.Until(() => Globals.Gps.CurrentGpsPoint.Latitude == latitude && Globals.Gps.CurrentGpsPoint.Longitude == longitude, "the GPS fix");
+		}
+
 		public static string NextAlert()
 		{
 			TestServer.Until(() => Host.Prompts.Count > 0, "an alert");
@@ -154,6 +164,8 @@ namespace DraviZa.Tests
 			var Changes = new List<(MainPageViewModel.VISIBILITY, MainPageViewModel.SORT, MainPageViewModel.SORT)>();
 			EventHandler<(MainPageViewModel.VISIBILITY, MainPageViewModel.SORT, MainPageViewModel.SORT)> OnChange = (_, c) => Changes.Add(c);
 			Shell.MainModel.OnSortFilterChange += OnChange;
+			// The other tests' lists need the visibility and sort put back.
+			var (Visibility, PrimarySort) = Host.Invoke(() => (Shell.MainModel.Visibility, Shell.MainModel.PrimarySort));
 			Host.Invoke(() =>
 			{
 				Shell.MainModel.Visibility = (int)MainPageViewModel.VISIBILITY.DELIVERIES;
@@ -173,6 +185,11 @@ namespace DraviZa.Tests
 				}
 			}, "the saved settings");
 			Shell.MainModel.OnSortFilterChange -= OnChange;
+			Host.Invoke(() =>
+			{
+				Shell.MainModel.Visibility = Visibility;
+				Shell.MainModel.PrimarySort = PrimarySort;
+			});
 		}
 
 		[Fact]
@@ -220,20 +237,29 @@ namespace DraviZa.Tests
 		public void PositionsGoToTheServerAfterSignIn()
 		{
 			Shell.SignIn("Priority");
-			Globals.Gps.CurrentGpsPoint = new Protocol.Data.GpsPoint { Latitude = -37.81, Longitude = 144.96 };
+			Shell.Fix(-37.81, 144.96);
 			TestServer.Until(() => TestServer.Server.Tracks.TryGetValue(("Priority", "driver"), out var Track) && Track.Any(p => p.Latitude == -37.81), "the position on the server");
 		}
 
 		[Fact]
 		public void NewerVersionShowsUpdateAndInstallsIt()
 		{
+			// A new model becomes MainPageViewModel.Instance; the main page's own is put back after.
+			var Main = MainPageViewModel.Instance;
 			var Model = Host.Invoke(() => new MainPageViewModel());
-			Shell.SignIn("Lanvaria");
-			TestServer.Until(() => Model.UpdateAvailable, "the Update button");
-			var Downloads = Android.OS.Environment.GetExternalStoragePublicDirectory(Android.OS.Environment.DirectoryDownloads).AbsolutePath;
-			Assert.Equal(File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "Channels/lanvaria/App/com.welritra.DraviZa.apk")), File.ReadAllBytes(Path.Combine(Downloads, "com.welritra.DraviZa.apk")));
-			Host.Invoke(() => Model.RunInstall.Execute(null));
-			Assert.Contains("INSTALL_PACKAGE content://com.idsapp.fileprovider" + Downloads + "/com.welritra.DraviZa.apk", AndroidHost.Screen.Render());
+			try
+			{
+				Shell.SignIn("Lanvaria");
+				TestServer.Until(() => Model.UpdateAvailable, "the Update button");
+				var Downloads = Android.OS.Environment.GetExternalStoragePublicDirectory(Android.OS.Environment.DirectoryDownloads).AbsolutePath;
+				Assert.Equal(File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "Channels/lanvaria/App/com.welritra.DraviZa.apk")), File.ReadAllBytes(Path.Combine(Downloads, "com.welritra.DraviZa.apk")));
+				Host.Invoke(() => Model.RunInstall.Execute(null));
+				Assert.Contains("INSTALL_PACKAGE content://com.idsapp.fileprovider" + Downloads + "/com.welritra.DraviZa.apk", AndroidHost.Screen.Render());
+			}
+			finally
+			{
+				typeof(MainPageViewModel).GetProperty(nameof(MainPageViewModel.Instance)).SetValue(null, Main);
+			}
 		}
 	}
 }

@@ -167,7 +167,7 @@ namespace DraviZa.Tests
 		public void DisclaimerComesBeforeSigningAndMapShowsAddressAndPhone()
 		{
 			var Model = Open("StandardFence");
-			Host.Invoke(() => Globals.Gps.CurrentGpsPoint = new GpsPoint { Latitude = -37.818, Longitude = 144.956 });
+			Shell.Fix(-37.818, 144.956);
 			var Details = Choose(Model, "F5004");
 			Host.Invoke(() => Details.OnSignatureClick.Execute(null));
 			TestServer.Until(() => Host.Invoke(() => Shell.Find<DraviZa.Controls.Disclaimer.Disclaimer>().IsVisible), "the disclaimer");
@@ -180,7 +180,7 @@ namespace DraviZa.Tests
 		public void GeofencePutsNearTripsFirstAndLocksFarProof()
 		{
 			var Model = Open("StandardFence");
-			Host.Invoke(() => Globals.Gps.CurrentGpsPoint = new GpsPoint { Latitude = -37.8170, Longitude = 144.9460 });
+			Shell.Fix(-37.8170, 144.9460);
 			TestServer.Until(() => Entries(Model).First().TripId != "F5004" && !Entry(Model, "F5004").InsideFence && Entry(Model, "F5005").InsideFence
 			                       && Entries(Model).IndexOf(Entry(Model, "F5005")) < Entries(Model).IndexOf(Entry(Model, "F5004")), "the near trip first");
 			var Details = Choose(Model, "F5004");
@@ -292,7 +292,7 @@ namespace DraviZa.Tests
 			Host.Invoke(() => Applications.RunProgram("Pickups & Deliveries"));
 			TestServer.Until(() => Shell.Find<LocationDeliveries>() != null, "the location deliveries screen");
 			var Model = Host.Invoke(() => (LocationDeliveriesViewModel)Shell.Find<LocationDeliveries>().BindingContext);
-			Host.Invoke(() => Globals.Gps.CurrentGpsPoint = new GpsPoint { Latitude = -37.80, Longitude = 144.90 });
+			Shell.Fix(-37.80, 144.90);
 			AndroidHost.Screen.Render();
 			var Standard = Host.Invoke(() => (BarcodeScannerViewModel)Shell.Find<Controls.Default.BarcodeScanner>().BindingContext);
 			foreach (var Code in new[] { "LOC-900", "B1", "B1", "B2" })
