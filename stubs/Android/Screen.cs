@@ -247,6 +247,8 @@ namespace AndroidHost
 					Control?.PerformClick();
 					break;
 				case View View:
+					while (View.Parent is View Parent && !View.GestureRecognizers.OfType<TapGestureRecognizer>().Any())
+						View = Parent;
 					foreach (var Gesture in View.GestureRecognizers.OfType<TapGestureRecognizer>().ToList())
 						Gesture.SendTapped(View);
 					break;

@@ -42,7 +42,7 @@ namespace DraviZa.Tests
 			{
 				var Text = new System.Text.StringBuilder();
 				int c;
-				while (!Text.ToString().EndsWith("> ") && (c = Process.StandardOutput.Read()) >= 0)
+				while (!Text.ToString().EndsWith("\n> ") && (c = Process.StandardOutput.Read()) >= 0)
 					Text.Append((char)c);
 				return Screen = Text.ToString();
 			}
@@ -152,7 +152,7 @@ namespace DraviZa.Tests
 			Assert.Equal(1, Backs);
 			Assert.Equal("F8F9", Buttons);
 			Assert.Equal("ab", Keys);
-			System.Threading.Thread.Sleep(700);
+			System.Threading.Thread.Sleep(1500);
 			AndroidHost.Screen.Execute("key Back");
 			Assert.Equal(2, Backs);
 			Globals.Keyboard.OnButtonPress -= OnButton;

@@ -38,6 +38,11 @@ namespace DraviZa.Tests
 			AndroidHost.Screen.Render();
 			AndroidHost.Screen.Execute("key S1002");
 			TestServer.Until(() => Host.Invoke(() => Model.ClaimedTrips.Count == 1), "the scan");
+
+			Host.Invoke(() => Shell.MainModel.UseThirdPartyScanner = true);
+			Assert.Contains("refused", Shell.NextAlert());
+			Host.Answer(0);
+			Host.Invoke(() => Shell.MainModel.UseThirdPartyScanner = false);
 		}
 	}
 }

@@ -73,8 +73,10 @@ namespace DraviZa.Tests
 			Host.Invoke(() => Items.BackButton.Execute(null));
 			Alert("LanvariaCancelReturn");
 			TestServer.Until(() => Host.Invoke(() => Shell.Find<DraviZa.Controls.Default.Location.Location>().IsVisible && Model.LocationItems.Count == 0), "the location screen");
+			TestServer.Until(() => Screen.Render().Contains("Trips:"), "the trip count on the location screen");
 
 			Items = PickUp(Model, "LAN-LOC-1", "R1001");
+			TestServer.Until(() => !Screen.Render().Contains("Trips:"), "the trip count hidden on the items");
 			foreach (var Code in new[] { "RET-1001", "RET-1001", "PACK-1001", "PC-1001", "PC-1001", "93212345", "RET-1002" })
 				Scan(Items, Code);
 			foreach (var Code in new[] { "12345678", "93212345", "NOT-ON-THE-RETURN" })
@@ -99,12 +101,16 @@ namespace DraviZa.Tests
 			Host.Invoke(() => Satchel.Satchel = "AUDR7001");
 			var Sign = Shell.Find<PodAndSign>();
 			TestServer.Until(() => Host.Invoke(() => Sign.Satchel == "AUDR7001"), "the POP and signature");
+			var Complete = Host.Invoke(() => Sign.Descendants().OfType<Button>().First(b => b.Text == "Complete"));
 			Host.Invoke(() =>
 			{
-				Sign.Descendants().OfType<Entry>().First().Text = "Sam Lee";
+				Sign.Descendants().OfType<Entry>().First().Text = "S";
 				Sign.Descendants().OfType<Signature>().First().OnOk(new SignatureResult { Points = "0:1:1,1:5:5", Width = 10, Height = 6 });
-				((IButtonController)Sign.Descendants().OfType<Button>().First(b => b.Text == "Complete")).SendClicked();
 			});
+			Assert.False(Host.Invoke(() => Complete.IsEnabled));
+			Host.Invoke(() => Sign.Descendants().OfType<Entry>().First().Text = "Sam Lee");
+			Assert.True(Host.Invoke(() => Complete.IsEnabled));
+			Host.Invoke(() => ((IButtonController)Complete).SendClicked());
 
 			TestServer.Until(() => OnServer("R1001").Status1 == STATUS.PICKED_UP && OnServer("AUDR7001") != null, "the satchel on the server");
 			var Recorded = TestServer.Server.Read(s => s.Satchels.First(x => x.Satchel.S == "AUDR7001").Satchel);

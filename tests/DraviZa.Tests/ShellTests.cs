@@ -124,7 +124,11 @@ namespace DraviZa.Tests
 		[Fact]
 		public void LoginNeedsAllFieldsAndTheServer()
 		{
-			var Model = Host.Invoke(() => (SignInViewModel)new SignIn().BindingContext);
+			_ = Shell.App;
+			var View = Host.Invoke(() => new SignIn());
+			var Model = (SignInViewModel)View.BindingContext;
+			bool Enabled() => Host.Invoke(() => View.Descendants().OfType<Button>().Single().IsEnabled);
+			Assert.False(Enabled());
 			Host.Invoke(() =>
 			{
 				Model.Account = "Standard";
@@ -132,11 +136,11 @@ namespace DraviZa.Tests
 				Model.Password = "";
 				Model.OnLine = true;
 			});
-			Assert.False(Model.SignInEnabled);
+			Assert.False(Enabled());
 			Host.Invoke(() => Model.Password = "secret");
-			Assert.True(Model.SignInEnabled);
+			Assert.True(Enabled());
 			Host.Invoke(() => Globals.Service.OnPingEvent.Raise(this, false));
-			Assert.False(Model.SignInEnabled);
+			Assert.False(Enabled());
 		}
 
 		private class TestProgram : ContentView

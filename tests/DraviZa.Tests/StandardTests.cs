@@ -136,6 +136,33 @@ namespace DraviZa.Tests
 		}
 
 		[Fact]
+		public void PickupAndDeliveryPhotosBothReachTheServer()
+		{
+			var Model = Open("StandardFence");
+			Shell.Fix(-37.818, 144.956);
+			var Photo = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "proof.jpg");
+			System.IO.File.WriteAllBytes(Photo, new byte[] { 0xFF, 0xD8, 0xFF });
+			foreach (var Leg in new[] { STATUS.Delivery, STATUS.DELIVERED })
+			{
+				var Details = Choose(Model, "F5001");
+				TestServer.Until(() => !Host.Invoke(() => Details.EnabledPickupDeliveryButton), "the button of the last leg reset");
+				Host.Invoke(() =>
+				{
+					Details.PopOrPod = "Jo Smith";
+					Details.Signature = new SignatureResult { Points = "0:1:1,1:5:5,1:9:2", Width = 10, Height = 6 };
+				});
+				System.Threading.Thread.Sleep(500);
+				Assert.False(Host.Invoke(() => Details.EnabledPickupDeliveryButton));
+				Xamarin.Essentials.MediaPicker.NextPhoto = Photo;
+				Host.Invoke(() => Details.OnPictureClick.Execute(null));
+				TestServer.Until(() => Host.Invoke(() => Details.EnabledPickupDeliveryButton), "the enabled button with the photo");
+				Host.Invoke(() => Details.PickupDeliveryButtonClick.Execute(null));
+				TestServer.Until(() => OnServer("StandardFence", "F5001").Status1 == Leg, Leg.ToString());
+			}
+			TestServer.Until(() => TestServer.Server.Read(s => s.TripImages.TryGetValue(("StandardFence", "F5001"), out var Names) && Names.Count == 2), "both photos on the server");
+		}
+
+		[Fact]
 		public void UndeliverableAndUnpickupableAskFirst()
 		{
 			var Model = Open("Standard");
@@ -172,7 +199,9 @@ namespace DraviZa.Tests
 			Host.Invoke(() => Details.OnSignatureClick.Execute(null));
 			TestServer.Until(() => Host.Invoke(() => Shell.Find<DraviZa.Controls.Disclaimer.Disclaimer>().IsVisible), "the disclaimer");
 			Assert.Contains("I confirm the goods were received in good order.", AndroidHost.Screen.Render());
-			Host.Invoke(() => Details.ShowMapOrPhone(false));
+			Host.Invoke(() => Shell.Find<DraviZa.Controls.Disclaimer.Disclaimer>().OnOkButtonClick());
+			TestServer.Until(() => AndroidHost.Screen.Render().Contains("Delivery To"), "the signature step");
+			AndroidHost.Screen.Execute("tap " + AndroidHost.Screen.Render().Split('\n').First(l => l.Contains("Delivery To")).Split('.')[0]);
 			TestServer.Until(() => Host.Invoke(() => Details.PhoneNumber == Details.Trip.DeliveryPhone && Details.Address == Details.Trip.DeliveryAddress && Details.PhoneNumber != ""), "the delivery's phone and address");
 		}
 

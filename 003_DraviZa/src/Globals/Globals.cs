@@ -51,7 +51,19 @@ namespace Globals {
       /// </summary>
       public static IBarcodeScanner DynamsoftBarcodeScanner => _DynamsoftBarcodeScanner ??= InitDynamSoftScanner?.Invoke( Debug.Testing );
       public static bool AllowThirdPartyScanner { get; set; }
-      public static bool UseThirdPartyScanner { get; set; }
+      private static bool _UseThirdPartyScanner;
+
+      /// <summary>
+      /// Switches the camera scanner, once made, on and off with it.
+      /// </summary>
+      public static bool UseThirdPartyScanner {
+         get => _UseThirdPartyScanner;
+         set {
+            _UseThirdPartyScanner = value;
+            if( _DynamsoftBarcodeScanner != null )
+               _DynamsoftBarcodeScanner.IsEnabled = value;
+         }
+      }
    }
 
    public static class Service {

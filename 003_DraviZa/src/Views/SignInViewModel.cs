@@ -55,6 +55,8 @@ namespace DraviZa.Views
 
     public ICommand Login => Commands[ "Login" ];
 
+    public bool CanExecute_Login() => SignInEnabled;
+
     [DependsUpon( nameof(OnLine) )]
     [DependsUpon( nameof(Account) )]
     [DependsUpon( nameof(UserName) )]

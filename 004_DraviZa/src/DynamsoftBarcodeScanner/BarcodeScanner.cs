@@ -18,7 +18,21 @@ namespace DynamsoftBarcodeScanner
         private BarcodeReader Reader;
 
         public bool Scanning { get; set; }
-        public bool IsEnabled { get; set; }
+        private bool _IsEnabled;
+
+        /// <summary>
+        /// Switching the reader on asks again for a licence that was refused.
+        /// </summary>
+        public bool IsEnabled
+        {
+            get => _IsEnabled;
+            set
+            {
+                if (value && !_IsEnabled && Reader == null)
+                    Tasks.RunVoid(Initialise);
+                _IsEnabled = value;
+            }
+        }
         public string Barcode { get; private set; } = "";
         public Action<string> OnBarcode { get; set; }
 

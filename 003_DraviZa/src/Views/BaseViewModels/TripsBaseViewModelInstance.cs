@@ -132,7 +132,7 @@ namespace DraviZa.Views.BaseViewModels
             }
             UpdateFromObject(new DeviceUpdate { Update = Device });
             if (update.ImageBytes?.Length > 0)
-                UpdateFromObject(new PopPodImage { Name = Trip.TripId + "." + update.ImageExtension.TrimStart('.'), Bytes = update.ImageBytes });
+                UpdateFromObject(new PopPodImage { Name = Trip.TripId + (Trip.IsPickup ? "-POP." : "-POD.") + update.ImageExtension.TrimStart('.'), Bytes = update.ImageBytes });
 
             if (Next == STATUS.PICKED_UP && Trips.TryGetValue(Trip.TripId, out var OnBoard))
             {
@@ -171,7 +171,7 @@ namespace DraviZa.Views.BaseViewModels
     }
 
     /// <summary>
-    /// The POP/POD photo of a trip, named after the trip.
+    /// The POP/POD photo of a trip, named after the trip and the leg.
     /// </summary>
     public class PopPodImage : IdBase
     {

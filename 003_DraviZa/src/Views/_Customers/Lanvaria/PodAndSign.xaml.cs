@@ -61,7 +61,7 @@ namespace DraviZa.Views._Customers.Lanvaria
 
         void EnableComplete()
         {
-            CompleteButton.IsEnabled = !string.IsNullOrWhiteSpace(Pop.Text) && Signature != null;
+            CompleteButton.IsEnabled = !string.IsNullOrWhiteSpace(Pop.Text) && Pop.Text.Trim().Length >= Globals.Preferences.PopPodMinLength && Signature != null;
         }
 
         void Pop_OnTextChanged(object sender, TextChangedEventArgs e)

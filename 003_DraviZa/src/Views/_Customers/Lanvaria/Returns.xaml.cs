@@ -123,7 +123,7 @@ namespace DraviZa.Views._Customers.Lanvaria
 
             DetailsModel.OnPickupTrip = async (TripDisplayEntry _) =>
             {
-                await Model.Show(ReturnsViewModel.SHOW_STATE.ITEMS, true);
+                await Model.DoShow(ReturnsViewModel.SHOW_STATE.ITEMS, true);
             };
 
             SatchelPage.OnCancel = () =>
@@ -260,7 +260,7 @@ namespace DraviZa.Views._Customers.Lanvaria
 
 		Task Back()
 		{
-			return Model.Show(ReturnsViewModel.SHOW_STATE.LOCATION, false);
+			return Model.DoShow(ReturnsViewModel.SHOW_STATE.LOCATION, false);
 		}
 
 

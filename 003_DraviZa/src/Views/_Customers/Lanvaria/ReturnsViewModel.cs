@@ -95,7 +95,7 @@ namespace DraviZa.Views._Customers.Lanvaria
 			set => Set(() => LocationItems, value);
 		}
 
-		public async void DoShow ( SHOW_STATE show, bool resetItemCount)
+		public async Task DoShow ( SHOW_STATE show, bool resetItemCount)
 		{
 			// The trip count appears on the location screen and is hidden on the items screen;
 			// other states keep the current setting.
