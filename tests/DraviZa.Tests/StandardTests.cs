@@ -366,5 +366,36 @@ namespace DraviZa.Tests
 			Assert.Equal(3, Host.Invoke(() => Model.TotalScanned));
 			TestServer.Until(() => TestServer.Server.Read(s => s.Claims.Any(c => c.TripId == "S1007" && c.Driver == "driver")), "the claim on the server");
 		}
+
+		/// <summary>
+		/// A listen from a client that holds no token polls with the token it is given; the source
+		/// it returns cancels that listen alone, and cancelling all of them stops every poll.
+		/// </summary>
+		[Fact]
+		public void FeedListensWithTheGivenTokenAndStopsWhenCancelled()
+		{
+			Shell.SignIn("StandardCount", user: "other");
+			using var Client = new Pelrimex.IdsClient(TestServer.EndPoint);
+			var Cancelled = new List<string>();
+			var Kept = new List<string>();
+			var First = Client.ListenTripUpdate(TestServer.EndPoint, Azure.Client.AuthToken, "Driver", "other", "24", m => { lock (Cancelled) Cancelled.AddRange(m.Select(u => u.Trip?.TripId ?? u.RemovedTripId)); });
+			Client.ListenTripUpdate(TestServer.EndPoint, Azure.Client.AuthToken, "Driver", "other", "25", m => { lock (Kept) Kept.AddRange(m.Select(u => u.Trip?.TripId ?? u.RemovedTripId)); });
+			Assert.NotNull(First);
+			System.Threading.Thread.Sleep(1000);
+			Client.CancelTripUpdateListen(First);
+			System.Threading.Thread.Sleep(1500);
+			var Trip = new Protocol.Data.TripUpdate { TripId = "C1090", Driver = "other", Status1 = STATUS.NEW, PickupCompany = "Late Call Pty" };
+			Azure.Client.RequestAddUpdateTrip(Trip).Wait();
+			TestServer.Until(() => { lock (Kept) return Kept.Contains("C1090"); }, "the trip through the kept listen");
+			Client.CancelTripUpdateListen();
+			System.Threading.Thread.Sleep(1500);
+			Trip.Status1 = STATUS.DELETED;
+			Azure.Client.RequestAddUpdateTrip(Trip).Wait();
+			System.Threading.Thread.Sleep(2500);
+			lock (Cancelled)
+				Assert.Empty(Cancelled);
+			lock (Kept)
+				Assert.Equal(new[] { "C1090" }, Kept);
+		}
 	}
 }

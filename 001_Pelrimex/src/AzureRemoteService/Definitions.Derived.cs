@@ -172,13 +172,12 @@ namespace AzureRemoteService
 				{
 					try
 					{
-						// Only the Hours component is sent, not TotalHours, so a 26 hour session
-						// reports 2 hours.
+						// The whole hours are sent, so a 26 hour session reports 26 hours.
 						TimeSpan tspan = DateTimeOffset.UtcNow - SignInTime;
 						await RequestSignOut(
 							new SignOut()
 							{
-								Hours = (uint)tspan.Hours,
+								Hours = (uint)tspan.TotalHours,
 								Minutes = (byte)tspan.Minutes,
 								Seconds = (byte)tspan.Seconds
 							}).ConfigureAwait( false );

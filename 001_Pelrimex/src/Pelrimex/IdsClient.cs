@@ -80,14 +80,13 @@ namespace Pelrimex
         private Task TripUpdateTask = null;
 
         private Dictionary<string, Dictionary<string, Dictionary<string, CancellationTokenSource>>> TripUpdateCancellationTokens = new Dictionary<string, Dictionary<string, Dictionary<string, CancellationTokenSource>>>();
-        private List<long> PreviousResp = new List<long>();
+        private readonly List<long> PreviousResp = new List<long>();
         private readonly List<SendTripUpdateTripUpdateMessageContainer> TripUpdateSendList = new List<SendTripUpdateTripUpdateMessageContainer>();
         /// <summary>
-        /// Holds a boxed bool used as a busy flag. It is true while a sender task is draining
-        /// TripUpdateSendList, and it is also the object that the flag's own lock statements lock
-        /// on.
+        /// A busy flag, true while a sender task is draining TripUpdateSendList. It is read and
+        /// written under TripUpdateSendList's lock, together with the queue itself.
         /// </summary>
-        private object SendTripUpdateLock = false;
+        private bool SendTripUpdateLock = false;
 
         public IdsClient(string endPoint, int timeout = 300)
         {
@@ -145,9 +144,9 @@ namespace Pelrimex
                         if (l > 0)
                         {
                             var Buffer = new byte[l];
-                            // A single read of the full length into one buffer is cast to int, so
-                            // the upload is limited to int.MaxValue bytes.
-                            await s.ReadAsync(Buffer, 0, (int)l, CToken.Token);
+                            // The full length is read into one buffer and cast to int, so the
+                            // upload is limited to int.MaxValue bytes.
+                            await s.ReadExactlyAsync(Buffer, 0, (int)l, CToken.Token);
                             FileContent = new ByteArrayContent(Buffer);
                             FileContent.Headers.ContentType = MediaTypeHeaderValue.Parse("multipart/form-data");
                             MultipartFormDataContent = new MultipartFormDataContent();
@@ -227,23 +226,24 @@ namespace Pelrimex
             return await Post<TRequest, TResponse>(requestObject, AuthorisationToken, action, stream);
         }
 
-        private ValueTuple<CancellationTokenSource, ConfiguredTaskAwaitable<HttpResponseMessage>> Listen(string path, string json)
+        private ValueTuple<CancellationTokenSource, ConfiguredTaskAwaitable<HttpResponseMessage>> Listen(string path, string json, CancellationToken cancel)
         {
                 // The poll is cancelled after 285 seconds, which is shorter than the default
-                // 300-second client Timeout. A quiet long poll therefore ends by its own token,
+                // 300-second client Timeout. A quiet long poll therefore ends by its own timer,
                 // and the resulting error path starts the next poll.
-                var c = new CancellationTokenSource(new TimeSpan(0, 0, 285));
+                var c = CancellationTokenSource.CreateLinkedTokenSource(cancel);
+                c.CancelAfter(new TimeSpan(0, 0, 285));
                 var R = PostAsync(path, new StringContent(json), c.Token).ConfigureAwait(false);
-                // The caller owns the returned source. Cancelling it aborts the pending poll, and
-                // the awaiter then throws into Ir's catch.
+                // The caller owns the returned source. Cancelling the listen's token aborts the
+                // pending poll, and the awaiter then throws into Ir's catch.
                 return (c, R);
         }
 
-        private CancellationTokenSource Listener<TRequest, TResponse>(IdsClient client, TRequest requestObject, string action, Action<TResponse> response, Action onError)
+        private CancellationTokenSource Listener<TRequest, TResponse>(IdsClient client, TRequest requestObject, string action, Action<TResponse> response, Action onError, CancellationToken cancel)
         {
 
             var json = JsonConvert.SerializeObject(requestObject);
-            var AuthToken = "?Auth=" + Uri.EscapeDataString(OnGetAuthToken(AuthorisationToken));
+            var AuthToken = "?Auth=" + Uri.EscapeDataString(OnGetAuthToken(client.AuthorisationToken));
             // Errors are reported on a pool thread after a one-second wait. This spaces out
             // repeated re-listens to about one per second when the server is unreachable.
             void OnError()
@@ -259,8 +259,10 @@ namespace Pelrimex
             {
                 try
                 {
+                    // The poll's source and its answer are released once the poll is handled.
+                    using var Source = tup.Item1;
                     // This blocks a pool thread until the long poll completes or its token fires.
-                    HttpResponseMessage R = tup.Item2.GetAwaiter().GetResult();
+                    using HttpResponseMessage R = tup.Item2.GetAwaiter().GetResult();
                     if (R.IsSuccessStatusCode)
                     {
                         // This cannot throw after the IsSuccessStatusCode check; it only restates
@@ -283,7 +285,7 @@ namespace Pelrimex
 
             try
             {
-                var Tup = client.Listen("Actions/xyzzy.ajax/" + action + AuthToken, json);
+                var Tup = client.Listen("Actions/xyzzy.ajax/" + action + AuthToken, json, cancel);
                 // The response is awaited in the background, so Listener returns the poll's source
                 // immediately.
                 Task.Run(() => Ir(Tup));
@@ -316,25 +318,29 @@ namespace Pelrimex
             Args.Add("q", q);
             Args.Add("th", th);
 
-            // The three-level map is keyed by t, q and th. A new key gets a null placeholder until
-            // its first poll stores a source.
-            if (!TripUpdateCancellationTokens.TryGetValue(t, out var a1))
+            // The three-level map is keyed by t, q and th. A new key gets the source that its
+            // polls are linked to and that the caller cancels.
+            CancellationTokenSource token;
+            lock (TripUpdateCancellationTokens)
             {
-                TripUpdateCancellationTokens.Add(t, a1 = new Dictionary<string, Dictionary<string, CancellationTokenSource>>());
-            }
-            if (!a1.TryGetValue(q, out var b1))
-            {
-                a1.Add(q, b1 = new Dictionary<string, CancellationTokenSource>());
-            }
-            if (!b1.TryGetValue(th, out var token))
-            {
-                b1.Add(th, null);
+                if (!TripUpdateCancellationTokens.TryGetValue(t, out var a1))
+                {
+                    TripUpdateCancellationTokens.Add(t, a1 = new Dictionary<string, Dictionary<string, CancellationTokenSource>>());
+                }
+                if (!a1.TryGetValue(q, out var b1))
+                {
+                    a1.Add(q, b1 = new Dictionary<string, CancellationTokenSource>());
+                }
+                if (!b1.TryGetValue(th, out token))
+                {
+                    b1.Add(th, token = new CancellationTokenSource());
+                }
             }
             IdsClient Client = null;
             {
 
                 // Starts one long poll and arranges for the next. It disposes the previous client,
-                // builds a new one, and stores the new poll's CancellationTokenSource in the map.
+                // builds a new one, and starts the new poll linked to the key's source in the map.
                 // It runs again after every answer, empty or not, and after every error, so
                 // polling continues until the stored source is cancelled.
                 void Immortality()
@@ -348,14 +354,16 @@ namespace Pelrimex
                         // ignored
                     }
 
+                    if (token.IsCancellationRequested)
+                        return;
                     Client = TripUpdateClient;
                     lock (TripUpdateCancellationTokens)
                     {
-                        // The map entry is overwritten on every poll. CancelTripUpdateListen can
-                        // therefore reach only the source of the poll that is currently running.
-                        TripUpdateCancellationTokens[t][q][th] = Listener<Dictionary<string, string>, List<TripUpdatePacket>>(Client, Args,
+                        // The map entry stays for the whole listen. CancelTripUpdateListen cancels
+                        // it, which aborts the poll that is currently running and starts no other.
+                        Listener<Dictionary<string, string>, List<TripUpdatePacket>>(Client, Args,
                             "ListenTripUpdateTripUpdateMessage",
-                            packets => { IntervalResponse(packets).GetAwaiter().GetResult(); }, () => { Immortality(); });
+                            packets => { IntervalResponse(packets).GetAwaiter().GetResult(); }, () => { Immortality(); }, token.Token);
                     }
 
                     async Task IntervalResponse(List<TripUpdatePacket> packets)
@@ -411,10 +419,11 @@ namespace Pelrimex
                                     "ListenTripUpdateTripUpdateMessageAck").ConfigureAwait(false);
                                 lock (PreviousResp)
                                 {
-                                    // This replaces the list rather than appending to it, so
-                                    // memory stays bounded to one batch and only duplicates from
-                                    // the immediately previous batch are suppressed.
-                                    PreviousResp=UnAcknowledge;
+                                    // This replaces the list's contents rather than appending to
+                                    // them, so memory stays bounded to one batch and only
+                                    // duplicates from the immediately previous batch are suppressed.
+                                    PreviousResp.Clear();
+                                    PreviousResp.AddRange(UnAcknowledge);
                                 }
 
                             }
@@ -430,16 +439,14 @@ namespace Pelrimex
                     }
                 }
 
-                // The source looked up before this call decides whether to start a poll. On the
-                // first registration it is null, so a poll starts and null is returned. A key
-                // whose stored source has been cancelled is not restarted.
+                // The key's source decides whether to start a poll. A key whose stored source has
+                // been cancelled is not restarted.
                 if (token == null || !token.IsCancellationRequested)
                 {
                     Immortality();
                 } 
             }
-            // This returns the source that was stored before this call, not the one for the poll
-            // just started.
+            // This returns the key's source, which cancels this listen alone.
             return token;
 
         }
@@ -459,9 +466,9 @@ namespace Pelrimex
             // Every caller enqueues, but only the caller that finds the flag false starts a sender
             // task. Later callers return at once and leave their container for the running task to
             // pick up.
-            lock (SendTripUpdateLock)
+            lock (TripUpdateSendList)
             {
-                if ((bool)SendTripUpdateLock)
+                if (SendTripUpdateLock)
                     return;
                 SendTripUpdateLock = true;
             }
@@ -470,17 +477,18 @@ namespace Pelrimex
             // is still failing.
             TripUpdateTask = Task.Run(() =>
             {
+                // The queue may already be empty if a previous sender drained it, in which
+                // case the loop does nothing.
+                var Container = default(SendTripUpdateTripUpdateMessageContainer);
                 try
                 {
-                    // The queue may already be empty if a previous sender drained it, in which
-                    // case the loop does nothing.
-                    var Container = default(SendTripUpdateTripUpdateMessageContainer);
                     lock (TripUpdateSendList)
                     {
                         if (TripUpdateSendList.Count > 0)
                         {
                             Container = TripUpdateSendList[0];
                         }
+                        SendTripUpdateLock = Container != null;
                     }
 
                     // A fresh client is built from the static endpoint and token captured by the
@@ -495,15 +503,17 @@ namespace Pelrimex
                                 // false, unless RethrowCommunicationsException is set. Either way
                                 // the result lands in the retry path, so the same head container
                                 // is sent again about a second later.
-                                if (NewClient.Post<SendTripUpdateTripUpdateMessageContainer, bool>(Container, OnGetAuthToken(AuthorisationToken), "SendTripUpdateTripUpdateMessage").Result)
+                                if (NewClient.Post<SendTripUpdateTripUpdateMessageContainer, bool>(Container, "SendTripUpdateTripUpdateMessage").Result)
                                 {
                                     lock (TripUpdateSendList)
                                     {
                                         TripUpdateSendList.RemoveAt(0);
-                                        // The next container is chosen under the same lock as the
-                                        // removal, so an item enqueued meanwhile is either seen
-                                        // here or will be drained by this loop.
+                                        // The next container is chosen, and the flag cleared when
+                                        // there is none, under the same lock as the removal and
+                                        // the enqueue, so an item enqueued meanwhile is either
+                                        // seen here or starts a new sender.
                                         Container = TripUpdateSendList.Count > 0 ? TripUpdateSendList[0] : null;
+                                        SendTripUpdateLock = Container != null;
                                     }
                                 }
                                 else
@@ -525,13 +535,14 @@ namespace Pelrimex
                 }
                 finally
                 {
-                    // The flag is cleared in finally so that an unexpected exception cannot leave
-                    // it stuck at true, which would stop every later SendTripUpdate from starting
-                    // a sender.
-                    lock (SendTripUpdateLock)
+                    // The flag is cleared here too when the sender stops with a container left, so
+                    // that an unexpected exception cannot leave it stuck at true, which would stop
+                    // every later SendTripUpdate from starting a sender.
+                    lock (TripUpdateSendList)
                     {
                         TripUpdateTask = null;
-                        SendTripUpdateLock = false;
+                        if (Container != null)
+                            SendTripUpdateLock = false;
                     }
                 }
             });
@@ -545,6 +556,7 @@ namespace Pelrimex
         {
             if (TripUpdateCancellationTokens != null)
             {
+                lock (TripUpdateCancellationTokens)
                 foreach (var Dict in TripUpdateCancellationTokens)
                 {
                     foreach (var Dict2 in Dict.Value)
