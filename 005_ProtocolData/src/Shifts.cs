@@ -50,15 +50,13 @@ namespace Protocol.Data
                           endDay, TimeSpan
                           endTime )
         {
-            // An every-day shift ignores the days. The times are swapped if needed so the result
-            // is never negative. For example, 22:00 and 06:00 give 16 hours.
+            // An every-day shift ignores the days. An end earlier than the start falls on the next
+            // day, so the result is never negative. For example, 22:00 and 06:00 give 8 hours.
             if (startDay == DAY_OF_WEEK.ALL_DAYS || endDay == DAY_OF_WEEK.ALL_DAYS)
             {
                 if (startTime > endTime)
                 {
-                    TimeSpan t = endTime;
-                    endTime = startTime;
-                    startTime = t;
+                    endTime = endTime.Add(TimeSpan.FromDays(1));
                 }
                 return endTime - startTime;
             }
@@ -102,12 +100,12 @@ namespace Protocol.Data
                          endDay, TimeSpan
                          endTime )
         {
-            // An every-day shift compares only the time of day, without wrapping. The window runs
-            // from startTime to endTime on the same day.
+            // An every-day shift compares only the time of day. A start later than the end wraps
+            // past midnight, so 22:00 to 06:00 covers both 23:00 and 03:00.
             if (startDay == DAY_OF_WEEK.ALL_DAYS || endDay == DAY_OF_WEEK.ALL_DAYS)
             {
                 var ts = time.TimeOfDay;
-                return ts >= startTime && ts <= endTime;
+                return startTime <= endTime ? ts >= startTime && ts <= endTime : ts >= startTime || ts <= endTime;
             }
 
             // This uses the same reference-week layout as Duration, so the two methods agree on
@@ -323,6 +321,10 @@ namespace Protocol.Data
         public bool D { get; set; }
     }
 
+    /// <summary>
+    /// Travels as a JSON object: the shift updates under S, beside the program name in P.
+    /// </summary>
+    [JsonObject(MemberSerialization.OptIn)]
     public class StaffShiftsUpdate : List<StaffShiftUpdate>
     {
         [JsonIgnore]
@@ -338,7 +340,10 @@ namespace Protocol.Data
             }
         }
 
+        [JsonProperty]
         public string P { get; set; } = "";
+        [JsonProperty]
+        public StaffShiftUpdate[] S { get { return ToArray(); } set { Clear(); AddRange(value); } }
     }
 
     public class UpdateCompanyShifts

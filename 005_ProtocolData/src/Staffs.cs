@@ -464,8 +464,8 @@ namespace Protocol.Data
             this.LastName = s.LastName;
             this.MiddleNames = s.MiddleNames;
             this.TaxNumber = s.TaxNumber;
-            // This copies the reference to the other record's Address.
-            this.Address = s.Address;
+            // The copy gets its own Address, so editing one record leaves the other as it was.
+            this.Address = new Address( s.Address );
             this.EmergencyFirstName = s.EmergencyFirstName;
             this.EmergencyLastName = s.EmergencyLastName;
             this.EmergencyPhone = s.EmergencyPhone;

@@ -4,7 +4,7 @@ using Newtonsoft.Json;
 namespace Protocol.Data {
     public class Trip : TripUpdate {
         /// <summary>
-        /// Starts empty, so a Trip built by either constructor carries no signatures.
+        /// Starts empty, so a Trip built from a TripUpdate carries no signatures.
         /// </summary>
         public List<Signature> S {
             get; set;
@@ -20,10 +20,10 @@ namespace Protocol.Data {
 
         public Trip() { }
         /// <summary>
-        /// The cast binds the TripUpdate base constructor. LastModified is then copied from t
-        /// explicitly.
+        /// The cast binds the TripUpdate base constructor. LastModified, the signatures (into a
+        /// list of the copy's own) and Ok are then copied from t explicitly.
         /// </summary>
-        public Trip( Trip t) : base( (TripUpdate)t) { LastModified = t.LastModified; }
+        public Trip( Trip t) : base( (TripUpdate)t) { LastModified = t.LastModified; S = new List<Signature>( t.S ); O = t.O; }
         public Trip(TripUpdate t) : base( t ) {}
     }
 }

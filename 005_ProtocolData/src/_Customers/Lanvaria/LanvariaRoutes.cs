@@ -22,27 +22,41 @@ namespace Protocol.Data._Customers.Lanvaria {
     }
 
     /// <summary>
-    /// LanvariaRoutes derives from List, so it serialises as a JSON array of LanvariaRoute rows.
+    /// LanvariaRoutes derives from List, but travels as a JSON object: the LanvariaRoute rows
+    /// under R, beside the program in P.
     /// </summary>
+    [JsonObject(MemberSerialization.OptIn)]
     public class LanvariaRoutes : List<LanvariaRoute> {
+        [JsonProperty]
         public string P { get; set; } = "";
+        [JsonProperty]
+        public LanvariaRoute[] R { get { return ToArray(); } set { Clear(); AddRange(value); } }
 
         [JsonIgnore]
         public string Program { get { return P; } set { P = value; } }
     }
 
     /// <summary>
-    /// Both delete types hold bare strings, with the program kept in P.
+    /// Both delete types hold bare strings and travel as JSON objects: the strings under R or C,
+    /// with the program kept in P.
     /// </summary>
+    [JsonObject(MemberSerialization.OptIn)]
     public class LanvariaDeleteRoutes : List<string> {
+        [JsonProperty]
         public string P { get; set; } = "";
+        [JsonProperty]
+        public string[] R { get { return ToArray(); } set { Clear(); AddRange(value); } }
 
         [JsonIgnore]
         public string Program { get { return P; } set { P = value; } }
     }
 
+    [JsonObject(MemberSerialization.OptIn)]
     public class LanvariaDeletePostCodes : List<string> {
+        [JsonProperty]
         public string P { get; set; } = "";
+        [JsonProperty]
+        public string[] C { get { return ToArray(); } set { Clear(); AddRange(value); } }
 
         [JsonIgnore]
         public string Program { get { return P; } set { P = value; } }
