@@ -413,16 +413,17 @@ namespace ViewModelsBase
 						return;
 					}
 					Timer = new System.Timers.Timer(delay) { AutoReset = false };
-					// The timer is removed from the map before raising, so a change made by a
-					// handler schedules a fresh timer instead of restarting this finished one.
+					// The timer is removed from the map before it is disposed and raised, so a change
+					// made meanwhile or by a handler schedules a fresh timer instead of restarting
+					// this finished one.
 					Timer.Elapsed += delegate
 					{
-						Timer.Stop();
-						Timer.Dispose();
 						lock (ActivePropertyDelayMap)
 						{
 							ActivePropertyDelayMap.Remove(propertyName);
 						}
+						Timer.Stop();
+						Timer.Dispose();
 						RaisePropertyChanged(propertyName);
 					};
 					ActivePropertyDelayMap[propertyName] = Timer;
@@ -536,21 +537,21 @@ namespace ViewModelsBase
 			// AfterLoadSettings and Refresh are not called.
 			if (SettingsMap!=null)
 			{
-				string json;
-				if (OnLoadDataAsync!=null)
-				{
-					json = await OnLoadDataAsync();
-				}
-				else if (OnLoadData!=null)
-				{
-					json = OnLoadData();
-				}
-				else
-				{
-					return;
-				}
 				try
 				{
+					string json;
+					if (OnLoadDataAsync!=null)
+					{
+						json = await OnLoadDataAsync();
+					}
+					else if (OnLoadData!=null)
+					{
+						json = OnLoadData();
+					}
+					else
+					{
+						return;
+					}
 					if (json.IsNotNullOrWhiteSpace())
 					{
 						var o = JsonConvert.DeserializeObject<JObject>(Encryption.Decrypt(json));

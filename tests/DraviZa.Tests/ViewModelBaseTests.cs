@@ -69,5 +69,30 @@ namespace DraviZa.Tests
 			Assert.Equal(1, M.DelayedRuns);
 			Assert.Equal(5, M.Delayed);
 		}
+
+		[Fact]
+		public void DelayedChangeAsItsTimerEndsIsRaised()
+		{
+			// The map of running timers is held, as a change on another thread holds it, while the timer ends.
+			var M = new Model(null, null);
+			var Timers = typeof(AViewModelBase).GetField("ActivePropertyDelayMap", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(M);
+			lock (Timers)
+			{
+				M.Delayed = 1;
+				Thread.Sleep(500);
+				M.Delayed = 2;
+			}
+			Assert.True(SpinWait.SpinUntil(() => M.DelayedRuns > 0, 5000));
+			Assert.Equal(2, M.Delayed);
+		}
+
+		[Fact]
+		public void FailingSettingsLoaderLeavesTheDefaults()
+		{
+			var M = new Model(() => throw new System.IO.IOException("settings unavailable"), null);
+			Assert.Equal("", M.Account);
+			M.Account = "Standard";
+			Assert.Equal("Standard", M.Account);
+		}
 	}
 }
