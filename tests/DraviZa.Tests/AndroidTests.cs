@@ -175,7 +175,7 @@ namespace DraviZa.Tests
 			var Downloads = Android.OS.Environment.GetExternalStoragePublicDirectory(Android.OS.Environment.DirectoryDownloads).AbsolutePath;
 			Globals.Updates.OnSaveUpdate("update.apk", 2102, new byte[] { 1, 2, 3 });
 			Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(Path.Combine(Downloads, "update.apk")));
-			Globals.Updates.OnSaveUpdate("../outside.apk", 2102, new byte[] { 4 });
+			Assert.Throws<ArgumentException>(() => Globals.Updates.OnSaveUpdate("../outside.apk", 2102, new byte[] { 4 }));
 			Assert.False(File.Exists(Path.Combine(Downloads, "..", "outside.apk")));
 			Globals.Updates.OnRunUpdate("update.apk");
 			Assert.Contains($"started activity: android.intent.action.INSTALL_PACKAGE content://com.idsapp.fileprovider{Downloads}/update.apk application/vnd.android.package-archive", AndroidHost.Screen.Render());
@@ -191,6 +191,32 @@ namespace DraviZa.Tests
 			var Line = AndroidHost.Screen.Render().Split('\n').First(l => l.Contains("no keyboard"));
 			AndroidHost.Screen.Execute("tap " + Line.Split('.')[0]);
 			Assert.DoesNotContain("(keyboard shown)", AndroidHost.Screen.Render());
+		}
+
+		[Fact]
+		public void DestroyedServiceRepeatsNoOlderFix()
+		{
+			_ = Shell.App;
+			var Service = new IdsDroidService();
+			var Intent = new Android.Content.Intent(Android.App.Application.Context, typeof(IdsDroidService));
+			// The activity's connection and its OnConnected both start the service.
+			Host.Invoke(() => Service.OnStartCommand(Intent, Android.App.StartCommandFlags.None, 1));
+			Host.Invoke(() => Service.OnStartCommand(Intent, Android.App.StartCommandFlags.None, 2));
+			// The service's provider asks the device for fixes from a task.
+			System.Threading.Thread.Sleep(1000);
+			Shell.Fix(-12.46, 130.84);
+			Host.Invoke(() => Service.OnDestroy());
+			System.Threading.Thread.Sleep(2000);
+			var Points = new System.Collections.Concurrent.ConcurrentQueue<Protocol.Data.GpsPoint>();
+			EventHandler<Protocol.Data.GpsPoint> OnPosition = (_, p) => Points.Enqueue(p);
+			Globals.Gps.OnPositionChanged += OnPosition;
+			var Fixed = DateTimeOffset.Now;
+			Shell.Fix(-31.95, 115.86);
+			// Only the app's own provider hears the newer fix, and repeats it after 30 s; the destroyed service's would have repeated the older one 2 s before.
+			TestServer.Until(() => Points.Any(p => p.Latitude == -31.95 && p.LocalDateTime > Fixed.AddSeconds(20)), "the newer fix repeated", 40);
+			Globals.Gps.OnPositionChanged -= OnPosition;
+			Assert.DoesNotContain(Points, p => p.Latitude == -12.46);
+			Assert.Single(Points, p => p.LocalDateTime < Fixed.AddSeconds(20));
 		}
 	}
 }

@@ -18,7 +18,7 @@ namespace DraviZa
         public override StartCommandResult OnStartCommand(Intent intent, StartCommandFlags flags, int startId)
         {
             Intent = intent;
-            Locations = new LocationProvider(this);
+            Locations ??= new LocationProvider(this);
             return StartCommandResult.Sticky;
         }
 

@@ -38,6 +38,7 @@ namespace DraviZa
                 Manager.RemoveUpdates(this);
                 Manager.Dispose();
                 Manager = null;
+                LocationTimer.Dispose();
             }
             base.Dispose(disposing);
         }
@@ -48,7 +49,7 @@ namespace DraviZa
             GetProvider();
             if(string.IsNullOrEmpty(Provider) || !Manager.IsProviderEnabled(Provider))
             {
-                AndroidGlobals.Debug.Activity.RunOnUiThread(() =>
+                AndroidGlobals.Debug.Activity?.RunOnUiThread(() =>
                 {
                     Intent settingsIntent = new Intent(Android.Provider.Settings.ActionLocationSourceSettings);
                     settingsIntent.SetFlags(ActivityFlags.NewTask);
@@ -94,7 +95,7 @@ namespace DraviZa
         {
             Task.Run(() =>
             {
-                while (true)
+                while (Manager != null)
                 {
                     GetProvider();
                     if (!string.IsNullOrWhiteSpace(Provider) && Manager.IsProviderEnabled(Provider))
@@ -111,7 +112,7 @@ namespace DraviZa
 
                 act.RunOnUiThread(() =>
                 {
-                    Manager.RequestLocationUpdates(Provider, 1500, 1f, this);
+                    Manager?.RequestLocationUpdates(Provider, 1500, 1f, this);
                 });
             });
     }

@@ -28,7 +28,7 @@ namespace DraviZa.Droid
                         string[] v = value.Split(new[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
                         _MajorVersion = int.Parse(v[0]);
                         _MinorVersion = v.Length > 1 ? int.Parse(v[1]) : 0;
-                        _Build = _MajorVersion;
+                        _Build = v.Length > 2 ? int.Parse(v[2]) : 0;
                         return value;
                     }
                     return "";

@@ -76,6 +76,7 @@ namespace DraviZa.Droid
                 catch (Exception e)
                 {
                     Console.WriteLine(e);
+                    throw;
                 }
             };
             Updates.OnRunUpdate = filename =>
@@ -163,7 +164,7 @@ namespace DraviZa.Droid
             NextPermissionCallback = completedCallback;
             
             // Check to see if we already have the permission
-            if ((int)CheckSelfPermission(permission[0]) != (int)Android.Content.PM.Permission.Granted && !ShouldShowRequestPermissionRationale(permission[0]))
+            if ((int)CheckSelfPermission(permission[0]) != (int)Android.Content.PM.Permission.Granted)
                 RequestPermissions(permission, (int)requestCode);
             else
                 completedCallback();
