@@ -397,5 +397,179 @@ namespace DraviZa.Tests
 			lock (Kept)
 				Assert.Equal(new[] { "C1090" }, Kept);
 		}
+
+		/// <summary>
+		/// Dispatches the trips as the office does, runs the steps, and deletes the trips again.
+		/// </summary>
+		private static void WithTrips(string carrier, Action steps, params Protocol.Data.TripUpdate[] trips)
+		{
+			var (_, Dispatcher) = Azure.LogInNoGlobal("DROID Vsn 2.101", carrier, "driver", "secret").Result;
+			foreach (var Trip in trips)
+				Dispatcher.RequestAddUpdateTrip(Trip).Wait();
+			try
+			{
+				steps();
+			}
+			finally
+			{
+				foreach (var Trip in trips)
+				{
+					Trip.Status1 = STATUS.DELETED;
+					Dispatcher.RequestAddUpdateTrip(Trip).Wait();
+				}
+			}
+		}
+
+		[Fact]
+		public void SortsByNewTripIdAndCompanyOrderTheWholeList()
+		{
+			WithTrips("Standard", () =>
+			{
+				var Model = Open("Standard", "other");
+				Entry(Model, "S1091");
+				Entry(Model, "S1092");
+				var (Primary, Secondary) = Host.Invoke(() => (Shell.MainModel.PrimarySort, Shell.MainModel.SecondarySort));
+				try
+				{
+					foreach (var (Sort, Then, Key) in new (MainPageViewModel.SORT, MainPageViewModel.SORT, Func<TripDisplayEntry, string>)[]
+					{
+						(MainPageViewModel.SORT.NEW, MainPageViewModel.SORT.TRIP_ID, e => (e.ReadByDriver ? "0 " : "1 ") + e.TripId),
+						(MainPageViewModel.SORT.TRIP_ID, MainPageViewModel.SORT.COMPANY, e => e.TripId),
+						(MainPageViewModel.SORT.COMPANY, MainPageViewModel.SORT.TRIP_ID, e => e.DisplayCompany + " " + e.TripId)
+					})
+					{
+						Host.Invoke(() =>
+						{
+							Shell.MainModel.SecondarySort = (int)Then;
+							Shell.MainModel.PrimarySort = (int)Sort;
+						});
+						TestServer.Until(() => Entries(Model).Select(e => e.TripId).SequenceEqual(Entries(Model).OrderBy(Key, StringComparer.InvariantCulture).Select(e => e.TripId)), Sort + " order");
+					}
+				}
+				finally
+				{
+					Host.Invoke(() =>
+					{
+						Shell.MainModel.PrimarySort = Primary;
+						Shell.MainModel.SecondarySort = Secondary;
+					});
+				}
+			}, new Protocol.Data.TripUpdate { TripId = "S1091", Driver = "other", Status1 = STATUS.NEW, ReadByDriver = true, PickupCompany = "Bravo Bakery", DeliveryCompany = "Zulu Traders" },
+			   new Protocol.Data.TripUpdate { TripId = "S1092", Driver = "other", Status1 = STATUS.Delivery, PickupCompany = "Alpha Mills", DeliveryCompany = "Charlie Cafe" });
+		}
+
+		[Fact]
+		public void TripListWithoutAnIdFilterFollowsTheVisibility()
+		{
+			var Model = Open("Standard");
+			var List = Shell.Find<TripList>();
+			try
+			{
+				Host.Invoke(() => List.TripIdFilter = null);
+				Host.Invoke(() => Shell.MainModel.Visibility = (int)MainPageViewModel.VISIBILITY.PICKUPS);
+				TestServer.Until(() => Entries(Model).All(e => e.IsPickup) && Entries(Model).Count > 0, "pickups only");
+			}
+			finally
+			{
+				Host.Invoke(() =>
+				{
+					List.TripIdFilter = new List<string>();
+					Shell.MainModel.Visibility = 0;
+				});
+			}
+		}
+
+		[Fact]
+		public void ByPieceGroupsOnlyTripsOnTheSameLegAtTheSamePlace()
+		{
+			Protocol.Data.TripUpdate Trip(string tripId, STATUS status, string pickup, string delivery) =>
+				new Protocol.Data.TripUpdate { TripId = tripId, Driver = "other", Status1 = status, PickupCompany = pickup, PickupAddress = "1 " + pickup + " Street", DeliveryCompany = delivery, DeliveryAddress = "9 " + delivery + " Road" };
+			WithTrips("StandardPieces", () =>
+			{
+				var Model = Open("StandardPieces", "other");
+				var Pieces = Host.Invoke(() => (DraviZa.Views._Standard.Deliveries.NoLocation.Pieces.PiecesViewModel)Shell.Find<DraviZa.Views._Standard.Deliveries.NoLocation.Pieces.Pieces>().Descendants().First(e => e.BindingContext is DraviZa.Views._Standard.Deliveries.NoLocation.Pieces.PiecesViewModel).BindingContext);
+				var List = Host.Invoke(() => (PiecesListViewModel)Shell.Find<PiecesList>().Descendants().First(e => e.BindingContext is PiecesListViewModel).BindingContext);
+				foreach (var Master in new[] { "P2091", "P2094" })
+				{
+					Host.Invoke(() => Model.SelectedItem = Entry(Model, Master));
+					TestServer.Until(() => Host.Invoke(() => List.Items.Select(i => i.Barcode).SequenceEqual(new[] { Master })), "only " + Master + " to scan");
+					Host.Invoke(() => Pieces.OnCancel.Execute(null));
+				}
+			}, Trip("P2091", STATUS.NEW, "Alpha Mills", "Zulu Traders"), Trip("P2092", STATUS.NEW, "Bravo Bakery", "Zulu Traders"),
+			   Trip("P2093", STATUS.Delivery, "Alpha Mills", "Yankee Yard"), Trip("P2094", STATUS.SCHEDULED, "Charlie Cafe", "Zulu Traders"));
+		}
+
+		[Fact]
+		public void ByPieceResetAndDeclinedCancelKeepScanningAndFinaliseRight()
+		{
+			var Model = Open("StandardPieces");
+			Host.Invoke(() => Model.SelectedItem = Entry(Model, "P2003"));
+			var Control = Shell.Find<PiecesList>();
+			var List = Host.Invoke(() => (PiecesListViewModel)Control.Descendants().First(e => e.BindingContext is PiecesListViewModel).BindingContext);
+			Button Button(string text) => Host.Invoke(() => Control.Descendants().OfType<Button>().First(b => b.Text == Globals.Resources.GetStringResource(text)));
+			var (Finalise, Cancel) = (Button("Finalise"), Button("Cancel"));
+			TestServer.Until(() => Host.Invoke(() => List.Items.Select(i => i.Barcode).SequenceEqual(new[] { "P2003-1" })), "the pieces of P2003");
+			bool Scanned()
+			{
+				AndroidHost.Screen.Render();
+				AndroidHost.Screen.Execute("key P2003-1");
+				System.Threading.Thread.Sleep(500);
+				return Host.Invoke(() => List.Items[0].Scanned > 0);
+			}
+			TestServer.Until(Scanned, "the scan");
+			TestServer.Until(() => Host.Invoke(() => Finalise.IsEnabled), "finalise enabled");
+
+			AndroidHost.Screen.Execute("tap " + AndroidHost.Screen.Render().Split('\n').First(l => l.Contains("| P2003-1 |")).Split('.')[0]);
+			Shell.NextAlert();
+			Host.Answer(0);
+			TestServer.Until(() => Host.Invoke(() => List.Items[0].Scanned == 0), "the reset count");
+			Assert.False(Host.Invoke(() => Finalise.IsEnabled));
+
+			Host.Invoke(() => ((IButtonController)Cancel).SendClicked());
+			Shell.NextAlert();
+			Host.Answer(1);
+			TestServer.Until(Scanned, "a scan after the declined cancel");
+			Host.Invoke(() => ((IButtonController)Cancel).SendClicked());
+			Shell.NextAlert();
+			Host.Answer(0);
+		}
+
+		[Fact]
+		public void ByLocationBatchTakesOnlyItsStatusAndUndeliverableReachesTheServer()
+		{
+			WithTrips("StandardLocation", () =>
+			{
+				Shell.SignIn("StandardLocation");
+				Host.Invoke(() => Applications.RunProgram("Pickups & Deliveries"));
+				TestServer.Until(() => Shell.Find<DraviZa.Controls.Default.Location.Location>() != null, "the location screen");
+				var Model = Host.Invoke(() => (DraviZa.Views._Standard.Deliveries.Location.NoPiecesViewModel)Shell.Find<DraviZa.Views._Standard.Deliveries.Location.NoPieces.NoPieces>().BindingContext);
+				void Scan(string location, params string[] tripIds) => TestServer.Until(() =>
+				{
+					AndroidHost.Screen.Render();
+					AndroidHost.Screen.Execute("key " + location);
+					System.Threading.Thread.Sleep(700);
+					return Host.Invoke(() => Model.LocationItems?.Select(t => t.TripId).OrderBy(t => t).SequenceEqual(tripIds) == true);
+				}, "the trips at " + location);
+
+				Scan("LOC-110", "L3003");
+				Host.Invoke(() =>
+				{
+					Model.OnBatchPickupMode.Execute(null);
+					Model.OnBatchDeliveryMode.Execute(null);
+				});
+				Assert.Null(Host.Invoke(() => Model.SelectedItem));
+
+				Scan("LOC-220", "L3005", "L3091");
+				Host.Invoke(() => Model.OnBatchDeliveryMode.Execute(null));
+				var Details = Host.Invoke(() => (DetailsViewModel)Shell.Find<Details>().Descendants().First(e => e.BindingContext is DetailsViewModel).BindingContext);
+				TestServer.Until(() => Host.Invoke(() => Model.AllowUndeliverable && Details.Trip.TripId == Globals.Resources.GetStringResource("MultipleItems")), "the batch of one delivery");
+				Host.Invoke(() => Details.UndeliverableClick.Execute(null));
+				Shell.NextAlert();
+				Host.Answer(0);
+				TestServer.Until(() => OnServer("StandardLocation", "L3005").Status1 == STATUS.UNDELIVERABLE, "L3005 undeliverable");
+				System.Threading.Thread.Sleep(1000);
+				Assert.Equal(STATUS.NEW, OnServer("StandardLocation", "L3091").Status1);
+			}, new Protocol.Data.TripUpdate { TripId = "L3091", Driver = "driver", Status1 = STATUS.NEW, PickupCompany = "Docklands Tech Hub", PickupBarcode = "LOC-220", DeliveryCompany = "Yarra Print & Pack", DeliveryBarcode = "LOC-100" });
+		}
 	}
 }

@@ -80,11 +80,12 @@ namespace DraviZa.Controls.Default
         private static void TripDisplayEntriesPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
             // we set the trip id filter list to be a copy of itself in order to fire its changed event again
-            if(bindable is TripList list)
+            if(bindable is TripList list && list.TripIdFilter != null)
             {
                 // Handing back the same instance would raise nothing, since a bindable property
                 // skips a value equal to the current one; a fresh copy makes
-                // TripIdFilterPropertyChanged run and pass the filter to the model again.
+                // TripIdFilterPropertyChanged run and pass the filter to the model again. A null
+                // filter is left as it is, and the model keeps its own.
                 list.TripIdFilter = new List<string>(list.TripIdFilter);
             }
         }

@@ -166,7 +166,7 @@ namespace DraviZa.Views.BaseViewModels
                 {
                     // The handlers go to weak event sources, so an unsubscribed view model can
                     // still be collected. The OnSortFilterChange and Service.OnPing lambdas below
-                    // are strong subscriptions and keep this object alive.
+                    // reach only this object and go to weak event sources too.
                     Inst.OnOnUpdateStatus += UpdateStatus;
 
                     Inst.OnOnUpdateTrips += UpdateTrips;
@@ -322,9 +322,8 @@ namespace DraviZa.Views.BaseViewModels
 
         /// <summary>
         /// Returns a negative, zero or positive value for use as a List.Sort comparison. COMPANY
-        /// compares the delivery company when t1 is in Delivery status, and the pickup company
-        /// otherwise. NEW looks only at t1, so it is not symmetric. Unknown sort values compare as
-        /// equal.
+        /// compares each trip's delivery company when it is in Delivery status, and its pickup
+        /// company otherwise. NEW puts read trips before unread ones. Unknown sort values compare as equal.
         /// </summary>
         public static int Compare(MainPageViewModel.SORT sort, TripDisplayEntry t1, TripDisplayEntry t2)
         {
@@ -333,10 +332,12 @@ namespace DraviZa.Views.BaseViewModels
                 case MainPageViewModel.SORT.ACCOUNT_ID:
                     return (string.Compare(t1.AccountId, t2.AccountId, StringComparison.InvariantCulture));
 
+                case MainPageViewModel.SORT.TRIP_ID:
+                    return (string.Compare(t1.TripId, t2.TripId, StringComparison.InvariantCulture));
+
                 case MainPageViewModel.SORT.COMPANY:
-                    return t1.Status == STATUS.Delivery
-                        ? (string.Compare(t1.DeliveryCompany, t2.DeliveryCompany, StringComparison.InvariantCulture))
-                        : (string.Compare(t1.PickupCompany, t2.PickupCompany, StringComparison.InvariantCulture));
+                    return (string.Compare(t1.Status == STATUS.Delivery ? t1.DeliveryCompany : t1.PickupCompany,
+                                           t2.Status == STATUS.Delivery ? t2.DeliveryCompany : t2.PickupCompany, StringComparison.InvariantCulture));
 
                 case MainPageViewModel.SORT.DUE_DATE_TIME:
 
@@ -344,7 +345,7 @@ namespace DraviZa.Views.BaseViewModels
 
                 case MainPageViewModel.SORT.NEW:
 
-                    return (t1.ReadByDriver ? 0 : 1);
+                    return (t1.ReadByDriver ? 0 : 1) - (t2.ReadByDriver ? 0 : 1);
 
                 case MainPageViewModel.SORT.REFERENCE:
                     return (string.Compare(t1.Reference, t2.Reference, StringComparison.InvariantCulture));
@@ -492,13 +493,16 @@ namespace DraviZa.Views.BaseViewModels
 
                 // TripCount is first set from the full incoming dictionary. FilterAndSortTrips
                 // then sets it again to the filtered count whenever MainPageViewModel.Instance
-                // exists.
+                // exists; without it, the full list is shown.
                 var TripEntries =
                     new ObservableCollection<TripDisplayEntry>(trips.Select(T => new TripDisplayEntry(T.Value, SColours)));
 
                 TripCount = TripEntries.Count;
 
                 FilterAndSortTrips();
+
+                if (MainPageViewModel.Instance == null)
+                    TripDisplayEntries = TripEntries;
 
                 RaisePropertyChangedDelayed(nameof(TripDisplayEntries));
             }
@@ -589,7 +593,7 @@ namespace DraviZa.Views.BaseViewModels
 
         public bool ShowScannedCount
         {
-            get => MainPageViewModel.Instance?.ShowTripCount ?? false;
+            get => MainPageViewModel.Instance?.ShowScannedCount ?? false;
             set
             {
                 if (MainPageViewModel.Instance != null)
@@ -601,7 +605,7 @@ namespace DraviZa.Views.BaseViewModels
 
         protected int ScannedCount
         {
-            get => MainPageViewModel.Instance?.TripCount ?? 0;
+            get => MainPageViewModel.Instance?.ScannedCount ?? 0;
             set
             {
                 if (MainPageViewModel.Instance != null)

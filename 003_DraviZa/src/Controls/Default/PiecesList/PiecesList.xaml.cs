@@ -107,7 +107,7 @@ namespace DraviZa.Controls.Default.PiecesList
 		}
 		async void CancelButton_OnClicked(object sender, EventArgs e) {
 			// Scanning stops before the dialog so barcodes are not counted while it is open, and
-			// the selection is cleared whether or not the trip is cancelled.
+			// starts again when the trip is not cancelled; the selection is cleared either way.
 			Model.IsScanning = false;
 			bool canCancel = OnCancel.CanExecute(this);
 			if (canCancel) {
@@ -115,6 +115,8 @@ namespace DraviZa.Controls.Default.PiecesList
 			}
 			if (canCancel) {
 				OnCancel.Execute(this);
+			} else {
+				Model.IsScanning = true;
 			}
 			Model.SelectedItem = null;
 		}

@@ -3,6 +3,7 @@ using Globals;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 using Utils;
 using ViewModelsBase;
 
@@ -122,8 +123,12 @@ namespace DraviZa.Controls.Default.PiecesList
                 var s = item.Scanned;
                 item.Scanned = 0;
                 item.Balance = item.Pieces;
-                // Only this item's scans are taken off the running total.
+                // Only this item's scans are taken off the running total. The button follows the
+                // new total by the rule of a scan; an item still over-scanned keeps to
+                // AllowOverScans.
                 TotalScanned -= s;
+                EnableFinaliseButton = TotalPieces > 0 ? (TotalScanned > TotalPieces || Items.Any(i => i.InError) ? AllowOverScans : AllowUnderScans && TotalScanned > 0 ? true : (TotalScanned == TotalPieces))
+                                                       : IsPickup;
             }
         }
 
@@ -198,6 +203,8 @@ namespace DraviZa.Controls.Default.PiecesList
                 Items = itms;
                 IsScanning = true;
             }
+            else
+                Items = new ObservableCollection<PieceItemDisplayEntry>();
         }
     }
 }

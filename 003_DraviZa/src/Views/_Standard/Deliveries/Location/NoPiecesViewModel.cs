@@ -13,6 +13,7 @@ namespace DraviZa.Views._Standard.Deliveries.Location
     {
         public NoPieces.NoPieces Owner;
         bool ProcessingBatchMode;
+        STATUS BatchStatus;
 
         void BatchMode(STATUS status)
         {
@@ -21,6 +22,7 @@ namespace DraviZa.Views._Standard.Deliveries.Location
                 return;
 
             ProcessingBatchMode = true;
+            BatchStatus = status;
 
             var items = LocationItems.Where(L => L.Status == status).ToList();
 
@@ -172,12 +174,17 @@ namespace DraviZa.Views._Standard.Deliveries.Location
                     // then clear the list
                     if (LocationItems != null)
                     {
-                        // An undeliverable update is applied to the batch only when the preference
-                        // allows it; either way the list is emptied.
-                        if (!u.IsUndeliverable || u.IsUndeliverable && Globals.Preferences.BatchUndeliverableAtLocation)
+                        // The batch is the location's trips of the batch status. An undeliverable
+                        // update is applied to it only when it was offered for it (one trip, or
+                        // several when the preference allows it), each trip taking the
+                        // undeliverable status; either way the list is emptied.
+                        if (!u.IsUndeliverable || u.IsUndeliverable && AllowUndeliverable)
                         {
-                            foreach (var t in LocationItems)
+                            var Status = u.Trip.Status;
+                            foreach (var t in LocationItems.Where(L => L.Status == BatchStatus))
                             {
+                                if (u.IsUndeliverable)
+                                    t.Status = Status;
                                 u.Trip = t;
 
                                 PickupDeliverTrip(u);

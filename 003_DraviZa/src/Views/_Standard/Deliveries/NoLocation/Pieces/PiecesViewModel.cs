@@ -48,9 +48,9 @@ namespace DraviZa.Views._Standard.Deliveries.NoLocation.Pieces
 
         static bool ValidTrip(TripDisplayEntry master, TripDisplayEntry trip)
         {
-            // Status below PICKED_UP means the shared point is the pickup; at or above it, the
-            // delivery.
-            return CompareLocation(master.Status < Protocol.Data.STATUS.PICKED_UP, master, trip);
+            // A trip still to be picked up shares the master's pickup point; one on board, its
+            // delivery point. Only trips on the master's leg are taken.
+            return master.IsPickup == trip.IsPickup && CompareLocation(master.IsPickup, master, trip);
         }
 
         public IEnumerable<TripDisplayEntry> SelectedTrips
@@ -68,8 +68,8 @@ namespace DraviZa.Views._Standard.Deliveries.NoLocation.Pieces
                                      string location, string company, string address)
         {
             // Same location barcode matches outright; otherwise both company and address must
-            // match, ignoring case. Two null barcodes count as equal.
-            return (masterLocation == location || (string.Compare(masterCompany, company, System.StringComparison.OrdinalIgnoreCase) == 0 &&
+            // match, ignoring case. A missing barcode matches nothing.
+            return (!string.IsNullOrEmpty(masterLocation) && masterLocation == location || (string.Compare(masterCompany, company, System.StringComparison.OrdinalIgnoreCase) == 0 &&
                                                     string.Compare(masterAddress, address, System.StringComparison.OrdinalIgnoreCase) == 0));
         }
 
