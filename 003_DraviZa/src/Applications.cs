@@ -103,8 +103,8 @@ namespace DraviZa
 
 		/// <summary>
 		/// An empty or whitespace name loads the default program, and an unknown name falls back to
-		/// it too. If neither the name nor the default is registered this keeps recursing until the
-		/// stack overflows.
+		/// it too. If neither the name nor the default is registered nothing is loaded and null is
+		/// returned.
 		/// </summary>
 		public static ContentView RunProgram(ContentView loadArea, string pgmName)
 			{
@@ -137,7 +137,7 @@ namespace DraviZa
 						Globals.Orientation.LayoutDirection = pgm.Orientation;
 						return RunProgram(loadArea, pgm.PageType);
 						}
-					else
+					else if (GetDefaultProgram() != pgmName)
 						{
 						return RunProgram(loadArea, GetDefaultProgram());
 						}

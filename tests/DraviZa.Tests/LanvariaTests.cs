@@ -93,6 +93,13 @@ namespace DraviZa.Tests
 			Screen.Execute("tap " + Row);
 			Alert("LanvariaResetScan");
 			TestServer.Until(() => Host.Invoke(() => Accept.Items.First(i => i.Barcode == "PC-1001").Scanned == 0), "the reset item");
+			// An item scanned once of its two pieces takes one off the total.
+			Row = Screen.Render().Split('\n').First(l => l.Contains("| 93212345 |")).Split('.')[0];
+			Screen.Execute("tap " + Row);
+			Screen.Execute("tap " + Row);
+			Alert("LanvariaResetScan");
+			TestServer.Until(() => Host.Invoke(() => Accept.Items.First(i => i.Barcode == "93212345").Scanned == 0), "the partly scanned item reset");
+			Assert.Equal(4, Host.Invoke(() => Accept.TotalScanned));
 			Host.Invoke(() => Accept.Accept.Execute(null));
 
 			var Satchel = ModelOf<SatchelViewModel>();
@@ -118,6 +125,7 @@ namespace DraviZa.Tests
 			Assert.Equal("Sam Lee", Recorded.Po);
 			Assert.Contains(Recorded.Pa.SelectMany(p => p.I), i => i.B == "RET-1001" && i.P == 2);
 			Assert.DoesNotContain(Recorded.Pa.SelectMany(p => p.I), i => i.B == "PC-1001");
+			Assert.Equal(4, Recorded.Pa.Single().Pi);
 			TestServer.Until(() => Host.Invoke(() => Model.TripDisplayEntries.All(e => e.TripId != "R1001" && e.TripId != "R1002")), "the returns gone from the list");
 		}
 
@@ -174,6 +182,16 @@ namespace DraviZa.Tests
 			Assert.Equal("Jo Park", Claim.Po);
 			Assert.Equal("0:1:1,1:8:3", Claim.S.P);
 			Assert.Equal(-37.84, Claim.La);
+
+			// The next claim starts without the last one's name and signature.
+			Host.Invoke(() => Model.Barcode = "CAGE-02");
+			TestServer.Until(() => Host.Invoke(() => !Model.ScanningCage), "the second cage");
+			Host.Invoke(() => Model.Barcode = "AUDR0002");
+			TestServer.Until(() => Host.Invoke(() => Model.Satchels.Count == 1 && Model.NextButtonVisible), "the satchel of the second claim");
+			Host.Invoke(() => Model.Next.Execute(null));
+			var View = Shell.Find<DriverClaims>();
+			Assert.Equal("", Host.Invoke(() => View.Descendants().OfType<Entry>().Single(e => e.Placeholder == Globals.Resources.GetStringResource("DetailsPop")).Text));
+			TestServer.Until(() => !Host.Invoke(() => View.Descendants().OfType<Button>().Single(b => b.Text == Globals.Resources.GetStringResource("Complete")).IsEnabled), "Complete disabled");
 		}
 
 		[Fact]

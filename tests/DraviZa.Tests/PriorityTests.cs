@@ -64,6 +64,7 @@ namespace DraviZa.Tests
 			Host.Invoke(() => Pickup.Back.Execute(null));
 			Assert.Equal("Cancel pickup?", Shell.NextAlert());
 			Host.Answer(1);
+			TestServer.Until(() => Host.Invoke(() => Pickup.Scanning), "scanning again on staying");
 			Host.Invoke(() => Pickup.ClaimNow.Execute(null));
 			TestServer.Until(() => TestServer.Server.Read(s => s.Pickups.Any(p => p.CarrierId == "Priority" && p.Pickup.TripIds.Contains(UNKNOWN))), "the pickup on the server");
 			var Sent = TestServer.Server.Read(s => s.Pickups.Last(p => p.Pickup.TripIds.Contains(UNKNOWN)).Pickup);
@@ -130,6 +131,49 @@ namespace DraviZa.Tests
 			Assert.Equal(Globals.Resources.GetStringResource("CancelQuestion"), Shell.NextAlert());
 			Host.Answer(0);
 			TestServer.Until(() => Host.Invoke(() => Location.IsVisible && !Shell.Find<SelectStations>().IsVisible), "the location after cancelling");
+		}
+
+		[Fact]
+		public void AllStationsTakeEveryTripOfTheLocation()
+		{
+			// Two stations of location 2500, and a trip there whose id is no CX barcode.
+			var (_, Dispatcher) = AzureRemoteService.Azure.LogInNoGlobal("DROID Vsn 2.101", "Priority", "driver", "secret").Result;
+			var Trips = new[] { "CX-S8501+D2500-1A+RX2501", "CX-S8502+D2500-2B+RX2502", "RX2505" }.Select((Id, i) => new TripUpdate { TripId = Id, Driver = "driver", Status1 = STATUS.Delivery,
+				ServiceLevel = "Routine", PickupBarcode = "793", DeliveryBarcode = i == 1 ? "2500-2B" : "2500-1A", DeliveryCompany = "Elm Court Hospital" }).ToList();
+			foreach (var Trip in Trips)
+				Dispatcher.RequestAddUpdateTrip(Trip).Wait();
+			try
+			{
+				Shell.SignIn("Priority");
+				Host.Invoke(() => Applications.RunProgram("PriorityDeliveries"));
+				TestServer.Until(() => Shell.Find<Deliveries>() != null, "the deliveries screen");
+				var Location = Shell.Find<PriorityLocation>();
+				TestServer.Until(() => Host.Invoke(() => Location.TripDisplayEntries?.Count(t => Trips.Any(d => d.TripId == t.TripId)) == 3), "the trips of 2500", 30);
+				var Stations = ModelIn<SelectStationsViewModel>(Shell.Find<SelectStations>());
+				Screen.Render();
+				TestServer.Until(() =>
+				{
+					Screen.Execute("key CX-S9005+D2500+LOC");
+					System.Threading.Thread.Sleep(700);
+					return Host.Invoke(() => Stations.Stations.Select(s => s.Station).SequenceEqual(new[] { "D2500  (All Stations)", "D2500-1A", "D2500-2B" }));
+				}, "the stations of 2500");
+				Host.Invoke(() => Stations.Stations[0].IsChecked = true);
+				Host.Invoke(() => Stations.OkButtonClick.Execute(null));
+				var Scan = ModelIn<NoPiecesViewModel>(Shell.Find<NoPiecesList>());
+				TestServer.Until(() => Host.Invoke(() => Shell.Find<NoPiecesList>().IsVisible && Scan.TripDisplayEntries.Count > 0), "the trips to scan");
+				Assert.Equal(Trips.Select(t => t.TripId).OrderBy(t => t), Host.Invoke(() => Scan.TripDisplayEntries.Select(t => t.TripId).OrderBy(t => t).ToList()));
+				Host.Invoke(() => Scan.OnCancelButtonClick.Execute(null));
+				Assert.Equal(Globals.Resources.GetStringResource("CancelQuestion"), Shell.NextAlert());
+				Host.Answer(0);
+			}
+			finally
+			{
+				foreach (var Trip in Trips)
+				{
+					Trip.Status1 = STATUS.DELETED;
+					Dispatcher.RequestAddUpdateTrip(Trip).Wait();
+				}
+			}
 		}
 	}
 }

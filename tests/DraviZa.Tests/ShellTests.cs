@@ -265,5 +265,60 @@ namespace DraviZa.Tests
 				typeof(MainPageViewModel).GetProperty(nameof(MainPageViewModel.Instance)).SetValue(null, Main);
 			}
 		}
+
+		[Fact]
+		public void OpenMenuIsShownOpaque()
+		{
+			Shell.SignIn("Standard");
+			var Menu = Host.Invoke(() => MainPage.Instance.Descendants().OfType<ListView>().Single(l => l.ItemsSource is IEnumerable<Applications.MenuEntry>));
+			// The menu list and every element it sits in: what the user sees of it.
+			List<VisualElement> Chain() => AncestorsOf(Menu).Prepend(Menu).ToList();
+			Host.Invoke(() => Shell.MainModel.IsMenuOpen = true);
+			try
+			{
+				TestServer.Until(() => Host.Invoke(() => Chain().All(e => e.IsVisible)), "the open menu");
+				Assert.Equal(1.0, Host.Invoke(() => Chain().Aggregate(1.0, (o, e) => o * e.Opacity)));
+			}
+			finally
+			{
+				Host.Invoke(() => Shell.MainModel.IsMenuOpen = false);
+			}
+		}
+
+		private static IEnumerable<VisualElement> AncestorsOf(Element element)
+		{
+			for (var e = element.Parent; e != null; e = e.Parent)
+				if (e is VisualElement V)
+					yield return V;
+		}
+
+		[Fact]
+		public void ServerDownDuringSignInAlertsAndAllowsRetry()
+		{
+			_ = Shell.App;
+			var View = Host.Invoke(() => new SignIn());
+			var Model = (SignInViewModel)View.BindingContext;
+			Host.Invoke(() =>
+			{
+				Model.Account = "Standard";
+				Model.UserName = "driver";
+				Model.Password = "secret";
+				Model.OnLine = true;
+			});
+			Pelrimex.IdsClient.RethrowCommunicationsException = true;
+			TestServer.Fault = action => action == "Login" ? (503, "") : null;
+			try
+			{
+				Host.Invoke(() => Model.Execute_Login()).Wait();
+			}
+			finally
+			{
+				TestServer.Fault = _ => null;
+				Pelrimex.IdsClient.RethrowCommunicationsException = false;
+			}
+			Assert.Equal(Globals.Resources.GetStringResource("InvalidSignIn"), Shell.NextAlert());
+			Host.Answer(0);
+			Assert.True(Host.Invoke(() => View.Descendants().OfType<Button>().Single().IsEnabled));
+		}
 	}
 }

@@ -86,6 +86,7 @@ namespace DraviZa.Views
                 MainMenuFrame.TranslationX = Width;
                 MenuBackground.IsVisible = true;
                 BaseLayout.RaiseChild(MenuBackground);
+                BaseLayout.RaiseChild(MainMenuFrame);
                 await MainMenuFrame.TranslateTo(0, 0, 250);
             }
             else
@@ -238,17 +239,23 @@ namespace DraviZa.Views
 
         public bool DebugServer { get => Get(() => DebugServer,false); set => Set(() => DebugServer, value); }
 
+        bool PositionHandlerAdded;
+
         [DependsUpon(nameof(DebugServer))]
         public void WhenDebugServerChanges()
         {
             ShowGps = DebugServer;
-            // A handler is added each time DebugServer changes and none is ever removed, so
-            // repeated toggles stack up handlers.
-            Globals.Gps.OnPositionChanged += (_, point) => {
-                // Invariant culture keeps a '.' decimal separator whatever the device locale is.
-                Latitude = point.Latitude.ToString(System.Globalization.CultureInfo.InvariantCulture);
-                Longitude = point.Longitude.ToString(System.Globalization.CultureInfo.InvariantCulture);
-            };
+            // The position handler is added only the first time DebugServer changes, so repeated
+            // toggles do not stack up handlers.
+            if (!PositionHandlerAdded)
+            {
+                PositionHandlerAdded = true;
+                Globals.Gps.OnPositionChanged += (_, point) => {
+                    // Invariant culture keeps a '.' decimal separator whatever the device locale is.
+                    Latitude = point.Latitude.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                    Longitude = point.Longitude.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                };
+            }
         }
         ///////////////////////////////////////////////////////////////////////////////////////////////
         /// Program Title

@@ -360,8 +360,10 @@ namespace DraviZa.Views
             menuGrid.Children.Add(menuFooter);
             MainMenu.Children.Add(menuGrid);
             MainMenuFrame.Content = MainMenu;
-            MenuBackground.Children.Add(MainMenuFrame);
+            // Beside the backdrop, not inside it, so the menu keeps its own opacity.
+            MainMenuFrame.SetBinding(VisualElement.IsVisibleProperty, new Binding(nameof(IsVisible), source: MenuBackground));
             BaseLayout.Children.Add(MenuBackground);
+            BaseLayout.Children.Add(MainMenuFrame);
             pageLayout.Children.Add(BaseLayout);
 
             Content = pageLayout;

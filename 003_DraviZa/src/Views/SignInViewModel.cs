@@ -73,7 +73,7 @@ namespace DraviZa.Views
       if( !IsInDesignMode )
       {
         // Disabled for the whole round trip so a second tap cannot start a parallel login; it is
-        // re-enabled at the end of every path except an exception.
+        // re-enabled at the end of every path.
         SignInEnabled = false;
 
         var UName = UserName.Trim();
@@ -93,8 +93,10 @@ namespace DraviZa.Views
         catch( Exception E )
         {
           Console.WriteLine( E );
-          // Returning here leaves SignInEnabled false, so the button stays disabled after a failed
-          // call until a bound property changes and EnableSignIn runs again.
+          // A failed call is reported like a refused sign-in, and the button is enabled again so
+          // the driver can retry.
+          DisplayInvalidSignIn?.Invoke();
+          SignInEnabled = true;
           return;
         }
 

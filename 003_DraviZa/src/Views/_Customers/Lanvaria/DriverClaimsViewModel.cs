@@ -143,7 +143,7 @@ namespace DraviZa.Views._Customers.Lanvaria
 			});
 
 			// After the claim is queued the screen goes back to cage scanning, which also clears
-			// the satchel list and hides the sign step.
+			// the satchel list, the name and the signature, and hides the sign step.
 			ScanningCage = true;
 		}
 
@@ -238,9 +238,11 @@ namespace DraviZa.Views._Customers.Lanvaria
 				PopAndSign = false;
 				PlaceholderText = CageBarcode;
 				ShowCage = false;
-				// Returning to cage mode always discards the scanned satchels, so Cancel and
-				// Complete both start a fresh claim.
+				// Returning to cage mode always discards the scanned satchels, the name and the
+				// signature, so Cancel and Complete both start a fresh claim.
 				Satchels = new ObservableCollection<TripDisplayEntry>();
+				Pop = "";
+				Signature = null;
 			}
 			else
 			{
@@ -312,7 +314,8 @@ namespace DraviZa.Views._Customers.Lanvaria
 
 					// The trip lookup runs off the UI thread, and the collection is only changed
 					// inside the dispatcher callback. Two fast scans of the same code can both
-					// pass the duplicate check before either lookup returns.
+					// pass the duplicate check before either lookup returns, so it is made again
+					// there.
 					Task.Run(async () =>
 					{
 						var Satchel = await Client.RequestGetTrip(new Protocol.Data.GetTrip
@@ -327,7 +330,9 @@ namespace DraviZa.Views._Customers.Lanvaria
 						{
 							// A null reply or one that is not Ok is reported the same way as a
 							// code without the prefix.
-							if (Satchel != null && Satchel.Ok)
+							if (Satchels.Any(s => Equals(s.TripId, BCode)))
+								OnAlreadyScanned?.Invoke(BCode);
+							else if (Satchel != null && Satchel.Ok)
 							{
 								Satchels.Add(new TripDisplayEntry(Satchel, Sc));
 

@@ -71,12 +71,13 @@ namespace DraviZa.Views._Customers.Lanvaria
 
 			if (proceed)
 			{
-				// The balance returns to the full piece count; TotalScanned drops by that count,
-				// not by the scanned amount.
+				// The balance returns to the full piece count; TotalScanned drops by the scanned
+				// amount.
 				var Reset = Item.Pieces;
+				var Scanned = Item.Scanned;
 				Item.Scanned = 0 ;
 				Item.Balance = Reset ;
-				TotalScanned -= (int) Reset ;
+				TotalScanned -= (int) Scanned ;
 			}
 
 		}

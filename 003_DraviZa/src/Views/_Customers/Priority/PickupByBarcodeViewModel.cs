@@ -48,8 +48,8 @@ namespace DraviZa.Views._Customers.Priority {
 			var Trips = await Azure.Client.RequestGetTripIdsByStatusAndLocationAndServiceLevel(new StatusAndLocationAndServiceLevel(new List<STATUS>() { STATUS.TripWillPickupSoon }, PickupPharmacyLocation, PickupServiceLevel));
 
 			// Sorts ascending despite the name; the list starts in trip id order until scans move
-			// entries to the top.
-			var Descending = Trips.OrderBy(T => T).ToList();
+			// entries to the top. A failed request gives no list, and so no trips.
+			var Descending = Trips?.OrderBy(T => T).ToList() ?? new List<string>();
 
 			// Scanning stays false when no trips are awaiting pickup, because it was cleared
 			// above.
@@ -235,13 +235,16 @@ namespace DraviZa.Views._Customers.Priority {
 			Scanning = false;
 			// Confirmation is asked only when something is selected and a handler is set.
 			// IgnoreCancel skips it after a claim, and it is reset whether or not the user stays
-			// on the screen.
+			// on the screen; staying scans again.
 			if(IgnoreCancel || DisplayEntries.All(entry => !entry.Selected) || OnCancel == null || await OnCancel.Invoke()) {
 				DisplayEntries.Clear();
+				EnableClaimNow = false;
 				PickupPharmacy = "";
 				PickupRoute = "";
 				OnShowLocation?.Invoke();
 				}
+			else
+				Scanning = true;
 			IgnoreCancel = false;
 			}
 

@@ -129,7 +129,7 @@ namespace DraviZa.Views._Customers.Priority {
             // When the first entry is a checked "all", the unchecked entries are the ones taken,
             // and "all" itself contributes every trip id; otherwise only checked entries count.
             bool SelectUnchecked = S.Station.Contains(ALL_STATIONS) && S.IsChecked;
-            SL = SLs.Where(S => SelectUnchecked ? !S.IsChecked : S.IsChecked).SelectMany(s => s.TripIds).ToList();
+            SL = SLs.Where(S => SelectUnchecked ? !S.IsChecked || S.IsAllElement : S.IsChecked).SelectMany(s => s.TripIds).ToList();
          } else {
             SL = new List<string>();
          }

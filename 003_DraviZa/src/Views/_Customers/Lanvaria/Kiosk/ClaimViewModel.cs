@@ -120,8 +120,14 @@ namespace DraviZa.Views._Customers.Lanvaria.Kiosk
 					var Trip = await ((IdsClient)Azure.Client).RequestGetTrip(new GetTrip() { TripId = BCode, Signatures = false });
 					Dispatcher(() =>
 					{
-						// A null reply and a reply without Ok are both reported as not found.
-						if (Trip != null && Trip.Ok)
+						// A second scan of the same shipment may have been answered first. A null
+						// reply and a reply without Ok are both reported as not found.
+						if (OTrips.Any((T) => T.TripId == BCode))
+						{
+							Sounds.PlayBadScanSound();
+							OnAlreadyScanned?.Invoke(BCode);
+						}
+						else if (Trip != null && Trip.Ok)
 						{
 							OTrips.Add(new TripDisplayEntry(Trip, ServiceLevelColours));
 							RaisePropertyChangedDelayed(nameof(OTrips));
