@@ -247,5 +247,24 @@ namespace DraviZa.Tests
 			Assert.Contains("sign out", Shell.NextAlert());
 			Host.Answer(1);
 		}
+
+		[Fact]
+		public void DriverClaimsTakeNoBlankSignature()
+		{
+			var Model = Open<DriverClaimsViewModel>("LanvariaClaims");
+			Host.Invoke(() => Model.Barcode = "CAGE-01");
+			Host.Invoke(() => Model.Barcode = "AUDR0003");
+			TestServer.Until(() => Host.Invoke(() => Model.Satchels.Count == 1 && Model.NextButtonVisible), "the looked-up satchel");
+			Host.Invoke(() => Model.Next.Execute(null));
+			Host.Invoke(() => Model.Sign.Execute(null));
+			Host.Invoke(() => Model.Pop = "Jo Park");
+			var Ok = Host.Invoke(() => Shell.Find<Signature>().Descendants().OfType<Button>().First(b => b.Text == Globals.Resources.GetStringResource("Ok")));
+			Host.Invoke(() => ((IButtonController)Ok).SendClicked());
+			System.Threading.Thread.Sleep(500);
+			Assert.False(Host.Invoke(() => Model.Complete.CanExecute(null)));
+			Host.Invoke(() => Shell.Find<SignaturePad.Forms.SignaturePadView>().Strokes = new[] { new[] { new Point(10, 10), new Point(20, 20), new Point(30, 15) } });
+			Host.Invoke(() => ((IButtonController)Ok).SendClicked());
+			TestServer.Until(() => Host.Invoke(() => Model.Complete.CanExecute(null)), "Complete enabled");
+		}
 	}
 }

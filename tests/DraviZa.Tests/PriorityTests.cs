@@ -175,5 +175,62 @@ namespace DraviZa.Tests
 				}
 			}
 		}
+
+		[Fact]
+		public void DeliveriesThatNeedAPhotoTakeANewOneForEachStation()
+		{
+			var (_, Dispatcher) = AzureRemoteService.Azure.LogInNoGlobal("DROID Vsn 2.101", "Priority", "driver", "secret").Result;
+			var Trips = new[] { ("CX-S8101+D2500-1A+RX3101", "D2500-1A"), ("CX-S8102+D2500-1B+RX3102", "D2500-1B") };
+			foreach (var (TripId, Station) in Trips)
+				Dispatcher.RequestAddUpdateTrip(new TripUpdate { TripId = TripId, Driver = "driver", Status1 = STATUS.Delivery, DeliveryCompany = "Birch Lane Care", DeliveryBarcode = Station.Substring(1) }).Wait();
+			var Photo = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "pod.jpg");
+			System.IO.File.WriteAllBytes(Photo, new byte[] { 0xFF, 0xD8, 0xFF });
+			TestServer.Server.Read(s => s.Data.Carriers["Priority"].Preferences.RequirePodPicture = true);
+			try
+			{
+				Shell.SignIn("Priority");
+				Host.Invoke(() => Applications.RunProgram("PriorityDeliveries"));
+				TestServer.Until(() => Shell.Find<Deliveries>() != null, "the deliveries screen");
+				var Location = Shell.Find<PriorityLocation>();
+				TestServer.Until(() => Host.Invoke(() => Location.TripDisplayEntries?.Count(t => t.TripId.Contains("+D2500-")) == 2), "the dispatched trips");
+				var Stations = ModelIn<SelectStationsViewModel>(Shell.Find<SelectStations>());
+				var Scan = ModelIn<NoPiecesViewModel>(Shell.Find<NoPiecesList>());
+				var Pod = ModelIn<PodAndSignViewModel>(Shell.Find<PodAndSign>());
+				Screen.Render();
+				foreach (var (TripId, Station) in Trips)
+				{
+					TestServer.Until(() =>
+					{
+						Screen.Execute("key CX-S9002+D2500+LOC");
+						System.Threading.Thread.Sleep(700);
+						return Host.Invoke(() => Shell.Find<SelectStations>().IsVisible && Stations.Stations.Any(s => s.Station == Station));
+					}, "the station " + Station);
+					Host.Invoke(() => Stations.Stations.First(s => s.Station == Station).IsChecked = true);
+					Host.Invoke(() => Stations.OkButtonClick.Execute(null));
+					TestServer.Until(() => Host.Invoke(() => Shell.Find<NoPiecesList>().IsVisible && Scan.IsScanning && Scan.TripDisplayEntries.Select(t => t.TripId).SequenceEqual(new[] { TripId })), "the trip to scan");
+					Host.Invoke(() => Scan.Barcode = TripId);
+					TestServer.Until(() => Host.Invoke(() => Scan.EnableNext), "Next enabled");
+					Host.Invoke(() => Scan.OnNextButtonClick.Execute(null));
+					TestServer.Until(() => Host.Invoke(() => Shell.Find<PodAndSign>().IsVisible), "the POD and signature");
+					Host.Invoke(() =>
+					{
+						Pod.PopOrPod = "Ann Lee";
+						Pod.Signature = new SignatureResult { Points = "0:1:1,1:5:5,1:9:2", Width = 10, Height = 6 };
+					});
+					System.Threading.Thread.Sleep(500);
+					Assert.False(Host.Invoke(() => Pod.FinaliseEnabled), TripId + " without its photo");
+					Xamarin.Essentials.MediaPicker.NextPhoto = Photo;
+					Host.Invoke(() => Pod.OnPictureClick.Execute(null));
+					TestServer.Until(() => Host.Invoke(() => Pod.FinaliseEnabled), "Finalise enabled with the photo");
+					Host.Invoke(() => Pod.OnFinaliseButtonClick.Execute(null));
+					TestServer.Until(() => OnServer(TripId).Status1 == STATUS.DELIVERED, TripId + " delivered");
+					TestServer.Until(() => Host.Invoke(() => Location.IsVisible), "the location again");
+				}
+			}
+			finally
+			{
+				TestServer.Server.Read(s => s.Data.Carriers["Priority"].Preferences.RequirePodPicture = false);
+			}
+		}
 	}
 }

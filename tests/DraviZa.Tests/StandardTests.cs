@@ -571,5 +571,33 @@ namespace DraviZa.Tests
 				Assert.Equal(STATUS.NEW, OnServer("StandardLocation", "L3091").Status1);
 			}, new Protocol.Data.TripUpdate { TripId = "L3091", Driver = "driver", Status1 = STATUS.NEW, PickupCompany = "Docklands Tech Hub", PickupBarcode = "LOC-220", DeliveryCompany = "Yarra Print & Pack", DeliveryBarcode = "LOC-100" });
 		}
+
+		[Fact]
+		public void SignaturePadLiftsThePenBetweenStrokesAndAsksAboutTheShipmentOnIt()
+		{
+			var (_, Dispatcher) = Azure.LogInNoGlobal("DROID Vsn 2.101", "Standard", "driver", "secret").Result;
+			Dispatcher.RequestAddUpdateTrip(new Protocol.Data.TripUpdate { TripId = "S1093", Driver = "driver", Status1 = STATUS.Delivery, PickupCompany = "Late Call Pty", DeliveryCompany = "Night Owl" }).Wait();
+			var Model = Open("Standard");
+			var Details = Choose(Model, "S1093");
+			Host.Invoke(() => Details.PopOrPod = "Ann Lee");
+			Host.Invoke(() => Details.OnSignatureClick.Execute(null));
+			TestServer.Until(() => AndroidHost.Screen.Render().Contains("[signature: 0 strokes]"), "the signature pad");
+			void Do(string command, string line, string rest = "") =>
+				AndroidHost.Screen.Execute(command + " " + AndroidHost.Screen.Render().Split('\n').First(l => l.Contains(line)).Split('.')[0] + rest);
+
+			Host.Invoke(() => Details.UndeliverableClick.Execute(null));
+			Assert.Contains("S1093", Shell.NextAlert());
+			Assert.Equal("Unable To Deliver", Host.Prompts[0].Title);
+			Host.Answer(1);
+			Do("draw", "[signature:", " 10,10 20,20 30,15");
+			Do("draw", "[signature:", " 40,12 50,22 60,18");
+			Do("tap", "<OK>");
+			TestServer.Until(() => Host.Invoke(() => Details.EnabledPickupDeliveryButton), "the enabled delivery");
+			Host.Invoke(() => Details.PickupDeliveryButtonClick.Execute(null));
+			TestServer.Until(() => OnServer("Standard", "S1093").Status1 == STATUS.DELIVERED, "delivered on the server");
+			var Signature = OnServer("Standard", "S1093").Signatures.Last();
+			Assert.Equal("0:5:5,1:5:5,1:15:15,1:25:10,0:25:10,0:35:7,1:35:7,1:45:17,1:55:13,0:55:13", Signature.Points);
+			Assert.Equal((60, 22), (Signature.Width, Signature.Height));
+		}
 	}
 }

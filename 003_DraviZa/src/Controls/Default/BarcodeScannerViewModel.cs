@@ -53,6 +53,7 @@ namespace DraviZa.Controls.Default
                     {
                         Tasks.RunVoid(() =>
                         {
+                            bool emptied = false;
                             try
                             {
                                 while (IsScanning)
@@ -63,7 +64,10 @@ namespace DraviZa.Controls.Default
                                     lock (BarcodeFifo)
                                     {
                                         if (0 == BarcodeFifo.Count)
+                                        {
+                                            emptied = true;
                                             return;
+                                        }
                                         barcode2 = BarcodeFifo.First.Value;
                                         BarcodeFifo.RemoveFirst();
                                     }
@@ -77,9 +81,11 @@ namespace DraviZa.Controls.Default
                             }
                             finally
                             {
-                                // When the loop ends for any reason, including an exception,
-                                // readings still queued are dropped.
-                                ClearFifo();
+                                // When the loop ends early, with scanning off or an exception,
+                                // readings still queued are dropped. An emptied queue is left
+                                // alone: a reading queued since then has a drain task of its own.
+                                if (!emptied)
+                                    ClearFifo();
                             }
                         });
                     }

@@ -197,15 +197,13 @@ namespace DraviZa.Controls.Default
 						Deliveries.IsVisible = true;
 					}
 
-					// The question uses the first entry with a title, so in both-stage mode it
-					// always asks about the pick-up, whatever the waybill passed in.
-					async Task<bool> AskQuestion(string shipment)
+					// The question names what the driver is about to report and the shipment it
+					// is for.
+					async Task<bool> AskQuestion(string question, string shipment)
 					{
-						var titled = titles.FirstOrDefault(x => !string.IsNullOrEmpty(x.Title));
-
 						return await ((MainPage)Xamarin.Forms.Application.Current.MainPage).DisplayAlert(
-							$"Did you {titled?.Title ?? ""}",
-							$"{span.Text}\nDo you really want to do this?",
+							question,
+							$"Shipment {shipment}\nDo you really want to do this?",
 							"Yes",
 							"Not Yet");
 					}
@@ -233,12 +231,12 @@ namespace DraviZa.Controls.Default
 					// above.
 					viewModel.OnConfirmUndeliverable = async tripId =>
 					{
-						return await AskQuestion(tripId);
+						return await AskQuestion("Unable To Deliver", tripId);
 					};
 
 					viewModel.OnConfirmUnPickupAble = async tripId =>
 					{
-						return await AskQuestion(tripId);
+						return await AskQuestion("Unable To Pick-up", tripId);
 					};
 
 				}
@@ -502,9 +500,9 @@ namespace DraviZa.Controls.Default
 			{
 				var model = obj.Model;
 				model.EnablePickup = value;
-				// Turning pickup off also hides the pickup company; turning it back on does not
-				// restore it, so ShowPickupCompany must be set again.
-				model.ShowPickupCompany = value && model.ShowPickupCompany;
+				// Turning pickup off also hides the pickup company; turning it back on shows it
+				// again when ShowPickupCompany is set.
+				model.ShowPickupCompany = value && obj.ShowPickupCompany;
 			}
 		}
 
@@ -520,9 +518,9 @@ namespace DraviZa.Controls.Default
 			{
 				var model = obj.Model;
 				model.EnableDelivery = value;
-				// Turning delivery off also hides the delivery company; turning it back on does
-				// not restore it.
-				model.ShowDeliveryCompany = value && model.ShowDeliveryCompany;
+				// Turning delivery off also hides the delivery company; turning it back on shows
+				// it again when ShowDeliveryCompany is set.
+				model.ShowDeliveryCompany = value && obj.ShowDeliveryCompany;
 			}
 		}
 

@@ -274,14 +274,14 @@ namespace DraviZa.Controls.Default
             bool IsPopPodOk()
             {
                 // When letters are required, only ASCII letters, space, hyphen and dot are
-                // allowed, and no doubled space or dot. For example "Mary-Ann J. Smith" passes,
-                // while "J..Smith" fails.
+                // allowed, and no doubled space, dot or hyphen. For example "Mary-Ann J. Smith"
+                // passes, while "J..Smith" fails.
                 if (PopPodMustBeAlpha)
                 {
                     // allow space, alpha, - and .
                     if (Pp.IndexOf("  ", StringComparison.Ordinal) >= 0 ||
                         Pp.IndexOf("..", StringComparison.Ordinal) >= 0 ||
-                        Pp.IndexOf("--", StringComparison.Ordinal) > 0)
+                        Pp.IndexOf("--", StringComparison.Ordinal) >= 0)
                         return false;
 
                     foreach (var c in Pp)

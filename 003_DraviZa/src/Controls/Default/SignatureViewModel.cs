@@ -51,8 +51,12 @@ namespace DraviZa.Controls.Default
                     minX = System.Math.Min(minX, X);
                     minY = System.Math.Min(minY, Y);
                 }
-                // With no non-empty points, the bounds stay infinite and these casts give
-                // undefined sizes.
+                // With no non-empty points nothing was drawn, and the bounds stay infinite, so
+                // confirming does nothing.
+                if (double.IsPositiveInfinity(minX))
+                {
+                    return;
+                }
                 int SigWidth = (int)(maxX - minX);
                 int SigHeight = (int)(maxY - minY);
                 int maxCoord = System.Math.Max(SigWidth,SigHeight);
@@ -128,11 +132,12 @@ namespace DraviZa.Controls.Default
                         {
                             PointString(true, AdjustedPoint);
                         }
+                        // Only real points are kept, so the next stroke still finds the last
+                        // point of this one to lift the pen from.
+                        PrevPoint = AdjustedPoint;
                     }
-                    // An empty point is stored too, so a separator never gets a second pen-up.
-                    PrevPoint = AdjustedPoint;
                 }
-                // Closes the last stroke with pen up, unless the list ended on a separator.
+                // Closes the last stroke with pen up.
                 if (!PrevPoint.IsEmpty)
                 {
                     PointString(false, PrevPoint);

@@ -36,10 +36,10 @@ namespace DraviZa.Controls.MapPhone
         }
 
         /// <summary>
-        /// Only PhoneNumber is listed here, so setting Contact alone never rebuilds the button
-        /// text. Set Contact before PhoneNumber.
+        /// Rebuilds the button text when either the number or the contact changes.
         /// </summary>
         [DependsUpon(nameof(PhoneNumber))]
+        [DependsUpon(nameof(Contact))]
         public void WhenPhoneNumberChanges()
         {
             // For example, PhoneNumber "555 0100" and Contact "Ann" give "Dial 555 0100 (Ann)". An

@@ -160,14 +160,12 @@ namespace DraviZa.Controls.PodAndSign
       {
         if (PopPodMustBeAlpha)
         {
-          // With the alpha rule on, doubled spaces and dots reject the name anywhere, but a
-          // doubled dash rejects it only past the first character, so a name starting with "--"
-          // still passes this check.
+          // With the alpha rule on, doubled spaces, dots and dashes reject the name anywhere.
           if (pp.IndexOf("  ", StringComparison.Ordinal) >= 0)
             return false;
           if (pp.IndexOf("..", StringComparison.Ordinal) >= 0)
             return false;
-          if (pp.IndexOf("--", StringComparison.Ordinal) > 0)
+          if (pp.IndexOf("--", StringComparison.Ordinal) >= 0)
             return false;
           // Only ASCII letters, space, dash and dot pass; digits and accented letters reject the
           // name, e.g. "Jo Smith-Ng." passes while "José" fails.
@@ -222,10 +220,12 @@ namespace DraviZa.Controls.PodAndSign
 
     /// <summary>
     /// The result is handed over before the owner's command runs so the command can read it; the
-    /// command is skipped when CanExecute is false.
+    /// command is skipped when CanExecute is false. When the command throws, the error is shown
+    /// and the name, signature and picture stay for another try.
     /// </summary>
     private void DoExecute(ICommand command, PodAndSign.Result result)
     {
+      bool failed = false;
       try
         {
           if (command != null && command.CanExecute(this))
@@ -235,14 +235,22 @@ namespace DraviZa.Controls.PodAndSign
           }
         }
 
-        catch
+        catch (Exception e)
         {
+          failed = true;
+          _ = Dialogs.ErrorDialog.Execute(e.Message, true);
         }
 
         finally
         {
-          Signature = null;
-          PopOrPod = "";
+          if (!failed)
+          {
+            Signature = null;
+            PopOrPod = "";
+            ImageOk = false;
+            ImageExtension = "";
+            ImageBytes = Array.Empty<byte>();
+          }
         }
     }
 
