@@ -137,12 +137,9 @@ namespace DraviZa.Tests
 		public void AllStationsTakeEveryTripOfTheLocation()
 		{
 			// Two stations of location 2500, and a trip there whose id is no CX barcode.
-			var (_, Dispatcher) = AzureRemoteService.Azure.LogInNoGlobal("DROID Vsn 2.101", "Priority", "driver", "secret").Result;
 			var Trips = new[] { "CX-S8501+D2500-1A+RX2501", "CX-S8502+D2500-2B+RX2502", "RX2505" }.Select((Id, i) => new TripUpdate { TripId = Id, Driver = "driver", Status1 = STATUS.Delivery,
-				ServiceLevel = "Routine", PickupBarcode = "793", DeliveryBarcode = i == 1 ? "2500-2B" : "2500-1A", DeliveryCompany = "Elm Court Hospital" }).ToList();
-			foreach (var Trip in Trips)
-				Dispatcher.RequestAddUpdateTrip(Trip).Wait();
-			try
+				ServiceLevel = "Routine", PickupBarcode = "793", DeliveryBarcode = i == 1 ? "2500-2B" : "2500-1A", DeliveryCompany = "Elm Court Hospital" }).ToArray();
+			StandardTests.WithTrips("Priority", () =>
 			{
 				Shell.SignIn("Priority");
 				Host.Invoke(() => Applications.RunProgram("PriorityDeliveries"));
@@ -165,15 +162,7 @@ namespace DraviZa.Tests
 				Host.Invoke(() => Scan.OnCancelButtonClick.Execute(null));
 				Assert.Equal(Globals.Resources.GetStringResource("CancelQuestion"), Shell.NextAlert());
 				Host.Answer(0);
-			}
-			finally
-			{
-				foreach (var Trip in Trips)
-				{
-					Trip.Status1 = STATUS.DELETED;
-					Dispatcher.RequestAddUpdateTrip(Trip).Wait();
-				}
-			}
+			}, Trips);
 		}
 
 		[Fact]

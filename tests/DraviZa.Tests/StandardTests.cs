@@ -401,7 +401,7 @@ namespace DraviZa.Tests
 		/// <summary>
 		/// Dispatches the trips as the office does, runs the steps, and deletes the trips again.
 		/// </summary>
-		private static void WithTrips(string carrier, Action steps, params Protocol.Data.TripUpdate[] trips)
+		internal static void WithTrips(string carrier, Action steps, params Protocol.Data.TripUpdate[] trips)
 		{
 			var (_, Dispatcher) = Azure.LogInNoGlobal("DROID Vsn 2.101", carrier, "driver", "secret").Result;
 			foreach (var Trip in trips)
