@@ -441,7 +441,7 @@ namespace Pelrimex
 
                 // The key's source decides whether to start a poll. A key whose stored source has
                 // been cancelled is not restarted.
-                if (token == null || !token.IsCancellationRequested)
+                if (!token.IsCancellationRequested)
                 {
                     Immortality();
                 } 

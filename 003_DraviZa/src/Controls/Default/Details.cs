@@ -108,14 +108,9 @@ namespace DraviZa.Controls.Default
 					viewModel.OnClearSignature?.Invoke();
 
 					DetailsView.IsVisible = false;
-					Span span;
-					string title;
 					Details.PickupDeliveryDetails[] titles;
 					if (viewModel.EnablePickupDelivery)
 					{
-						// With both stages enabled, the title follows whether the trip is at its
-						// pickup or its delivery.
-						title = viewModel.IsPickup ? "Picked-up" : "Delivered";
 						titles = new[] {
 							new Details.PickupDeliveryDetails() {
 								Title = "Pick-up From   :",
@@ -136,14 +131,11 @@ namespace DraviZa.Controls.Default
 						};
 
 
-						span = new Span { Text = $"Confirm {title}: {waybill}" };
 						viewModel.ShowUnDeliverable = viewModel.ShowPickUp = true;
 
 					}
 					else
 					{
-						title = viewModel.EnablePickup ? "Picked-up" : "Delivered";
-
 						if (viewModel.EnablePickup)
 						{
 							titles = new[] {new Details.PickupDeliveryDetails() {
@@ -154,7 +146,6 @@ namespace DraviZa.Controls.Default
 							CompanyName = viewModel.Trip?.Trip.PickupCompany,
 						}};
 
-							span = new Span { Text = $"Confirm {title}: {waybill}" };
 							viewModel.ShowUnDeliverable = viewModel.ShowPickUp = true;
 						}
 						else
@@ -168,10 +159,6 @@ namespace DraviZa.Controls.Default
 
 							viewModel.ShowPickUp = false;
 							viewModel.ShowUnDeliverable = true;
-
-
-
-							span = new Span { Text = $"Confirm {title}: {waybill}" };
 						}
 					}
 

@@ -89,12 +89,7 @@ namespace DraviZa.Controls.Default.PiecesList
                             entry.Balance--;
                             TotalScanned++;
 
-                            // The nested ternaries group from the right. An over-scan overall, or
-                            // on this entry, follows AllowOverScans. Otherwise AllowUnderScans
-                            // enables the button after any scan, and failing that the totals must
-                            // match exactly. With no pieces to count, only pickups can finalise.
-                            EnableFinaliseButton = TotalPieces > 0 ? (TotalScanned > TotalPieces || entry.InError ? AllowOverScans : AllowUnderScans && TotalScanned > 0 ? true : (TotalScanned == TotalPieces))
-                                                                   : IsPickup;
+                            EnableFinaliseButton = FinaliseAllowed(entry.InError);
                             return;
                         }
                     }
@@ -127,10 +122,18 @@ namespace DraviZa.Controls.Default.PiecesList
                 // new total by the rule of a scan; an item still over-scanned keeps to
                 // AllowOverScans.
                 TotalScanned -= s;
-                EnableFinaliseButton = TotalPieces > 0 ? (TotalScanned > TotalPieces || Items.Any(i => i.InError) ? AllowOverScans : AllowUnderScans && TotalScanned > 0 ? true : (TotalScanned == TotalPieces))
-                                                       : IsPickup;
+                EnableFinaliseButton = FinaliseAllowed(Items.Any(i => i.InError));
             }
         }
+
+        /// <summary>
+        /// The nested ternaries group from the right. An over-scan overall, or on an entry,
+        /// follows AllowOverScans. Otherwise AllowUnderScans enables the button after any scan,
+        /// and failing that the totals must match exactly. With no pieces to count, only pickups
+        /// can finalise.
+        /// </summary>
+        private bool FinaliseAllowed(bool inError) => TotalPieces > 0 ? (TotalScanned > TotalPieces || inError ? AllowOverScans : AllowUnderScans && TotalScanned > 0 ? true : (TotalScanned == TotalPieces))
+                                                                     : IsPickup;
 
         public bool IsPickup { get => Get(() => IsPickup, true); set => Set(() => IsPickup, value); }
         public ObservableCollection<TripDisplayEntry> TripDisplayEntries { get => Get(() => TripDisplayEntries, new ObservableCollection<TripDisplayEntry>()); set => Set(() => TripDisplayEntries, value); }
