@@ -198,7 +198,7 @@ namespace AzureRemoteService
 			/// </summary>
 			public async Task<AZURE_CONNECTION_STATUS> LogIn( string password, bool isDriver = false )
 			{
-				SaveP = password;
+				SavedPassword = password;
 				SaveInDriver = isDriver;
 
 				bool debug = CarrierId.IsDebug();
@@ -206,7 +206,7 @@ namespace AzureRemoteService
 				// Tick count sent as a time-limited token alongside the credentials.
 				string timeStamp = DateTime.UtcNow.Ticks.ToString();
 
-				Func<string, string, string, string, string, string, string, string, Task<string>> loginFunction = isDriver ? (Func<string, string, string, string, string, string, string, string, Task<string>>)RequestLoginAsDriver : RequestLogin;
+				Func<string, string, string, string, string, string, string, string, Task<string>> loginFunction = isDriver ? RequestLoginAsDriver : RequestLogin;
 
 				var token = await loginFunction(
 					ProgramName,
@@ -263,7 +263,7 @@ namespace AzureRemoteService
 			public DateTimeOffset SignInTime { get; private set; } = DateTimeOffset.MinValue;
 			private DateTimeOffset LastLoginTime = DateTimeOffset.MinValue;
 
-			private string SaveP = "";
+			private string SavedPassword = "";
 
 			public InternalClient( string programName, string carrierId, string userName )
 				: base( GetEndpoint( carrierId ) )

@@ -45,7 +45,7 @@ namespace Pelrimex
         {
              get
             {
-                lock (ALock)
+                lock (AuthorisationTokenLock)
                 {
                     return _AuthorisationToken;
                 }
@@ -53,14 +53,14 @@ namespace Pelrimex
             // ReSharper disable once UnusedMember.Global
             set
             {
-                lock (ALock)
+                lock (AuthorisationTokenLock)
                 {
                     _AuthorisationToken = value;
                 }
             }
         }
 
-        private object ALock = new object();
+        private object AuthorisationTokenLock = new object();
 
         private String _AuthorisationToken = "";
 
@@ -131,7 +131,7 @@ namespace Pelrimex
                 ByteArrayContent FileContent = null;
                 try
                 {
-                    var c = (HttpContent)SContent;
+                    HttpContent c = SContent;
                     if (stream?.Stream != null)
                     {
                         var s = stream.Stream;
@@ -186,7 +186,7 @@ namespace Pelrimex
 
         private async Task<TResponse> Post<TRequest, TResponse>(TRequest requestObject, string authorisationToken, string action, NamedStream stream = null)
         {
-            // Retries = 1 allows two attempts in total. The post-decrement at 164 sees 1 on the
+            // Retries = 1 allows two attempts in total. The post-decrement sees 1 on the
             // first failure and 0 on the second.
             int Retries=1;
             while (true)
@@ -235,7 +235,7 @@ namespace Pelrimex
                 c.CancelAfter(new TimeSpan(0, 0, 285));
                 var R = PostAsync(path, new StringContent(json), c.Token).ConfigureAwait(false);
                 // The caller owns the returned source. Cancelling the listen's token aborts the
-                // pending poll, and the awaiter then throws into Ir's catch.
+                // pending poll, and the awaiter then throws into HandlePoll's catch.
                 return (c, R);
         }
 
@@ -255,14 +255,14 @@ namespace Pelrimex
                     return Task.CompletedTask;
                 });
             };
-            async Task Ir(ValueTuple<CancellationTokenSource, ConfiguredTaskAwaitable<HttpResponseMessage>> tup)
+            async Task HandlePoll(ValueTuple<CancellationTokenSource, ConfiguredTaskAwaitable<HttpResponseMessage>> poll)
             {
                 try
                 {
                     // The poll's source and its answer are released once the poll is handled.
-                    using var Source = tup.Item1;
+                    using var Source = poll.Item1;
                     // This blocks a pool thread until the long poll completes or its token fires.
-                    using HttpResponseMessage R = tup.Item2.GetAwaiter().GetResult();
+                    using HttpResponseMessage R = poll.Item2.GetAwaiter().GetResult();
                     if (R.IsSuccessStatusCode)
                     {
                         // This cannot throw after the IsSuccessStatusCode check; it only restates
@@ -285,11 +285,11 @@ namespace Pelrimex
 
             try
             {
-                var Tup = client.Listen("Actions/xyzzy.ajax/" + action + AuthToken, json, cancel);
+                var Poll = client.Listen("Actions/xyzzy.ajax/" + action + AuthToken, json, cancel);
                 // The response is awaited in the background, so Listener returns the poll's source
                 // immediately.
-                Task.Run(() => Ir(Tup));
-                return Tup.Item1;
+                Task.Run(() => HandlePoll(Poll));
+                return Poll.Item1;
             }
             catch
             {
@@ -564,8 +564,6 @@ namespace Pelrimex
                         foreach (var Dict3 in Dict2.Value)
                         {
                             CancellationTokenSource source = Dict3.Value;
-                            // Keys that are registered but have not stored a source yet hold null
-                            // and are skipped.
                             if (source != null)
                             { 
                                 if (token == null || token == source)
