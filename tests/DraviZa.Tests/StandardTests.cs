@@ -513,8 +513,7 @@ namespace DraviZa.Tests
 			{
 				AndroidHost.Screen.Render();
 				AndroidHost.Screen.Execute("key P2003-1");
-				System.Threading.Thread.Sleep(500);
-				return Host.Invoke(() => List.Items[0].Scanned > 0);
+				return System.Threading.SpinWait.SpinUntil(() => Host.Invoke(() => List.Items[0].Scanned > 0), 3000);
 			}
 			TestServer.Until(Scanned, "the scan");
 			TestServer.Until(() => Host.Invoke(() => Finalise.IsEnabled), "finalise enabled");
