@@ -1705,7 +1705,7 @@ namespace Com.Dynamsoft.Dbr {
 				__args [0] = new JniArgumentValue ((errorCallback == null) ? IntPtr.Zero : ((global::Java.Lang.Object) errorCallback).Handle);
 				// userData is passed to Java as an arbitrary object. null becomes a null
 				// reference.
-				__args [1] = new JniArgumentValue ((userData == null) ? IntPtr.Zero : ((global::Java.Lang.Object) userData).Handle);
+				__args [1] = new JniArgumentValue ((userData == null) ? IntPtr.Zero : userData.Handle);
 				_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
 			} finally {
 				// This keeps both wrappers alive only for the length of the call. Any longer
@@ -1740,7 +1740,7 @@ namespace Com.Dynamsoft.Dbr {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [2];
 				// A null callback is sent to Java as a null reference.
 				__args [0] = new JniArgumentValue ((intermediateResultCallback == null) ? IntPtr.Zero : ((global::Java.Lang.Object) intermediateResultCallback).Handle);
-				__args [1] = new JniArgumentValue ((userData == null) ? IntPtr.Zero : ((global::Java.Lang.Object) userData).Handle);
+				__args [1] = new JniArgumentValue ((userData == null) ? IntPtr.Zero : userData.Handle);
 				_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
 			} finally {
 				// This only spans the call. After that, keeping the callback reachable rests on
@@ -1821,7 +1821,7 @@ namespace Com.Dynamsoft.Dbr {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [2];
 				// A null textResultCallback is sent as a null Java reference.
 				__args [0] = new JniArgumentValue ((textResultCallback == null) ? IntPtr.Zero : ((global::Java.Lang.Object) textResultCallback).Handle);
-				__args [1] = new JniArgumentValue ((userData == null) ? IntPtr.Zero : ((global::Java.Lang.Object) userData).Handle);
+				__args [1] = new JniArgumentValue ((userData == null) ? IntPtr.Zero : userData.Handle);
 				_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
 			} finally {
 				// This only covers the call itself, the same as the other callback setters.

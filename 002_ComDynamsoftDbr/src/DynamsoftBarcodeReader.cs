@@ -280,7 +280,7 @@ namespace Com.Dynamsoft.Dbr
 				return;
 
 			SetHandle (
-					_members.InstanceMethods.StartCreateInstance ("()V", ((object) this).GetType (), null).Handle,
+					_members.InstanceMethods.StartCreateInstance ("()V", GetType (), null).Handle,
 					global::Android.Runtime.JniHandleOwnership.TransferLocalRef);
 			_members.InstanceMethods.FinishCreateInstance ("()V", this, null);
 		}
@@ -352,7 +352,7 @@ namespace Com.Dynamsoft.Dbr
 				return;
 
 			SetHandle (
-					_members.InstanceMethods.StartCreateInstance ("()V", ((object) this).GetType (), null).Handle,
+					_members.InstanceMethods.StartCreateInstance ("()V", GetType (), null).Handle,
 					global::Android.Runtime.JniHandleOwnership.TransferLocalRef);
 			_members.InstanceMethods.FinishCreateInstance ("()V", this, null);
 		}
@@ -408,7 +408,7 @@ namespace Com.Dynamsoft.Dbr
 				return;
 
 			SetHandle (
-					_members.InstanceMethods.StartCreateInstance ("()V", ((object) this).GetType (), null).Handle,
+					_members.InstanceMethods.StartCreateInstance ("()V", GetType (), null).Handle,
 					global::Android.Runtime.JniHandleOwnership.TransferLocalRef);
 			_members.InstanceMethods.FinishCreateInstance ("()V", this, null);
 		}
@@ -573,7 +573,7 @@ namespace Com.Dynamsoft.Dbr
 				return;
 
 			SetHandle (
-					_members.InstanceMethods.StartCreateInstance ("()V", ((object) this).GetType (), null).Handle,
+					_members.InstanceMethods.StartCreateInstance ("()V", GetType (), null).Handle,
 					global::Android.Runtime.JniHandleOwnership.TransferLocalRef);
 			_members.InstanceMethods.FinishCreateInstance ("()V", this, null);
 		}
@@ -653,7 +653,7 @@ namespace Com.Dynamsoft.Dbr
 				return;
 
 			SetHandle (
-					_members.InstanceMethods.StartCreateInstance ("()V", ((object) this).GetType (), null).Handle,
+					_members.InstanceMethods.StartCreateInstance ("()V", GetType (), null).Handle,
 					global::Android.Runtime.JniHandleOwnership.TransferLocalRef);
 			_members.InstanceMethods.FinishCreateInstance ("()V", this, null);
 		}
@@ -716,7 +716,7 @@ namespace Com.Dynamsoft.Dbr
 				return;
 
 			SetHandle (
-					_members.InstanceMethods.StartCreateInstance ("()V", ((object) this).GetType (), null).Handle,
+					_members.InstanceMethods.StartCreateInstance ("()V", GetType (), null).Handle,
 					global::Android.Runtime.JniHandleOwnership.TransferLocalRef);
 			_members.InstanceMethods.FinishCreateInstance ("()V", this, null);
 		}

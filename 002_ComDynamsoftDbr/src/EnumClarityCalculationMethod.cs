@@ -59,7 +59,7 @@ namespace Com.Dynamsoft.Dbr {
 		{
 			// A handle that is already set means the peer came from the Java side, so no second
 			// Java object is created.
-			if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
+			if (Handle != IntPtr.Zero)
 				return;
 
 			// GetType() is passed so that a managed subclass gets a Java object of its own type

@@ -56,7 +56,7 @@ namespace Com.Dynamsoft.Dbr {
 		[global::System.Diagnostics.CodeAnalysis.SuppressMessage ("Style", "IDE1006:Naming Styles", Justification = "Name Matches Managed Interface Name")]
 		public unsafe EnumClarityFilterMode () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
-			if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
+			if (Handle != IntPtr.Zero)
 				return;
 
 			var reference = _members.InstanceMethods.StartCreateInstance ("()V", GetType (), null);

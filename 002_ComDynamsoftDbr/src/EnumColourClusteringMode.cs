@@ -70,7 +70,7 @@ namespace Com.Dynamsoft.Dbr {
 		{
 			// Skips creation when the peer was already made from the Java side, which avoids a
 			// second Java object.
-			if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
+			if (Handle != IntPtr.Zero)
 				return;
 
 			var reference = _members.InstanceMethods.StartCreateInstance ("()V", GetType (), null);

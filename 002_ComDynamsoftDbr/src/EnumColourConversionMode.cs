@@ -66,7 +66,7 @@ namespace Com.Dynamsoft.Dbr {
 		{
 			// A handle already set means the Java side created the peer, so construction stops
 			// here.
-			if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
+			if (Handle != IntPtr.Zero)
 				return;
 
 			var reference = _members.InstanceMethods.StartCreateInstance ("()V", GetType (), null);

@@ -62,7 +62,7 @@ namespace Com.Dynamsoft.Dbr {
 		{
 			// Returns early when the peer was created from the Java side, so no second Java object
 			// is made.
-			if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
+			if (Handle != IntPtr.Zero)
 				return;
 
 			var reference = _members.InstanceMethods.StartCreateInstance ("()V", GetType (), null);

@@ -89,10 +89,10 @@ namespace Com.Dynamsoft.Dbr {
 
 			try {
 
-				var __id = _members.InstanceMethods.StartCreateInstance ("()V", GetType (), null);
+				var __r = _members.InstanceMethods.StartCreateInstance ("()V", GetType (), null);
 				// The local reference from creation is promoted and owned by this peer, so it must
 				// be set before FinishCreateInstance runs.
-				SetHandle (__id.Handle, JniHandleOwnership.TransferLocalRef);
+				SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
 				_members.InstanceMethods.FinishCreateInstance ("()V", this, null);
 			} finally {
 			}

@@ -57,10 +57,10 @@ namespace Com.Dynamsoft.Dbr {
 			set {
 				// The list is marshalled into a new Java int array reached through a local
 				// reference, so later edits to the passed list never reach the Java field.
-				var __new_value_jnienv = JavaArray<int>.ToLocalJniHandle (value);
+				var native_value = JavaArray<int>.ToLocalJniHandle (value);
 				// The local reference is deleted in finally even when the field write throws; the
 				// field itself keeps the array alive once it is stored.
-				try { _members.InstanceFields.SetValue ("binarizationModes.[I", this, new JniObjectReference (__new_value_jnienv)); } finally { global::Android.Runtime.JNIEnv.DeleteLocalRef (__new_value_jnienv); }
+				try { _members.InstanceFields.SetValue ("binarizationModes.[I", this, new JniObjectReference (native_value)); } finally { global::Android.Runtime.JNIEnv.DeleteLocalRef (native_value); }
 			}
 		}
 
@@ -82,8 +82,8 @@ namespace Com.Dynamsoft.Dbr {
 				return JavaArray<int>.FromJniHandle (_members.InstanceFields.GetObjectValue ("deblurModes.[I", this).Handle, JniHandleOwnership.TransferLocalRef);
 			}
 			set {
-				var __new_value_jnienv = JavaArray<int>.ToLocalJniHandle (value);
-				try { _members.InstanceFields.SetValue ("deblurModes.[I", this, new JniObjectReference (__new_value_jnienv)); } finally { global::Android.Runtime.JNIEnv.DeleteLocalRef (__new_value_jnienv); }
+				var native_value = JavaArray<int>.ToLocalJniHandle (value);
+				try { _members.InstanceFields.SetValue ("deblurModes.[I", this, new JniObjectReference (native_value)); } finally { global::Android.Runtime.JNIEnv.DeleteLocalRef (native_value); }
 			}
 		}
 
@@ -108,8 +108,8 @@ namespace Com.Dynamsoft.Dbr {
 			}
 			set {
 				// Passing null yields a zero handle, which stores null in the Java field.
-				var __new_value_jnienv = JNIEnv.ToLocalJniHandle (value);
-				try { _members.InstanceFields.SetValue ("furtherModes.Lcom/dynamsoft/dbr/FurtherModes;", this, new JniObjectReference (__new_value_jnienv)); } finally { global::Android.Runtime.JNIEnv.DeleteLocalRef (__new_value_jnienv); }
+				var native_value = JNIEnv.ToLocalJniHandle (value);
+				try { _members.InstanceFields.SetValue ("furtherModes.Lcom/dynamsoft/dbr/FurtherModes;", this, new JniObjectReference (native_value)); } finally { global::Android.Runtime.JNIEnv.DeleteLocalRef (native_value); }
 			}
 		}
 
@@ -142,8 +142,8 @@ namespace Com.Dynamsoft.Dbr {
 				return JavaArray<int>.FromJniHandle (_members.InstanceFields.GetObjectValue ("localizationModes.[I", this).Handle, JniHandleOwnership.TransferLocalRef);
 			}
 			set {
-				var __new_value_jnienv = JavaArray<int>.ToLocalJniHandle (value);
-				try { _members.InstanceFields.SetValue ("localizationModes.[I", this, new JniObjectReference (__new_value_jnienv)); } finally { global::Android.Runtime.JNIEnv.DeleteLocalRef (__new_value_jnienv); }
+				var native_value = JavaArray<int>.ToLocalJniHandle (value);
+				try { _members.InstanceFields.SetValue ("localizationModes.[I", this, new JniObjectReference (native_value)); } finally { global::Android.Runtime.JNIEnv.DeleteLocalRef (native_value); }
 			}
 		}
 
@@ -211,8 +211,8 @@ namespace Com.Dynamsoft.Dbr {
 				return global::Java.Lang.Object.GetObject<global::Com.Dynamsoft.Dbr.RegionDefinition> (_members.InstanceFields.GetObjectValue ("region.Lcom/dynamsoft/dbr/RegionDefinition;", this).Handle, JniHandleOwnership.TransferLocalRef);
 			}
 			set {
-				var __new_value_jnienv = JNIEnv.ToLocalJniHandle (value);
-				try { _members.InstanceFields.SetValue ("region.Lcom/dynamsoft/dbr/RegionDefinition;", this, new JniObjectReference (__new_value_jnienv)); } finally { global::Android.Runtime.JNIEnv.DeleteLocalRef (__new_value_jnienv); }
+				var native_value = JNIEnv.ToLocalJniHandle (value);
+				try { _members.InstanceFields.SetValue ("region.Lcom/dynamsoft/dbr/RegionDefinition;", this, new JniObjectReference (native_value)); } finally { global::Android.Runtime.JNIEnv.DeleteLocalRef (native_value); }
 			}
 		}
 
@@ -256,8 +256,8 @@ namespace Com.Dynamsoft.Dbr {
 				return JavaArray<int>.FromJniHandle (_members.InstanceFields.GetObjectValue ("scaleUpModes.[I", this).Handle, JniHandleOwnership.TransferLocalRef);
 			}
 			set {
-				var __new_value_jnienv = JavaArray<int>.ToLocalJniHandle (value);
-				try { _members.InstanceFields.SetValue ("scaleUpModes.[I", this, new JniObjectReference (__new_value_jnienv)); } finally { global::Android.Runtime.JNIEnv.DeleteLocalRef (__new_value_jnienv); }
+				var native_value = JavaArray<int>.ToLocalJniHandle (value);
+				try { _members.InstanceFields.SetValue ("scaleUpModes.[I", this, new JniObjectReference (native_value)); } finally { global::Android.Runtime.JNIEnv.DeleteLocalRef (native_value); }
 			}
 		}
 
@@ -279,8 +279,8 @@ namespace Com.Dynamsoft.Dbr {
 				return JavaArray<int>.FromJniHandle (_members.InstanceFields.GetObjectValue ("textResultOrderModes.[I", this).Handle, JniHandleOwnership.TransferLocalRef);
 			}
 			set {
-				var __new_value_jnienv = JavaArray<int>.ToLocalJniHandle (value);
-				try { _members.InstanceFields.SetValue ("textResultOrderModes.[I", this, new JniObjectReference (__new_value_jnienv)); } finally { global::Android.Runtime.JNIEnv.DeleteLocalRef (__new_value_jnienv); }
+				var native_value = JavaArray<int>.ToLocalJniHandle (value);
+				try { _members.InstanceFields.SetValue ("textResultOrderModes.[I", this, new JniObjectReference (native_value)); } finally { global::Android.Runtime.JNIEnv.DeleteLocalRef (native_value); }
 			}
 		}
 

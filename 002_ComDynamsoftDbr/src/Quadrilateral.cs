@@ -18,10 +18,10 @@ namespace Com.Dynamsoft.Dbr {
 			set {
 				// The list is copied into a new Java Point[] held by a local reference; each
 				// element refers to the Java object behind its wrapper.
-				var __new_value_jnienv = global::Android.Runtime.JavaArray<global::Com.Dynamsoft.Dbr.Point>.ToLocalJniHandle (value);
+				var native_value = global::Android.Runtime.JavaArray<global::Com.Dynamsoft.Dbr.Point>.ToLocalJniHandle (value);
 				// The array's local reference is freed in finally whether or not the field write
 				// succeeds.
-				try { _members.InstanceFields.SetValue ("points.[Lcom/dynamsoft/dbr/Point;", this, new JniObjectReference (__new_value_jnienv)); } finally { global::Android.Runtime.JNIEnv.DeleteLocalRef (__new_value_jnienv); }
+				try { _members.InstanceFields.SetValue ("points.[Lcom/dynamsoft/dbr/Point;", this, new JniObjectReference (native_value)); } finally { global::Android.Runtime.JNIEnv.DeleteLocalRef (native_value); }
 			}
 		}
 

@@ -27,10 +27,10 @@ namespace Com.Dynamsoft.Dbr {
 			}
 			set {
 				// A null value becomes a zero handle and clears the Java field.
-				var __new_value_jnienv = JNIEnv.ToLocalJniHandle (value);
+				var native_value = JNIEnv.ToLocalJniHandle (value);
 				// Only the temporary local reference is deleted; the Point stays reachable through
 				// the field.
-				try { _members.InstanceFields.SetValue ("point.Lcom/dynamsoft/dbr/Point;", this, new JniObjectReference (__new_value_jnienv)); } finally { global::Android.Runtime.JNIEnv.DeleteLocalRef (__new_value_jnienv); }
+				try { _members.InstanceFields.SetValue ("point.Lcom/dynamsoft/dbr/Point;", this, new JniObjectReference (native_value)); } finally { global::Android.Runtime.JNIEnv.DeleteLocalRef (native_value); }
 			}
 		}
 
