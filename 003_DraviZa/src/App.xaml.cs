@@ -45,7 +45,7 @@ namespace DraviZa
                 // Only whole hours of the offset are sent, so UTC+5:30 is reported as 5.
                 try
                 {
-                    ((IdsClient) AzureRemoteService.Azure.Client).RequestClientCrashLog(new CrashReport
+                    AzureRemoteService.Azure.Client.RequestClientCrashLog(new CrashReport
                     {
                         CrashData = crashLog.ToString(),
                         TimeZone = (sbyte) DateTimeOffset.Now.Offset.Hours,

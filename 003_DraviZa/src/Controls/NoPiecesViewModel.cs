@@ -62,7 +62,7 @@ namespace DraviZa.Controls
 				// Clearing the field lets the same code be scanned again and routes back here
 				// through the empty branch.
 				Barcode = "";
-				var try1 = false;
+				var anyUnscanned = false;
 				var found = false;
 				foreach (var item in TripDisplayEntries)
 				{
@@ -71,15 +71,15 @@ namespace DraviZa.Controls
 						found = true;
 						item.IsVisible = false;
 					}
-					// Checked after any hiding, so try1 ends true only if some trip is still
+					// Checked after any hiding, so anyUnscanned ends true only if some trip is still
 					// unscanned. A repeat scan of a hidden trip still counts as found.
-					try1 |= item.IsVisible;
+					anyUnscanned |= item.IsVisible;
 				}
 				if(!found)
 				{
 					OnNotForThisLocation?.Invoke();
 				}
-				else if(!try1)
+				else if(!anyUnscanned)
 				{
 					IsScanning = false;
 					EnableNext = true;

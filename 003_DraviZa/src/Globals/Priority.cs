@@ -12,10 +12,10 @@ namespace Globals {
    public static class Priority {
       public static class Location {
          /// <summary>
-         /// Positional fields: Code is the display name, Location the numeric location code,
+         /// Positional fields: Name is the display name, LocationCode the numeric location code,
          /// AccountId the name matched against the service's pharmacy field.
          /// </summary>
-         private record PriorityLocations(string Code, string Location, string AccountId);
+         private record PriorityLocations(string Name, string LocationCode, string AccountId);
 
          public record Pharmacy(string Name, string LocationCode) {
          }
@@ -53,22 +53,22 @@ namespace Globals {
 
          private static readonly Dictionary<string, List<string>> PharmacyRoutes = new();
 
-         static public async Task<(List<Pharmacy> pharmacyName, Dictionary<string, List<string>> pharmacyRoutes)> GetPharmacyRouteNames() {
-            return AddPharmacyRouteNames(await ((IdsClient)Azure.Client).RequestPriorityGetRouteNamesForDevice());
+         static public async Task<(List<Pharmacy> pharmacies, Dictionary<string, List<string>> pharmacyRoutes)> GetPharmacyRouteNames() {
+            return AddPharmacyRouteNames(await Azure.Client.RequestPriorityGetRouteNamesForDevice());
          }
          /// <summary>
          /// Rebuilds the shared static lists on every call, so the returned objects are the same
          /// instances each time. Duplicate pharmacy names from the service make Dictionary.Add
          /// throw.
          /// </summary>
-         private static (List<Pharmacy> pharmacyName, Dictionary<string, List<string>> pharmacyRoutes) AddPharmacyRouteNames(Protocol.Data.Customers.Priority.PriorityDeviceRoutes pharmacyRouteNames) {
+         private static (List<Pharmacy> pharmacies, Dictionary<string, List<string>> pharmacyRoutes) AddPharmacyRouteNames(Protocol.Data.Customers.Priority.PriorityDeviceRoutes pharmacyRouteNames) {
             void DoLoc(string name, IEnumerable<string> routeNames) {
-               string loc = DoLocation(name);
+               string locationCode = DoLocation(name);
                // Key and pharmacy name are the upper-cased display name, e.g. "South Bend" becomes
                // "SOUTH BEND" with location code "764".
-               string loc2 = name.ToUpper();
-               Pharmacies.Add(new Pharmacy(loc2, loc));
-               PharmacyRoutes.Add(loc2, routeNames.OrderBy(R => R).Select(R => R.ToUpper()).ToList());
+               string upperName = name.ToUpper();
+               Pharmacies.Add(new Pharmacy(upperName, locationCode));
+               PharmacyRoutes.Add(upperName, routeNames.OrderBy(R => R).Select(R => R.ToUpper()).ToList());
             }
             Pharmacies.Clear();
             PharmacyRoutes.Clear();
@@ -78,17 +78,17 @@ namespace Globals {
                // and the rest are added below with a single placeholder route.
                HashSet<string> Found = new HashSet<string>();
                foreach(var P in PLocations)
-                  Found.Add(P.Code.ToUpper());
+                  Found.Add(P.Name.ToUpper());
 
                foreach(var R in pharmacyRouteNames) {
                   string LocName = "";
                   var RP = R.Pharmacy;
                   foreach(var P in PLocations) {
-                     (var LocCode, var locName, var accountId) = P;
+                     (var displayName, var locationCode, var accountId) = P;
                      // Account ids are compared ignoring case, since the table mixes "griffith"
                      // and "Griffith"-style spelling.
                      if(string.Compare(RP, accountId, StringComparison.OrdinalIgnoreCase) == 0) {
-                        LocName = LocCode;
+                        LocName = displayName;
                         break;
                      }
                   }
@@ -114,8 +114,8 @@ namespace Globals {
          public static string GetAccountFromPharmacy(string pharmacy) {
             pharmacy = pharmacy.TrimToUpper();
             foreach(var P in PLocations) {
-               (string loc, string name, string accountId) = P;
-               if(loc.ToUpper() == pharmacy) return accountId;
+               (string displayName, string locationCode, string accountId) = P;
+               if(displayName.ToUpper() == pharmacy) return accountId;
             }
             return "";
          }
@@ -126,8 +126,8 @@ namespace Globals {
          private static string DoLocation(string name) {
             name = name.TrimToUpper();
             foreach(var P in PLocations) {
-               (string loc, string name2, string accountId) = P;
-               if(loc.ToUpper() == name) return name2.ToUpper();
+               (string displayName, string locationCode, string accountId) = P;
+               if(displayName.ToUpper() == name) return locationCode.ToUpper();
             }
             return "";
          }

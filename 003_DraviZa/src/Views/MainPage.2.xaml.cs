@@ -13,7 +13,6 @@ using static DraviZa.Applications;
 using DraviZa.Views;
 using Globals;
 using EmbeddedResources;
-using ViewModelsBase;
 using WeakEvent;
 
 
@@ -42,7 +41,7 @@ namespace DraviZa.Views
         public Action<string> ShowLoadView;
 
         private Page MainContent;
-        private ImageButton IButton;
+        private ImageButton MenuButton;
         private AbsoluteLayout BaseLayout;
         private ContentView LoadView;
         private AbsoluteLayout MenuBackground;
@@ -406,7 +405,7 @@ namespace DraviZa.Views
         /// throw; either way the flags are saved so UpdateNeeded survives a restart.
         /// </summary>
         Updater CreateUpdater(int pollingInterval = 60) => new Updater(
-                2101u,
+                CurrentVersion.CURRENT_VERSION,
                 "App",
                 "com.welritra.DraviZa.apk",
                 (fileName, newVersionNumber, bytes) =>

@@ -137,7 +137,7 @@ namespace DraviZa.Views
             offlineImage.SetBinding(VisualElement.IsVisibleProperty, "OffLine");
             statusLayout.Children.Add(offlineImage);
 
-            IButton = new ImageButton
+            MenuButton = new ImageButton
             {
                 Source = (ImageSource)new EmbeddedImageExtension { ResourceId = "EmbeddedResources.Images.menu32x32.png" }.ProvideValue(null),
                 WidthRequest = 32,
@@ -146,9 +146,9 @@ namespace DraviZa.Views
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 VerticalOptions = LayoutOptions.FillAndExpand
             };
-            IButton.SetBinding(VisualElement.IsVisibleProperty, "MenuVisible");
-            IButton.SetBinding(ImageButton.CommandProperty, "ShowMenu");
-            statusLayout.Children.Add(IButton);
+            MenuButton.SetBinding(VisualElement.IsVisibleProperty, "MenuVisible");
+            MenuButton.SetBinding(ImageButton.CommandProperty, "ShowMenu");
+            statusLayout.Children.Add(MenuButton);
 
             header.Children.Add(statusLayout);
             pageLayout.Children.Add(header);

@@ -74,8 +74,7 @@ namespace DraviZa.Controls.Default
 
                                     if (null != OnBarcode)
                                     {
-                                        var Code = barcode2;
-                                        Dispatcher(() => OnBarcode(Code));
+                                        Dispatcher(() => OnBarcode(barcode2));
                                     }
                                 }
                             }

@@ -13,6 +13,9 @@ using XamlViewModel.Xamarin;
 
 namespace DraviZa.Controls.Default
 {
+	/// <summary>
+	/// The Details view
+	/// </summary>
 	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class Details : ContentView
 	{
@@ -34,6 +37,9 @@ namespace DraviZa.Controls.Default
 			"Weight", "Pieces", "Length", "Width", "Height", "Original", "QH"
 		};
 
+		/// <summary>
+		/// Load the XAML
+		/// </summary>
 		public Details()
 		{
 			// Timing is written only to the debug output and does not change what the view shows.
@@ -96,7 +102,7 @@ namespace DraviZa.Controls.Default
 					Sig.TripId.Text = waybill;
 					Sig.TripId.TextDecorations = TextDecorations.Underline;
 					Sig.TripId.TextColor = Color.Blue;
-					var cm = new ClickableLabelModel(Sig.TripId, () =>
+					new ClickableLabelModel(Sig.TripId, () =>
 					{
 						((MainPage)Xamarin.Forms.Application.Current.MainPage).ShowLoadView?.Invoke(Sig.TripId.Text);
 						viewModel.SignedOrDamaged = true;
@@ -188,7 +194,7 @@ namespace DraviZa.Controls.Default
 					// is for.
 					async Task<bool> AskQuestion(string question, string shipment)
 					{
-						return await ((MainPage)Xamarin.Forms.Application.Current.MainPage).DisplayAlert(
+						return await Xamarin.Forms.Application.Current.MainPage.DisplayAlert(
 							question,
 							$"Shipment {shipment}\nDo you really want to do this?",
 							"Yes",
@@ -210,8 +216,8 @@ namespace DraviZa.Controls.Default
 							});
 					}
 
-					var pickUpModel = CreateClickableViewModel(Pickups, true);
-					var deliverModel = CreateClickableViewModel(Deliveries, false);
+					CreateClickableViewModel(Pickups, true);
+					CreateClickableViewModel(Deliveries, false);
 
 					// These replace the plain "Unable To" prompts set in the constructor, so once
 					// the signature view has opened, both confirmations use the question built
@@ -421,13 +427,13 @@ namespace DraviZa.Controls.Default
 		{
 			// The assigned view is hosted in ApplicationArea and stretched to fill it; a value
 			// that is not a View is ignored.
-			if (bindable is Details details && newValue is View details1)
+			if (bindable is Details details && newValue is View application)
 			{
 				var area = details.ApplicationArea;
 
-				area.Content = details1;
-				details1.HorizontalOptions = LayoutOptions.FillAndExpand;
-				details1.VerticalOptions = LayoutOptions.FillAndExpand;
+				area.Content = application;
+				application.HorizontalOptions = LayoutOptions.FillAndExpand;
+				application.VerticalOptions = LayoutOptions.FillAndExpand;
 
 				area.ForceLayout();
 			}
@@ -591,7 +597,7 @@ namespace DraviZa.Controls.Default
 			set => SetValue(ShowDeliveryCompanyProperty, value);
 		}
 
-		static void SHowDeliveryCompanyPropertyChanged(BindableObject bindable, object oldValue, object newValue)
+		static void ShowDeliveryCompanyPropertyChanged(BindableObject bindable, object oldValue, object newValue)
 		{
 			if (bindable is Details obj && newValue is bool value)
 			{

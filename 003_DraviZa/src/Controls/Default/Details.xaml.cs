@@ -78,7 +78,7 @@ namespace DraviZa.Controls.Default
         BindableProperty.Create("ShowDeliveryCompany", typeof(bool), typeof(Details),
            defaultValue: true,
            defaultBindingMode: BindingMode.TwoWay,
-           propertyChanged: SHowDeliveryCompanyPropertyChanged
+           propertyChanged: ShowDeliveryCompanyPropertyChanged
            );
       #endregion
 

@@ -194,12 +194,12 @@ namespace DraviZa.Controls.Default
 
             // A trip outside the geofence hides the proof entry and turns off the sign and picture
             // buttons, even when pickup and delivery are enabled.
-            var rr = trip.InsideFence;
-            OutsideGeoFence = !rr;
+            var insideFence = trip.InsideFence;
+            OutsideGeoFence = !insideFence;
 
-            ShowPopPod = rr;
+            ShowPopPod = insideFence;
 
-            var enable = PickupDeliveryEnable = EnablePickupDelivery && rr;
+            var enable = PickupDeliveryEnable = EnablePickupDelivery && insideFence;
 
             var isPickup = trip.IsPickup;
             var isDelivery = trip.IsDelivery;
@@ -367,8 +367,7 @@ namespace DraviZa.Controls.Default
 
         public async void Execute_UndeliverableClick()
         {
-            var trip = Trip;
-            if (await OnConfirmUndeliverable(trip.TripId))
+            if (await OnConfirmUndeliverable(Trip.TripId))
                 DoUndeliverable(STATUS.UNDELIVERABLE);
         }
 
@@ -377,8 +376,7 @@ namespace DraviZa.Controls.Default
 
         public async void Execute_UnpickupableClick()
         {
-            var trip = Trip;
-            if (await OnConfirmUnPickupAble(trip.TripId))
+            if (await OnConfirmUnPickupAble(Trip.TripId))
                 DoUndeliverable(STATUS.UNPICKUPABLE);
         }
 

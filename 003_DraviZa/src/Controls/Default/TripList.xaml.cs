@@ -151,9 +151,9 @@ namespace DraviZa.Controls.Default
             if (bindable is TripList list)
             {
                 // A null filter is ignored, so the model keeps its previous id filter.
-                if (newValue is List<string> list_)
+                if (newValue is List<string> tripIds)
                 {
-                    list.Model.TripIdFilter = list_;
+                    list.Model.TripIdFilter = tripIds;
                 }
             }
         }

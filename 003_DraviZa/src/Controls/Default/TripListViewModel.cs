@@ -67,7 +67,7 @@ namespace DraviZa.Controls.Default
 		public bool WaitingForTrips { get => Get(() => WaitingForTrips, false); set => Set(() => WaitingForTrips, value); }
 		public bool NotWaitingForTrips { get => Get(() => NotWaitingForTrips, true); set => Set(() => NotWaitingForTrips, value); }
 		[DependsUpon(nameof(WaitingForTrips))]
-		public void WhenWaitingFroTripsChanges()
+		public void WhenWaitingForTripsChanges()
 		{
 			Owner.WaitingForTrips = WaitingForTrips;
 		}

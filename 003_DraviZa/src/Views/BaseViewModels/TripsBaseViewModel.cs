@@ -362,7 +362,7 @@ namespace DraviZa.Views.BaseViewModels
         protected virtual void OnSortFilterChange(MainPageViewModel.VISIBILITY visibility,
             MainPageViewModel.SORT primarySort, MainPageViewModel.SORT secondarySort)
         {
-            ObservableCollection<TripDisplayEntry> adj(List<TripDisplayEntry> trips)
+            ObservableCollection<TripDisplayEntry> sorted(List<TripDisplayEntry> trips)
             {
                 // The secondary sort is consulted only when the primary comparison gives 0.
                 // List.Sort is not stable, so entries that tie on both keys may come out in any
@@ -408,13 +408,11 @@ namespace DraviZa.Views.BaseViewModels
                 // A fresh TripDisplayEntry is built for every trip on each filter change, so
                 // per-entry state such as InsideFence is lost. The call to
                 // OnGpsOnOnPositionChanged afterwards recomputes it.
-                var trips = Trips.Select(Kv => new
-                        {Kv, t = Kv.Value})
-                    .Where(b => constraint(b.t))
-                    .Select(b => b.t)
+                var trips = Trips.Values
+                    .Where(t => constraint(t))
                     .Select(T => new TripDisplayEntry(T, LevelColours)).ToList();
 
-                var tmp = adj(trips);
+                var tmp = sorted(trips);
 
                 TripDisplayEntries = tmp;
                 TripCount = tmp.Count;

@@ -114,7 +114,7 @@ namespace DraviZa.Views._Customers.Lanvaria
 			var GpsPoint = Gps.CurrentGpsPoint;
 			// With no signature captured, an empty SignatureResult is sent so the claim still
 			// carries a Signature object.
-			var SigKat = Signature ?? new SignatureResult();
+			var Sig = Signature ?? new SignatureResult();
 
 			var CS = new Protocol.Data._Customers.Lanvaria.ClaimSatchels
 			{
@@ -128,9 +128,9 @@ namespace DraviZa.Views._Customers.Lanvaria
 				Signature = new Protocol.Data.Signature
 				{
 					Date = Now,
-					Height = SigKat.Height,
-					Width = SigKat.Width,
-					Points = SigKat.Points,
+					Height = Sig.Height,
+					Width = Sig.Width,
+					Points = Sig.Points,
 					Status = Processed,
 					Status1 = NoPublish
 				},

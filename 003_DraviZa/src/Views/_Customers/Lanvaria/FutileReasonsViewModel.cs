@@ -2,7 +2,6 @@ using System;
 using System.Windows.Input;
 using Utils;
 using static ViewModelsBase.AViewModelBase;
-using CommandViewModelBase = CommandViewModel.ACommandViewModelBase;
 using XamarinViewModelBase = XamlViewModel.Xamarin.ViewModelBase;
 
 
@@ -70,7 +69,7 @@ namespace DraviZa.Views._Customers.Lanvaria
 
     #region COMMAND PROPERTIES
 
-    public ICommand Ok => ((CommandViewModelBase)this).Commands["Ok"];
+    public ICommand Ok => Commands["Ok"];
     
     #endregion
     #region COMMAND EXECUTORS
@@ -83,7 +82,7 @@ namespace DraviZa.Views._Customers.Lanvaria
     public void Execute_Ok() => OnOk.Invoke(Reason.Trim(), DeleteItems);
 
 
-    public ICommand Cancel => ((CommandViewModelBase)this).Commands["Cancel"];
+    public ICommand Cancel => Commands["Cancel"];
 
     public void Execute_Cancel() => OnCancel.Invoke();
 

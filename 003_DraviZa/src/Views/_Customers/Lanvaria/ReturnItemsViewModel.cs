@@ -204,7 +204,7 @@ namespace DraviZa.Views._Customers.Lanvaria
 		}
 
 		[DependsUpon(nameof(ItemCode))]
-		public void WenItemCodeChanges()
+		public void WhenItemCodeChanges()
 		{
 			// The code is copied and the field cleared before matching. The same barcode scanned
 			// twice then still raises a change, and clearing it re-enters this handler with an
@@ -337,7 +337,7 @@ namespace DraviZa.Views._Customers.Lanvaria
                 // Only stops whose status is below PICKED_UP contribute items. The items are
                 // flattened across stops and sorted by barcode, and each is wrapped in a new
                 // display entry.
-                Items = new ObservableCollection<LanvariaTripItemsDisplayEntry>( from b in (from Entry in LocationItems.Where(Entry=>(int)Entry.Status < (int)Protocol.Data.STATUS.PICKED_UP)
+                Items = new ObservableCollection<LanvariaTripItemsDisplayEntry>( from b in (from Entry in LocationItems.Where(Entry=>Entry.Status < Protocol.Data.STATUS.PICKED_UP)
                 from Item in Entry.Items
                     select new {Entry, Item}) orderby b.Item.Barcode
                     select new LanvariaTripItemsDisplayEntry(b.Item));

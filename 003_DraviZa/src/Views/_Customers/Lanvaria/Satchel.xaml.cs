@@ -42,8 +42,7 @@ namespace DraviZa.Views._Customers.Lanvaria
 
             // The view model is the one created by the XAML binding context, so it exists only
             // after InitializeComponent.
-            var Model = (SatchelViewModel) Root.BindingContext;
-            this.Model = Model;
+            Model = (SatchelViewModel) Root.BindingContext;
             
 	        // Scanning is left off after a rejected code and only turned back on once the error
 	        // dialog has been dismissed, so no new scan arrives while the error is showing.

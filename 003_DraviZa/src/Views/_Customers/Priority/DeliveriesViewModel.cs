@@ -124,7 +124,7 @@ namespace DraviZa.Views._Customers.Priority
 
 		public IList<string> LocationTripIds
 		{
-			get => Get( () => LocationTripIds, ( IList< string > )new List< string >() );
+			get => Get( () => LocationTripIds, new List< string >() );
 			set => Set( () => LocationTripIds, value );
 		}
 

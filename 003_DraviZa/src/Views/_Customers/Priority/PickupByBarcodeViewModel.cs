@@ -47,14 +47,14 @@ namespace DraviZa.Views._Customers.Priority {
 
 			var Trips = await Azure.Client.RequestGetTripIdsByStatusAndLocationAndServiceLevel(new StatusAndLocationAndServiceLevel(new List<STATUS>() { STATUS.TripWillPickupSoon }, PickupPharmacyLocation, PickupServiceLevel));
 
-			// Sorts ascending despite the name; the list starts in trip id order until scans move
+			// Sorts ascending; the list starts in trip id order until scans move
 			// entries to the top. A failed request gives no list, and so no trips.
-			var Descending = Trips?.OrderBy(T => T).ToList() ?? new List<string>();
+			var Ascending = Trips?.OrderBy(T => T).ToList() ?? new List<string>();
 
 			// Scanning stays false when no trips are awaiting pickup, because it was cleared
 			// above.
-			if(Descending.Count > 0) {
-				foreach(string s in Descending)
+			if(Ascending.Count > 0) {
+				foreach(string s in Ascending)
 					DisplayEntries.Add(new DisplayEntry(s));
 				Scanning = true;
 				}

@@ -28,13 +28,13 @@ namespace DraviZa.Views._Customers.Priority
 
         private Dictionary<string, List<string>> PharmacyRoutes;
         private Dictionary<string, string> PharmacyLocation;
-        private bool Initialialised = false;
+        private bool Initialised = false;
         public OnCloseEvent OnClose = null;
         public delegate void OnNextEvent(string pharmacy, string pharmacyLocation, string serviceLevel, string route);
         public OnNextEvent OnNext = null;
 
         /// <summary>
-        /// Clears selections before the async loads, so Next stays disabled until Initialialised is
+        /// Clears selections before the async loads, so Next stays disabled until Initialised is
         /// set at the end.
         /// </summary>
         protected override async void OnInitialised()
@@ -50,7 +50,7 @@ namespace DraviZa.Views._Customers.Priority
                                       Select(P => P.Name).ToList();
 
             // ToDictionary throws if two pharmacies share a name, since names are the keys.
-            PharmacyLocation = PharmacyList.Select(P => P)
+            PharmacyLocation = PharmacyList
                                            .ToDictionary(pharmacy => pharmacy.Name, pharmacy => pharmacy.LocationCode);
 
             var Levels = await Azure.Client.RequestGetServiceLevels();
@@ -60,7 +60,7 @@ namespace DraviZa.Views._Customers.Priority
 
             ServiceLevels = Levels.OrderBy(S => S).ToList();
 
-            Initialialised = true;
+            Initialised = true;
         }
 
         public bool NextEnable { get => Get(()=>NextEnable, false); set => Set(()=>NextEnable, value); }
@@ -68,7 +68,7 @@ namespace DraviZa.Views._Customers.Priority
         private void EnableNext()
         {
             // Next needs a pharmacy and a service level; ROUTE additionally needs a route.
-            if (Initialialised && SelectedPharmacy.IsNotNullOrWhiteSpace())
+            if (Initialised && SelectedPharmacy.IsNotNullOrWhiteSpace())
                 NextEnable =
                         SelectedServiceLevel switch
                         {

@@ -42,12 +42,12 @@ namespace DraviZa.Views._Customers.Priority {
       /// </summary>
       private void DoStations() {
          var S = LocationTripIds.Select(T => new { T, Split = T.SplitCxBarcode() })
-            .Where(b => b.Split.Item1)
-            .GroupBy(b => b.Split.Item5, b => (StationIdentifier: b.Split.Item4, StationStationId: b.Split.Item5, TripId: b.T))
+            .Where(b => b.Split.IsCxBarcode)
+            .GroupBy(b => b.Split.NursingStation, b => (b.Split.DestinationLocation, b.Split.NursingStation, TripId: b.T))
             .OrderBy(G => G.Key)
             .Select(G => new { G, Station = G.First() })
-            .Select(b => (b.Station.StationIdentifier, b.Station.StationStationId,
-               TripIds: b.G.Where(St => St.StationStationId == b.Station.StationStationId).Select(St => St.TripId).ToList()))
+            .Select(b => (b.Station.DestinationLocation, b.Station.NursingStation,
+               TripIds: b.G.Where(St => St.NursingStation == b.Station.NursingStation).Select(St => St.TripId).ToList()))
             .ToList();
 
          List<StationEntry> TheStations = new List<StationEntry>();
@@ -56,10 +56,10 @@ namespace DraviZa.Views._Customers.Priority {
             if(l > 1) {
                // With two or more stations an "all stations" entry is placed first, carrying every
                // trip id of the location, including barcodes that failed to split.
-               TheStations.Add(new StationEntry(this, $"D{S[0].StationIdentifier}  {ALL_STATIONS}", true, LocationTripIds, CheckedCallback));
+               TheStations.Add(new StationEntry(this, $"D{S[0].DestinationLocation}  {ALL_STATIONS}", true, LocationTripIds, CheckedCallback));
             }
 
-            TheStations.AddRange(S.Select(S => new StationEntry(this, $"D{S.StationIdentifier}-{S.StationStationId}", false, S.TripIds, CheckedCallback)));
+            TheStations.AddRange(S.Select(S => new StationEntry(this, $"D{S.DestinationLocation}-{S.NursingStation}", false, S.TripIds, CheckedCallback)));
             // A single station is pre-checked so OK is usable at once; no "all" entry exists in
             // that case.
             if(l == 1) TheStations[0].IsChecked = true;
@@ -95,7 +95,7 @@ namespace DraviZa.Views._Customers.Priority {
       }
 
       public IList<string> LocationTripIds {
-         get { return Get(() => LocationTripIds, (IList<string>)new List<string>()); }
+         get { return Get(() => LocationTripIds, new List<string>()); }
          set { Set(() => LocationTripIds, value); }
       }
 

@@ -12,20 +12,20 @@ namespace DraviZa.Views._Standard.Menu
     public static Dictionary< string, Applications.Program > Programs = new()
                                                                     {
                                                                       {
-                                                                        "SignIn", new Applications.Program
+                                                                        Applications.SIGN_IN, new Applications.Program
                                                                                   {
                                                                                     PageType = typeof( SignIn ),
                                                                                   }
                                                                       },
 
                                                                       {
-                                                                        "BlankPage", new Applications.Program
+                                                                        Applications.BLANK_PAGE, new Applications.Program
                                                                                      {
                                                                                        PageType = typeof( BlankPage.BlankPage ),
                                                                                      }
                                                                       },
                                                                       {
-                                                                        "Pickups & Deliveries", new Applications.Program
+                                                                        Applications.DELIVERIES_LOADER, new Applications.Program
                                                                                                 {
                                                                                                   PageType = typeof( Loader ),
                                                                                                   Default = true,

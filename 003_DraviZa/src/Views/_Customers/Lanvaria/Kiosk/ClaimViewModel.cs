@@ -117,7 +117,7 @@ namespace DraviZa.Views._Customers.Lanvaria.Kiosk
 				// Dispatcher because OTrips is bound to the view.
 				Task.Run(async () =>
 				{
-					var Trip = await ((IdsClient)Azure.Client).RequestGetTrip(new GetTrip() { TripId = BCode, Signatures = false });
+					var Trip = await Azure.Client.RequestGetTrip(new GetTrip() { TripId = BCode, Signatures = false });
 					Dispatcher(() =>
 					{
 						// A second scan of the same shipment may have been answered first. A null

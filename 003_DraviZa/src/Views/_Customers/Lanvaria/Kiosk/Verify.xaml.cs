@@ -36,12 +36,12 @@ namespace DraviZa.Views._Customers.Lanvaria.Kiosk
           var Ok = Globals.Resources.GetStringResource("Ok");
           // Returns true only when the operator picks the Ok button; cancelling or dismissing the
           // sheet leaves the scan as it is.
-          return (await ((Page)MainPage.Instance).DisplayActionSheet(Globals.Resources.GetStringResource("LanvariaResetScan"), Globals.Resources.GetStringResource("Cancel"), Globals.Resources.GetStringResource(Ok)) == Ok);
+          return (await MainPage.Instance.DisplayActionSheet(Globals.Resources.GetStringResource("LanvariaResetScan"), Globals.Resources.GetStringResource("Cancel"), Globals.Resources.GetStringResource(Ok)) == Ok);
         };
 
         Model.OnVerifyOk = async () =>
         {
-          await ((Page)MainPage.Instance).DisplayActionSheet(Globals.Resources.GetStringResource("LanvariaVerifyOk"), null, Globals.Resources.GetStringResource("Ok"));
+          await MainPage.Instance.DisplayActionSheet(Globals.Resources.GetStringResource("LanvariaVerifyOk"), null, Globals.Resources.GetStringResource("Ok"));
         };
 
         Model.OnScanningChange = scanning =>
@@ -56,7 +56,7 @@ namespace DraviZa.Views._Customers.Lanvaria.Kiosk
         Model.Scanning = true;
       }
 
-      void ShowAlert(string errorIId)
+      void ShowAlert(string messageKey)
       {
         Model.OnItemAlert = () =>
         {
@@ -67,7 +67,7 @@ namespace DraviZa.Views._Customers.Lanvaria.Kiosk
         {
           Sounds.PlayBadScanSound?.Invoke();
 
-          await ((Page)MainPage.Instance).DisplayAlert(Globals.Resources.GetStringResource("Error"), Globals.Resources.GetStringResource(errorIId), Globals.Resources.GetStringResource("Cancel"));
+          await MainPage.Instance.DisplayAlert(Globals.Resources.GetStringResource("Error"), Globals.Resources.GetStringResource(messageKey), Globals.Resources.GetStringResource("Cancel"));
           // Scanning resumes only after the alert is dismissed, so scans made while it shows are
           // not taken.
           Model.Scanning = true;
