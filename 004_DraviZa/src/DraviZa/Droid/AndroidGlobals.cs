@@ -86,10 +86,10 @@ namespace DraviZa.Droid
                 return metrics == null ? 1 : (int)(pixelValue / metrics.Density);
             }
 
-            public static int ConvertDpToPixels(float pixelValue)
+            public static int ConvertDpToPixels(float dpValue)
             {
                 DisplayMetrics? metrics = MainActivity.Instance?.Resources?.DisplayMetrics;
-                return metrics == null ? 1 : (int)(pixelValue * metrics.Density);
+                return metrics == null ? 1 : (int)(dpValue * metrics.Density);
             }
         }
 

@@ -69,7 +69,7 @@ namespace DraviZa.Droid
             {
                 try
                 {
-                    string path = FileName(filename).AbsolutePath;
+                    string path = DownloadsFile(filename).AbsolutePath;
                     System.IO.File.Delete(path);
                     System.IO.File.WriteAllBytes(path, bytes);
                 }
@@ -83,7 +83,7 @@ namespace DraviZa.Droid
             {
                 try
                 {
-                    Java.IO.File apkFile = FileName(filename);
+                    Java.IO.File apkFile = DownloadsFile(filename);
                     if (apkFile.Exists())
                     {
                         Intent intent;
@@ -145,7 +145,7 @@ namespace DraviZa.Droid
             NextPermissionCallback?.Invoke();
         }
 
-        private static Java.IO.File FileName(string filename)
+        private static Java.IO.File DownloadsFile(string filename)
         {
             Java.IO.File folder = Android.OS.Environment.GetExternalStoragePublicDirectory(Android.OS.Environment.DirectoryDownloads);
             Java.IO.File file = new Java.IO.File(folder, filename);
@@ -164,7 +164,7 @@ namespace DraviZa.Droid
             NextPermissionCallback = completedCallback;
             
             // Check to see if we already have the permission
-            if ((int)CheckSelfPermission(permission[0]) != (int)Android.Content.PM.Permission.Granted)
+            if (CheckSelfPermission(permission[0]) != Android.Content.PM.Permission.Granted)
                 RequestPermissions(permission, (int)requestCode);
             else
                 completedCallback();
