@@ -28,7 +28,7 @@ namespace Protocol.Data
 
         public static string AsString( this DAY_OF_WEEK dow )
         {
-            return dow == DAY_OF_WEEK.ALL_DAYS ? "Every Day" : ( ( DayOfWeek ) dow ).ToString();
+            return dow == DAY_OF_WEEK.ALL_DAYS ? ALL_DAYS : ( ( DayOfWeek ) dow ).ToString();
         }
 
         /// <summary>
@@ -71,8 +71,7 @@ namespace Protocol.Data
             {
                 t2 = t2.AddDays(7);
             }
-            var ts = t2 - t1;
-            return new TimeSpan(ts.Ticks);
+            return t2 - t1;
         }
 
         /// <summary>
@@ -84,7 +83,7 @@ namespace Protocol.Data
                           startTime, int
                           endDay, TimeSpan endTime )
         {
-            return Duration((DAY_OF_WEEK) (short) (startDay - 1), startTime, (DAY_OF_WEEK) (short) (endDay - 1),
+            return Duration((DAY_OF_WEEK) (startDay - 1), startTime, (DAY_OF_WEEK) (endDay - 1),
                             endTime);
         }
 
@@ -154,7 +153,7 @@ namespace Protocol.Data
                      int endDay, TimeSpan
                          endTime )
         {
-            return InShift(time, (DAY_OF_WEEK) (short) startDay, startTime, (DAY_OF_WEEK) (short) endDay, endTime);
+            return InShift(time, (DAY_OF_WEEK) startDay, startTime, (DAY_OF_WEEK) endDay, endTime);
         }
 
         /// <summary>

@@ -105,7 +105,7 @@ namespace Protocol.Data
         /// </summary>
         public static IDS1_STATUS ToIds1Status(this STATUS status)
         {
-            return status.ToIds1Status(0);
+            return status.ToIds1Status(STATUS1.UNSET);
         }
     }
 }

@@ -20,10 +20,10 @@ namespace Protocol.Data {
 
         public Trip() { }
         /// <summary>
-        /// The cast binds the TripUpdate base constructor. LastModified, the signatures (into a
-        /// list of the copy's own) and Ok are then copied from t explicitly.
+        /// After the TripUpdate base constructor, LastModified, the signatures (into a list of the
+        /// copy's own) and Ok are copied from t explicitly.
         /// </summary>
-        public Trip( Trip t) : base( (TripUpdate)t) { LastModified = t.LastModified; S = new List<Signature>( t.S ); O = t.O; }
+        public Trip( Trip t) : base( t ) { LastModified = t.LastModified; S = new List<Signature>( t.S ); O = t.O; }
         public Trip(TripUpdate t) : base( t ) {}
     }
 }
