@@ -141,7 +141,7 @@ namespace ViewModelsBase
 			Init();
 		}
 
-		protected AViewModelBase(Func<string> onLoadData, Action<string> onSaveData, Action osStateChanged ) : this (osStateChanged, onLoadData, onSaveData)
+		protected AViewModelBase(Func<string> onLoadData, Action<string> onSaveData, Action stateChanged ) : this (stateChanged, onLoadData, onSaveData)
 		{
 		}
 		/// <summary>
@@ -231,9 +231,9 @@ namespace ViewModelsBase
 		{
 			if (!DisableEvents)
 			{
-				if (PropertyToDependsUponMethodMap.TryGetValue(propertyName, out var methodNames))
+				if (PropertyToDependsUponMethodMap.TryGetValue(propertyName, out var methods))
 				{
-					foreach (var method in methodNames)
+					foreach (var method in methods)
 					{
 						var Info = method.MethodInfo;
 						var Name = method.Name;
@@ -264,7 +264,7 @@ namespace ViewModelsBase
 										// After a delayed method runs, the change notification and
 										// refresh are raised again, so listeners see the state
 										// that method produced.
-										RaisheChange();
+										RaiseChange();
 									}
 									catch 
 									{}
@@ -278,7 +278,7 @@ namespace ViewModelsBase
 					}
 				}
 
-				void RaisheChange()
+				void RaiseChange()
 				{
 					OnPropertyChanged(propertyName);
 					Refresh();
@@ -288,11 +288,11 @@ namespace ViewModelsBase
 				// are told about the change.
 				if (Dispatcher!=null)
 				{
-					Dispatcher(() => RaisheChange());
+					Dispatcher(() => RaiseChange());
 				}
 				else 
 				{
-					RaisheChange();
+					RaiseChange();
 				}
 			}
 		}
@@ -378,16 +378,15 @@ namespace ViewModelsBase
 
 		private void InvokeInitialiseEvents()
 		{
-			// Only dependent methods with no delay... run immediately here, ignoring Delay: each
-			// method linked to a property marked InvokeChangeOnInitialise is invoked once at
-			// start-up.
-			foreach (var method in GetAttributeMap(typeof(InvokeChangeOnInitialise)))
+			// Each method linked to a property marked InvokeChangeOnInitialise is invoked here at
+			// start-up, ignoring its Delay.
+			foreach (var property in GetAttributeMap(typeof(InvokeChangeOnInitialise)))
 			{
-				if (this.PropertyToDependsUponMethodMap.TryGetValue(method.Key, out var methods))
+				if (this.PropertyToDependsUponMethodMap.TryGetValue(property.Key, out var methods))
 				{
-					foreach (var name in methods)
+					foreach (var method in methods)
 					{
-						MethodInvoke(name.MethodInfo);
+						MethodInvoke(method.MethodInfo);
 					}
 				}
 			}
@@ -568,8 +567,7 @@ namespace ViewModelsBase
 									{
 										try
 										{
-											dynamic v = item.Value?.ToObject(f.PropertyType);
-											f.SetValue(this, v);
+											f.SetValue(this, item.Value?.ToObject(f.PropertyType));
 										}
 										catch(Exception e)
 										{
